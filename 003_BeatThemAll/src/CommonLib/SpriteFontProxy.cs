@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using Microsoft.Xna.Framework.Graphics;
+using System.Runtime.CompilerServices;
+namespace CommonLib;
+
+/// <summary>
+/// This is sealed and disposable like the texture and shader proxies. It can be built empty or from
+/// a name and a stream.
+/// </summary>
+[ProtoRoot(false)]
+public sealed class SpriteFontProxy : IDisposable
+{
+    SpriteFont spriteFont;
+
+    public SpriteFont SpriteFont
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void Dispose()
+    {
+
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public SpriteFontProxy()
+    {
+
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public SpriteFontProxy(string name, Stream stream)
+    {
+
+    }
+}

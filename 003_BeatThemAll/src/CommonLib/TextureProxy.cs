@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using Microsoft.Xna.Framework.Graphics;
+using System.Runtime.CompilerServices;
+namespace CommonLib;
+
+/// <summary>
+/// The class is sealed, so it needs no virtual Dispose(bool) hook. Because it is IDisposable,
+/// callers can scope it with a using statement.
+/// </summary>
+[ProtoRoot(false)]
+public sealed class TextureProxy : IDisposable
+{
+    Texture2D texture;
+
+    public Texture2D Texture
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get;
+    }
+
+    public int Width
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get;
+    }
+
+    public int Height
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        get;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void Dispose()
+    {
+
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public TextureProxy()
+    {
+
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public TextureProxy(string name, Stream stream)
+    {
+
+    }
+}

@@ -1,0 +1,815 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using BeatThemAll.MetaGame;
+using CommonLib;
+using CommonLib.Geometry;
+using Foundation;
+using GameSave;
+
+namespace BeatThemAll.Gameplay
+{
+    public unsafe sealed partial class Character : PhysicalObjectBase
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Character()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override void setup_wwise_before_post_event()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Character(ref AssetRef_s<CharacterData> a, int b, FixVec3 c, int e = -1, byte g = 0, int i = -1, MetaGameConfigData.AlternateSkin j = null)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void reset_common_values()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void TryRevive()
+        {
+        }
+
+        /// <summary>
+        /// stanceId is checked first, so stance 0 reads as off the floor without touching
+        /// StanceData.
+        /// </summary>
+        public bool IsOnFloor
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => stanceId > 0 && StanceData.on_floor;
+        }
+
+        /// <summary>
+        /// Either a running LifeBleedingTimer or a leftover LifeBleedingValue counts.
+        /// </summary>
+        public bool IsBeingComboed
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => LifeBleedingTimer > 0 || LifeBleedingValue > 0;
+        }
+
+        public bool IsInVariousHitStun
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => hitStunTimer > 0 || staminaBrokenTimer > 0;
+        }
+
+        /// <summary>
+        /// Depends on the declaration order of ProcessState: every state declared after WAKEUP
+        /// counts as controllable. Reordering that enum changes the result.
+        /// </summary>
+        public bool StateIsControllable
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => ProcessState > ProcessState.WAKEUP && !Dead;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void decrease_damage_taken_for_counter()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void reset_frame_state()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void update_state_outside_multi_update()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void update_state()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void update_hurt_box()
+        {
+        }
+
+        public bool IsKOInAir
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => currentMoveId == Data.move_table.move_die_air_id
+            || currentMoveId == Data.move_table.move_die_air_heavy_id;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void force_move(string a)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void apply_body_hit_to_physical_object(PhysicalObjectBase a)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void update_body_hit_and_wall_bounce()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void pre_update_move_hit()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void update_trade_hit()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void get_back_banked_life(CharacterData.Hit a, Character b)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void update_move_hit()
+        {
+        }
+        
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        internal void FailBecauseNoStamina()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ResetCollidable()
+        {
+        }
+
+        public CharacterData.Hit CurrentHit
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                // Throws if currentMoveId or _hitId falls outside its list. NextHit also throws on
+                // the last hit of a move.
+                return Data.move_table.move_list[currentMoveId].hit_list[_hitId];
+            }
+        }
+
+        public CharacterData.Hit NextHit
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return Data.move_table.move_list[currentMoveId].hit_list[_hitId + 1];
+            }
+        }
+
+        public FixBoundingBox3d_s CurrentMoveHitBox
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return _hitBox;
+                }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void update_hit_cache()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void apply_floor_height_dif(Fix a)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void clear_hit_info(bool a = true)
+        {
+        }
+
+        public FixBoundingBox2d_s BeGrabbedBox
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return grabbedLifeBar.BGrabMaxProperty.Get() ? Data.physic_data._dg._fixBoundingBox2D_s : Data.physic_data._dg_lrgrav._fixBoundingBox2D_s;
+                }
+        }
+
+        public FixBoundingBox2d_s DoGrabBox
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return Data.physic_data.g_b;
+                }
+        }
+
+        public FixBoundingBox2d_s DoGrabLeftRightBox
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return Data.physic_data.g_lr_b;
+                }
+        }
+
+        public FixBoundingBox2d_s MainGroundHurtBox
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return Data.physic_data.main_ground_hurt_box;
+                }
+        }
+
+        public int FrameOfFirstHit
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        int num;
+                List<CharacterData.Hit> hitList = Data.move_table.move_punch1_table.move.hit_list;
+                // If punch1 has no hits, the move's end frame is used instead. Example: a first
+                // hit starting at frame 6 gives 6; an empty list with end_f 20 gives 20.
+                num = ((hitList.Count <= 0) ? Data.move_table.move_punch1_table.end_f : hitList[0].start_f);
+                return num;
+            }
+        }
+
+        public bool SuperArmor
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                flag = (superArmorTimer > 0 || IsSuperArmorDoNotAffectStaminaAndTakeDamage);
+                return flag;
+            }
+        }
+
+        public bool IsSuperArmorDoNotAffectStaminaAndTakeDamage
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                // These four moves give armor with no timer running, and SuperArmor includes them.
+                flag = currentMoveId == Data.move_table.move_super_mario_id
+                || currentMoveId == Data.move_table.move_no_guard_grab_id
+                || currentMoveId == Data.move_table.move_council_control_id
+                || currentMoveId == Data.move_table.move_estela_dash_heavy_id;
+                return flag;
+            }
+        }
+
+        public bool Invincible
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                // respawnInvincibleTimer only feeds UltraInvincible. A respawn timer alone leaves
+                // this false and the character targettable.
+                flag = doubleInvincibleTimer > 0 || invincibleTimer > 0 || specialContinualInvincibleTimer > 0 || spawnStaticInvincibleTimer > 0;
+                return flag;
+            }
+        }
+
+        public bool UltraInvincible
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                flag = respawnInvincibleTimer > 0 || ultraInvincibleTimer > 0;
+                return flag;
+            }
+        }
+
+        public bool IsScriptedInvincible
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                flag = (undergroundMode != Character.UndergroundModeEnum.none && undergroundMode != Character.UndergroundModeEnum.scriptedFalling);
+                return flag;
+            }
+        }
+
+        public bool IsScriptedInvincibleIgnoringUndergroundMode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                flag = (undergroundMode == Character.UndergroundModeEnum.spawning);
+                return flag;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void update_spawn_invincibility()
+        {
+        }
+
+        public CharacterData.Move CurrentMoveData
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { }
+        }
+
+        public sealed override Fix MaxLife
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return Data.init.energy;
+            }
+        }
+
+        public sealed override FixBoundingBox3d_s HurtBox
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return hurtBox;
+                }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void set_token(AiTokenEnum a, bool b)
+        {
+        }
+
+        public bool IsInControlInAir
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                // Move 14 is matched by its literal id rather than through move_table. If the move
+                // list is renumbered, this line must be updated by hand.
+                return IsHurtCausingAir || currentMoveId == 14;
+            }
+        }
+
+        public Fix HurtBoxHalfDepth
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return Data.physic_data.hurt_box_ground_depth;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void play_die_feedback()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected sealed override void on_die()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override void receive_hit(PhysicalObjectBase a, CharacterData.Hit b, Vec3 c)
+        {
+        }
+
+        public LevelObject.CharacterSpawner SpawnerData
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+            {
+        LevelObject.CharacterSpawner result;
+                // The as cast yields null when the id is unknown to the level or names another
+                // kind of object.
+                result = LevelPack.GetGameObjectById(spawnerId) as LevelObject.CharacterSpawner;
+                return result;
+            }
+        }
+
+        public bool HasInfiniteLife
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                flag = IsTrainingDummyWithoutAi || IsShowroomSpawnerDummy;
+                // Either dummy kind has infinite life, and both checks depend on spawnerId.
+                return flag;
+            }
+        }
+
+        public bool IsTrainingDummyWithoutAi
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                // SpawnerData is read only for an AiManualController. For such a controller,
+                // spawnerId must resolve to a CharacterSpawner, because spawner_type is read
+                // straight off the result.
+                flag = (controller is AiManualController && SpawnerData.spawner_type == CharacterData.SpawnerTypeEnum.training_dummy);
+                return flag;
+            }
+        }
+
+        public bool IsShowroomSpawnerDummy
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                // A negative spawnerId returns false without a lookup. An object that is not a
+                // CharacterSpawner also returns false.
+                flag = (spawnerId >= 0 && LevelPack.GetGameObjectById(spawnerId) is LevelObject.CharacterSpawner characterSpawner && characterSpawner.spawner_type == CharacterData.SpawnerTypeEnum.showroom_dummy);
+                return flag;
+            }
+        }
+
+        public bool IsBodyHit
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                // Exact equality: a counter one above or below the threshold does not count.
+                flag = (bodyHitCounter == Data.init.physic_init.wall_bounce_damage_counter);
+                return flag;
+            }
+        }
+
+        public bool IsWallBounce
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                flag = (wallBounceCounter == Data.init.physic_init.wall_bounce_damage_counter);
+                return flag;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void body_hit_reset()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void body_hit_decrease()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void drop_weapon(bool a = false)
+        {
+        }
+
+        public sealed override bool IgnoreDynamicWalls
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return IsWallBounce;
+            }
+        }
+
+        public bool ShouldBeUpdated
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                // levelDataId must index LevelConfigRuleDataList, or this throws.
+                var stageBeginData = LevelPack.AllLevelConfigRuleData.LevelConfigRuleDataList[LevelPack.CurrentLevelSaveData.levelDataId];
+                // IsScriptedInvincible keeps the character updating even when the begin-event
+                // check holds everything else back.
+                return !CameraPoint.phaseCamLockBeforeBegin.begin_player_shoot_event_id.Check(this, null, stageBeginData.begin_game_script_id) || IsScriptedInvincible;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void update_panic()
+        {
+        }
+
+        public int StarCount
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+            }
+        }
+
+        public Character GrabSource
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void push_opponents_on_ground()
+        {
+        }
+
+        /// <summary>
+        /// stance_list is offset by one: stanceId 0 reads entry 1 and stanceId 2 reads entry 3, so
+        /// the list needs stanceId + 2 entries. Entry 0 is only read directly, as the walk feedback
+        /// fallback.
+        /// </summary>
+        public CharacterData.Stance_s StanceData
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+                get => Data.stance_table.stance_list[stanceId + 1];
+        }
+
+        public int PhaseId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+            {
+                return (int)LevelPack.CurrentLevelPhase.id;
+            }
+        }
+
+        public FixVec2 WalkSpeedWithBuffsPhaseStance
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+            {
+                // Example: a walk speed of (4, 2) with a stance coefficient of 0.5 gives (2, 1).
+                return Data.physic_data.walkSpeed_fv2 * StanceData.walk_speed_coeff_f;
+            }
+
+        }
+
+        public int AiGrabBreakTime
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                // The frame counts are summed and scaled by fix.ONE, then ai_grab_break_time_min
+                // is added unscaled, so it must already be in scaled units. Example: end frames
+                // 10, 12, 8, 6 and 4 plus 5 give 45 * fix.ONE + ai_grab_break_time_min. This is
+                // unchecked int arithmetic, so the sum must stay small enough that the product
+                // fits.
+                return ( Data.move_table.move_grab_spawned_table.end_f + Data.move_table.move_grab_uppercut_table.end_f + Data.move_table.move_grab_face_bashing_table.end_f + Data.move_table.move_grab_stunned_table3.end_f + Data.move_table.move_grab_stunned_table.end_f + Data.physic_data.ai_grab_break_time_plus) * fix.ONE + Data.physic_data.ai_grab_break_time_min;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void do_grab(Character a, CharacterData.Move b, bool c = false, bool e = true, bool g = false, bool i = true, bool j = true)
+        {
+        }
+
+        public CommonLib.AssetRef_s<FeedbackData> StandWalkFeedback
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        CommonLib.AssetRef_s<FeedbackData> g_empty;
+                if (stanceId == -1)
+                {
+                    g_empty = AssetRef_s<FeedbackData>.g_empty;
+                }
+                else
+                {
+                    // If feedback_walk_01 is undefined, feedback_walk_02 of stance_list[0] plays,
+                    // not the one from the current stance. Otherwise the chance of
+                    // feedback_walk_02 is fix.ONE_TWENTY_EIGHTH minus
+                    // feedback_walk_01_probability. When that difference is zero or less,
+                    // check_probability is not called and feedback_walk_01 plays.
+                    g_empty = (StanceData.feedback_walk_01.isUndefined ? Data.stance_table.stance_list[0].feedback_walk_02 : ((fix.ONE_TWENTY_EIGHTH - StanceData.feedback_walk_01_probability <= 0L ? false : CharacterController.check_probability(fix.ONE_TWENTY_EIGHTH - StanceData.feedback_walk_01_probability)) ? StanceData.feedback_walk_02 : StanceData.feedback_walk_01));
+                }
+                return g_empty;
+            }
+        }
+
+        public sealed override string DisplayName
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                // A StringIndex of -1 shows Data.name as raw text; any other value uses the name
+                // as a localization key.
+                return dataRef.StringIndex == -1 ? Data.name : LocalizedString.GetString(Data.name);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void clean_grabbed_character_list()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected sealed override void on_life_substract(Fix a)
+        {
+        }
+
+        public sealed override bool CollidesWithBackground
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool flag;
+                // Spawning and scriptedFalling pass through background geometry; falling still
+                // collides.
+                flag = (undergroundMode != UndergroundModeEnum.spawning && undergroundMode != UndergroundModeEnum.scriptedFalling);
+                return flag;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void release_script_control()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void parry_reset()
+        {
+        }
+
+        public bool IsOnSlipperyGround
+        {
+            // IsOnFloor short-circuits the tile lookup. X / fix.ONE removes the fixed-point scale
+            // to give a column, and that column and z must lie inside the current depth plane's
+            // floor map.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => IsOnFloor && LevelPack.CurrentLevelMap.background_infos[(int)currentDepthPlane].backgroundTileProperties[_characterFloorMap[(int)currentDepthPlane]._floorCharacters_i32[X / fix.ONE], z._i32, currentDepthPlane].HasFlag(BackgroundTileProperties.TileTypeEnum.e_tile_type_ice);
+        }
+
+        public bool IsTargettable
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get {
+                // AirRecoverTimer must be exactly zero, so a negative value also blocks targeting.
+                // UltraInvincible is not consulted here.
+                return !Dead && !Invincible && untargettableTimer <= 0 && AirRecoverTimer == 0;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void do_respawn()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void play_catch_weapon()
+        {
+        }
+
+        public bool CanBeControlled
+        {
+            // Stricter than IsInVariousHitStun: sleeping on the ground, a running superArmorTimer,
+            // or death also block control. Move-based armor from
+            // IsSuperArmorDoNotAffectStaminaAndTakeDamage does not block control.
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => hitStunTimer <= 0 && staminaBrokenTimer <= 0 && sleepOnGroundTimer <= 0 && superArmorTimer <= 0 && !Dead;
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void check_when_hole_spawning()
+        {
+        }
+
+        public bool SleepOnGroundInsteadOfDying
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool f;
+                // A null challengeSaveData means normal death. Players follow the toggle for the
+                // second perk group; everyone else follows extraLiveToggle.
+                f = LevelPack.CurrentLevelSaveData.challengeSaveData != null &&
+                ((LevelPack.CurrentLevelSaveData.challengeSaveData.extraLiveTogglePerGroup[(int)PerkGlobalDataGroupEnum.second] && IsPlayer) ||
+                (LevelPack.CurrentLevelSaveData.challengeSaveData.extraLiveToggle && !IsPlayer));
+                return f;
+            }
+        }
+
+        public bool IsAutoGoto
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+        bool f;
+
+                // The zero vector means "no target", so (0, 0) itself cannot serve as an auto-goto
+                // position.
+                f = _autoGotoPosition != FixVec2.zero;
+                return f;
+            }
+        }
+
+        public Fix MainHurtBoxHalfWidth
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+            {
+                return Data.physic_data.main_hurt_box_right_offset - Data.physic_data.main_hurt_box_left_offset;
+            }
+
+        }
+
+        public Fix MainHurtBoxHeight
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+            {
+                // Example: an up offset of 90 and a down offset of 0 give 90.
+                return Data.physic_data.main_hurt_box_up_offset - Data.physic_data.main_hurt_box_down_offset;
+            }
+        }
+
+        public FixBoundingBox3d_s BodyHitHitBox
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return _hitBox;
+                }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void check_collision_against_background_and_replace_from_position(FixVec2 a)
+        {
+        }
+
+        public int AccumulatedHitStunTime
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+            {
+        int num;
+                // Negative timers read as zero, so the result is never below zero.
+                num = 0;
+                if (hitStunTimer > 0)
+                    num = hitStunTimer;
+                return num;
+            }
+        }
+
+        public Fix WeaponDurabilityMultiplier
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+                get
+            {
+        Fix multiplier = fix.ONE;
+                // typeId 0 and 1 never receive the multiplier. Any stops at the first AI-versus-AI
+                // character whose list contains typeId. Example: a multiplier of 0.5 returns half
+                // of fix.ONE.
+                if (typeId > 1 && LevelPackGameMode.InitialCharacterForAiVsAi(LevelPackGameMode.LevelPackGameModeType).Any(s => s.AvailableTypeIdList.Contains(typeId)))
+                    multiplier *= LevelPackGameMode.AiVsAiDurabilityMultiplayer;
+                return multiplier;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void receive_hit_buff_electric(Fix a)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void receive_hit_buff_fire(Fix a)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void receive_hit_buff_toxic(Fix a)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void receive_toxic_damage(Fix a)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void play_hit_ground_after_fall_in_hole()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected sealed override void internal_add_more_buffs_to_dynamic_list(List<int> a)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected sealed override void internal_add_more_buffs_to_dictionary(Dictionary<int, int> a, SurvivalBuffEnum b, bool c = false, int e = 1, PickupInstance g = null)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ungrab()
+        {
+        }
+    }
+}

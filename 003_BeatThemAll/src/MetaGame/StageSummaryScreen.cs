@@ -1,0 +1,141 @@
+using BeatThemAll.MonogameHelper;
+using CommonLib.BinarySerializationAttributes;
+using CommonLib;
+using Microsoft.Xna.Framework;
+using System.Collections.Generic;
+using System.Security;
+using CommonLib.Collections;
+using CommonLib.Coordinates;
+using CommonLib.EventArgs;
+using CommonLib.Exceptions;
+using SpriteFontPlus;
+using System.Runtime.CompilerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Vector2 = Microsoft.Xna.Framework.Vector2;
+using BeatThemAll.P2PClient;
+using BeatThemAll.Gameplay;
+using static BeatThemAll.Gameplay.SurvivalReward;
+using BeatThemAll.Gameplay.HUD;
+
+namespace BeatThemAll.MetaGame
+{
+    /// <summary>
+    /// End-of-stage summary shown one step at a time, following StepEnum.
+    /// </summary>
+    public sealed class StageSummaryScreen : GameScreen
+    {
+
+        /// <summary>
+        /// Result data for the whole stage, plus one PlayerResult for each player.
+        /// </summary>
+        public sealed class Payload
+        {
+            public sealed class PlayerResult
+            {
+                /// <summary>
+                /// Counts such as continues and stars are floats because animate_score only takes a
+                /// float by ref, so any value that is counted up on screen must be a float.
+                /// </summary>
+                public CommonLib.AssetRef_s<CharacterData> character;
+                public float baseScore;
+                public float life;
+                public float continues;
+                public float stars;
+                public float timeBonus;
+                public float lifeBonus;
+                public float starBonus;
+                public float score;
+                public float extraContinuesGained;
+                public bool displayExtraContinue;
+                public float rankAmongPlayers;
+                public bool noDamage;
+            }
+
+            public float totalScore;
+            public float totalTime;
+            public float scoreMultiplier;
+            public int totalRank;
+            public List<PlayerResult> playerResultList;
+            public int unlockedPackId;
+            public float previousXp;
+            public int xpBonusScore;
+            public int xpBonusNewRank;
+            public int xpBonusNewCharacter;
+            public List<int> xpBonusNewRankList;
+            public string xpBonusNewCharacterId;
+        }
+
+        /// <summary>
+        /// Steps in display order, with finished as the last value. The numeric values follow the
+        /// declaration order, so inserting a step shifts every later value.
+        /// </summary>
+        public enum StepEnum
+        {
+            introAndTime,
+            timeBonus,
+            lifeBonus,
+            starBonus,
+            playerNewLife,
+            playerScore,
+            totalScore,
+            rank,
+            xpUp,
+            xpUpWait,
+            unlock,
+
+            finished,
+        }
+        int timer;
+        Payload payload;
+        /// <summary>
+        /// The displayed copy is separate from payload, so shown numbers can trail the real ones
+        /// while they animate.
+        /// </summary>
+        public Payload displayedPayload;
+        public StepEnum currentStep;
+        int currentPlayerScoreRank;
+        GuiNodeInstance skipGuiInstance;
+        int guiSkipTimer;
+        int animateSoundPlayedTime;
+        bool waitingForOtherPlayers;
+        /// <summary>
+        /// Readonly, so it is fixed once the constructor has run.
+        /// </summary>
+        readonly bool isArcadeNotLastStage;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clear_menu_actions()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StageSummaryScreen()
+        {
+        }
+
+        /// <summary>
+        /// current is passed by ref so the displayed field is changed in place, one call at a time,
+        /// toward target.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void animate_score(ref float current, float target)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override void handle_input()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override void update_gui()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public sealed override void draw()
+        {
+        }
+    }
+}

@@ -1,0 +1,276 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+using CommonLib;
+using CommonLib.online;
+using Microsoft.Xna.Framework.Input;
+using System.Xml.Serialization;
+using BeatThemAll;
+
+namespace BeatThemAll.MetaGame {
+public static class program
+{
+	enum InitStepEnum {
+		quickInit,
+		assetCache,
+		wwise,
+		preLoading,
+		loading,
+		overAndOut,
+		count
+	};
+	private static InitStepEnum initStep = InitStepEnum.quickInit;
+	public static float backbufferScalingFactor {
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		get {
+			return PlatformSpecific.dpi_multiplier();
+		}
+	}
+	public static ScreenManager mainMenu;
+	public static ScreenManager pauseMenu;
+	public static SaveGame saveGame;
+	public static Configuration config;
+	public static bool isRefreshingLobbyList;
+	private static bool wasConnectingLastFrame = false;
+	public static HashSet<string> achievementIdSet;
+	public static Dictionary<string,int> killCountByCharacterDataPath;
+	public static bool didCheatScore = false;
+	public static StandaloneTypeModel typeModel;
+	public static Action<Exception> showErrorReportDelegate;
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void static_init() {
+		achievementIdSet = new HashSet<string>();
+		killCountByCharacterDataPath = new Dictionary<string,int>();
+	}
+	
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void reset_game_mode_local_data() {
+		// The cheat flag and the contest state are reset together, so a new game mode starts with
+		// neither carried over.
+		didCheatScore = false;
+		contest.reset();
+	}
+	private static List<OnlineFrame_s> OnlineFrameList {
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		get;
+	}
+	/// <summary>
+	/// Prefers the controller's screen manager and falls back to mainMenu when the controller or
+	/// its manager is null. It can still return null if mainMenu was never set.
+	/// </summary>
+	public static ScreenManager ScreenManager {
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		get {
+			var a = MenuGameController2.menuGameController;
+			if(a != null) {
+				var b = a.screenManager;
+				if(b != null) return b;
+			}
+			return program.mainMenu;
+		}
+	}
+	/// <summary>
+	/// Returns null unless the current screen is a StageSummaryScreen, so callers must check for
+	/// null. The resolved ScreenManager must not be null here.
+	/// </summary>
+	public static StageSummaryScreen.Payload StageSummaryScreenPayload {
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		get {
+			var a = ScreenManager.currentScreen;
+			if(a != null) {
+				var b = a as StageSummaryScreen;
+				if(b != null) return b.payload;
+			}
+			return null;
+		}
+	}
+	/// <summary>
+	/// Same rule as the stage summary payload: null unless the current screen is a SurvivalScreen.
+	/// </summary>
+	public static SurvivalResult SurvivalScreenResult {
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		get {
+			var a = program.ScreenManager.currentScreen;
+			if(a != null) {
+				var b = a as SurvivalScreen;
+				if(b != null) return b.GetResult();
+			}
+			return null;
+		}
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void initialize() {
+		startup();
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static void startup() {
+	}
+	/// <summary>
+	/// A gameplay screen reports its own isPaused flag, and any InGameMenuScreen counts as paused.
+	/// Every other screen, or no screen at all, reads as not paused.
+	/// </summary>
+	public static bool IsPaused {
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		get {
+			var a = program.ScreenManager.currentScreen;
+			if(a != null) {
+				var b = a as GameplayScreen;
+				if(b != null) return b.isPaused;
+				var c = a as InGameMenuScreen;
+				if(c != null) return true;
+			}
+			return false;
+		}
+	}
+	public static float CurrentMenuMainAnimationCursor {
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		get {
+			var a = MenuGameController2.menuGameController;
+			// Without a controller the cursor reads 0.
+			return (a == null ? 0.0f : a.current_menu_main_animation_cursor());
+		}
+	}
+	private static GuiNodeInstance loadingOverlay;
+	private static GuiNodeInstance connectingOverlay;
+	private static GuiNodeInstance mainMenuBackground;
+	private static GuiNodeInstance borderFillers;
+	private static GuiNodeInstance infoBox;
+	private static GuiNodeInstance fpsCounter;
+	private static Effect statCtrFx;
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static void draw_info_box() {
+	}
+	private static Func<int,float> getPingDelegate;
+	private static Func<int,float> getMissDelegate;
+	private static Func<int,float> getStalledDelegate;
+	private static Func<int,float> getUpdateDelegate;
+	private static Func<int,float> getReceivedDelegate;
+	private static Func<int,float> getLatencyDelegate;
+	private static Func<int,float> getTargetDelegate;
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static void draw_graph(Vec2 a, float b, float c, float e, Color_s g, int i, int j, int n, Func<int,float> o, float p=0.33f, string r=null, bool u=false) {
+	}
+	private struct ColoredText_s {
+		public Color_s col;
+		public string str;
+	}
+	private static Dictionary<string,ColoredText_s> statByLabel;
+	private static int statRefreshTimer;
+	public sealed class DemoConfig {
+		public int challengeTier;
+		public bool forceOffline2p;
+		public bool forceOffline4p;
+		public bool battle;
+		public int demoResetDuration;
+		public float demoResetTimer;
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public DemoConfig() {
+			// 60 * 60 * 1 = 3600. The timer starts equal to the duration.
+			this.demoResetDuration = ((60 * 60) * 1);
+
+			this.demoResetTimer = (float)this.demoResetDuration;
+		}
+	}
+	private static bool wasPaused;
+	public static DemoConfig demoConfig = new DemoConfig();
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void draw(float dt) {
+
+	}
+	
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void add_main_menu_screen(GameScreen a) {
+		program.mainMenu.AddScreen(a, 0);
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void pop_screen() {
+		// Pops from the resolved manager, which can differ from the one add_main_menu_screen
+		// pushes to.
+		var a = program.ScreenManager;
+		a.PopScreen();
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void set_achievement_savegame(string a) {
+		program.saveGame.set_achievement(a);
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void set_achievement_everyone(string a) {
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void set_achievement_for_player(string a, int b) {
+		program.internal_set_achievement_for_player(a, b);
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static void internal_set_achievement_for_player(string a, int b) {
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void save_replay(bool a=false) {
+}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void shutdown() {
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void save_save_game() {
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static void show_save_game_folder_error_and_exit(string a, Exception b) {
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void show_error_report(Exception e) {
+		// showErrorReportDelegate must be set first, or this throws NullReferenceException.
+		showErrorReportDelegate(e);
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void initialize_helpshift() {
+	}
+	
+	private static Action doUpdateDelegate;
+
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static void set_window_title() {
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void draw_border_fillers() {
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void start_gameplay_session() {
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void exit_gameplay_session(bool a=true) {
+	}
+	 [MethodImpl(MethodImplOptions.NoInlining)]
+	public static void reset_game(bool a=false, bool b=true, bool c=false, bool e=false) {
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void assign_character_and_init(int a, int b, int c) {
+	}
+	/// <summary>
+	/// The top screen is popped only when one exists, so the new screen replaces it rather than
+	/// stacking. On an empty stack it is simply added.
+	/// </summary>
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static void set_client_main_menu_screen(GameScreen a) {
+		var screenToPush = ScreenManager;
+
+		if(screenToPush.currentScreen is not null)
+			screenToPush.PopScreen();
+		screenToPush.AddScreen(a, 0);
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	public static void update() {
+		// doUpdateDelegate must be assigned before the first update. A null delegate throws
+		// NullReferenceException.
+		doUpdateDelegate();
+	}
+	[MethodImpl(MethodImplOptions.NoInlining)]
+	private static void do_update() {
+
+	}
+}
+
+}

@@ -1,0 +1,23 @@
+// ///////////////////////////////////////////////////////////////////
+// This file has been generated automatically.
+// Any change you do here will be lost so DON'T DO THAT
+// ///////////////////////////////////////////////////////////////////
+
+#pragma warning disable 1591
+#pragma warning disable 108
+using CommonLib;
+using CommonLibXna;
+using BeatThemAll.Gameplay;
+using BeatThemAll.Utils;
+using BeatThemAll.Gui;
+using BeatThemAll.Tags;
+using System.Runtime.CompilerServices;
+
+namespace BeatThemAll
+{
+	//Tag:6
+	[Tag(6, null, true)]
+	public sealed partial class GuiSetColorInstance : global::BeatThemAll.GuiComponentInstanceBase<global::BeatThemAll.GuiSetColorData>
+	{
+	}
+}
