@@ -1,9 +1,9 @@
 using CommonLib;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.Gameplay;
-using BoundingBox3d_s = CommonLib.BoundingBox3d_s;
+using BoundingBox3d_s = CommonLib.FixBoundingBox3d_s;
 using BeatThemAll.MetaGame;
-using static BeatThemAll.Gameplay.PhysicalObject;
+using static BeatThemAll.Gameplay.PhysicalObjectBase;
 
 namespace BeatThemAll
 {
@@ -75,7 +75,7 @@ namespace BeatThemAll
 			/// With gameplayDepth 100 and interval 20, a z of 0 gives 80 and a z equal to
 			/// ChallengeTotalHeight gives 100.
 			/// </summary>
-			public float ZPlane => MetaGame.GameGlobals.gameplayDepth - MetaGame.GameGlobals.gameplayPlaneInterval * ( 1 - position.z / Camera.ChallengeTotalHeight );
+			public float ZPlane => MetaGame.GameGlobals.gameplayDepth - MetaGame.GameGlobals.gameplayPlaneInterval * ( 1 - (float)position.z / Camera.ChallengeTotalHeight );
 
 			/// <summary>
 			/// Only gameplay-plane particles are culled. That happens when the camera is past the
@@ -130,7 +130,7 @@ namespace BeatThemAll
 
 		public void create_particle ( FadeEnum fadeType, ref AssetRef_s<AnimatedSpriteData> sprite, int life, int animationId, Vec3 position, Vec2 scale, float direction, Vec3 speed, bool randomizeAngle, Color_s color, BlendEnum blendMode, int renderLayer )
 		{
-			if ( sprite.is_null () || life == 0 )
+			if ( sprite.IsNull || life == 0 )
 				return;
 
 			// Takes the first free slot. When the pool is full the request is dropped.

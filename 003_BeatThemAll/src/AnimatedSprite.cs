@@ -125,6 +125,7 @@ namespace BeatThemAll {
 					if (feedbackInstance.particleEmitterInstance.isValid)
 						ParticleEmittersManager.destroy_particle_emitter(feedbackInstance.particleEmitterInstance.id);
 				}
+				effectList.Clear();
 			} else
 				for (int i = 0; i < effectList.Count;) {
 					var feedback = effectList[i];
@@ -180,6 +181,8 @@ namespace BeatThemAll {
 			feedback.dataRef = feedbackRef;
 			feedback.timer = 0.0f;
 			feedback.isSource = isFreezed;
+			if (feedback.Effect?.particle != null)
+				feedback.particleEmitterInstance = ParticleEmittersManager.create_particle_emitter(feedback.Effect.particle);
 			effectList.Add(feedback);
 		}
 		/// PURPOSE :remove specific feedback from an entity
@@ -300,7 +303,7 @@ namespace BeatThemAll {
 				Vec2 positionFromCenter = (cmd.position + displacement) * scale;
 				FixBoundingBox2d_s destination = sprite.InnerBounds.ToFix() * scale;
 				Vec2 centerFromLeft = new Vec2(destination.max.x - destination.min.x, destination.max.y - destination.min.y) / (Fix)2;
-				centerFromLeft.y = -centerFromLeft.y - heightOffset;
+				centerFromLeft.y = -centerFromLeft.y - (float)heightOffset;
 
 				bool edited_tmp_quad = rotation > Fix.Zero || scale != Vec2.one;
 
@@ -372,22 +375,12 @@ namespace BeatThemAll {
 				if (self is BeatThemAll.Gameplay.ISpawnable s)
 					s.execute_function(currentFrame.function, dataRef);
 				else {
-					var func = currentFrame.function.function.Get();
+					var func = currentFrame.function;
 #if DEBUG
-					diagnostics.log($"Function {func}. args: {currentFrame.function.stringParam}, {currentFrame.function.intParam}, {currentFrame.function.boolParam}");
+					diagnostics.log($"Function {func}. kind: {func.kind}");
 #endif
-					if (self is BeatThemAll.Gameplay.IMovable movable) {
-						Fix movableDir = movable.direction;
-						func.get_proxy().Method.Invoke(null, new object[] { currentFrame.function, self, movableDir == BeatThemAll.Gameplay.Direction_e.Left, "animation" });
-					} else if (func != null) {
-						func.get_proxy().Method.Invoke(null, new object[] { currentFrame.function, self, false, "animation" });
-					} else {
-#if !NO_LOGS
-						string text = "execute_function " + (currentFrame.function.function.path ?? "") + " failed\n";
-						diagnostics.log(text + (currentFrame.function.stringParam ?? ""));
-						ErrorGui.open(ErrorType_e.InvalidAssetGameplay, "Function " + currentFrame.function.function.path + " not found");
-#endif
-					}
+					// The owner (or none) is the body of the function's context, this sprite its sprite.
+					BeatThemAll.Gameplay.function_data_extensions.try_execute(func, self as BeatThemAll.Gameplay.PhysicalObjectBase, this);
 				}
 			}
 		}
@@ -538,11 +531,11 @@ namespace BeatThemAll {
 		}
 
 		public float DrawOrder {
-			[MethodImpl(MethodImplOptions.NoInlining)] get => 0;
+			[MethodImpl(MethodImplOptions.NoInlining)] get => (float)position.y; // Lower is in front: further up the ground is behind.
 		}
 
 		public float GameplayPlaneDrawOrder {
-			[MethodImpl(MethodImplOptions.NoInlining)] get => position.z.dbl() + 3.0f + 0.5f + 1.0f; // Same as untracked_draw_delayed for now, might change.
+			[MethodImpl(MethodImplOptions.NoInlining)] get => (float)(position.z.dbl() + 3.0f + 0.5f + 1.0f); // Same as untracked_draw_delayed for now, might change.
 		}
 
 		public float Slope {

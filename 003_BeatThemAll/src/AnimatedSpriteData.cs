@@ -11,7 +11,7 @@ using Texture2D = Microsoft.Xna.Framework.Graphics.Texture2D;
 namespace BeatThemAll {
 	[ProtoRoot(false)]
 	[EditableAsset("Animated Sprite", "Spr", "AnimatedSprites")]
-	public sealed class AnimatedSpriteData : IRootAssetEvents {
+	public sealed partial class AnimatedSpriteData : IRootAssetEvents {
 		[Tag(3, null, true), YamlPreviousName("palette")]
 		public AssetRef_s<TextureProxy> paletteRef;
 
@@ -49,7 +49,7 @@ namespace BeatThemAll {
 				get {
 					bool dataExists = data.Get() != null;
 					bool weaponDummyNeeded = !useSpriteSortedWeaponRendering;
-					bool hideXmasEgg = CommonLib.diagnostics.is_not_xmas() && isXmasEgg;
+					bool hideXmasEgg = Common.diagnostics.is_not_xmas() && isXmasEgg;
 					return dataExists && weaponDummyNeeded && !hideXmasEgg;
 				}
 			}
@@ -63,7 +63,7 @@ namespace BeatThemAll {
 
 			[Tag(1, null, true)]
 			[YamlPreviousName("name")]
-			public string Name { set { } }
+			public string Name { get => name; set { name = value; } }
 			[Tag(3, null, false)]
 			public AnimatedSpriteData.RuntimeFrame_s[] runtimeFrameArray;
 
@@ -197,7 +197,7 @@ namespace BeatThemAll {
 					}
 
 					if (!found)
-						_mainHurtBox = (Fix)0;
+						_mainHurtBox = default;
 				}
 
 				return _mainHurtBox;
@@ -205,7 +205,7 @@ namespace BeatThemAll {
 		}
 
 		public void on_root_asset_modified(string path) {
-			_mainHurtBox = (Fix)0;
+			_mainHurtBox = default;
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace BeatThemAll
 			[Tag(1, null, true)]
 			public AssetRef_s<FeedbackData> dataRef;
 
-			public AnimatedSpriteEffectData Effect => dataRef.Get().effect;
+			public AnimatedSpriteEffectData Effect => dataRef.Get().spriteEffectData;
 
 			[Tag(2, null, true)]
 			public float timer;

@@ -9,7 +9,7 @@ namespace BeatThemAll
     /// </summary>
     [EditableAsset("Sprite Effect", "Fx", "Fx")]
     [ProtoRoot(false)]
-    public sealed class AnimatedSpriteEffectData
+    public sealed partial class AnimatedSpriteEffectData
     {
         [TooltipAttribute("In seconds")]
         [Tag(14)]
@@ -41,11 +41,11 @@ namespace BeatThemAll
         [TooltipAttribute("Base angle and random spread. In degrees.")]
         public Vec2 particleRotation = 90.0f;
         [Tag(4)]
-        public AnimatedParticlesManager.FadeEnum particleFade = AnimatedParticlesManager.FadeEnum.FadeOutFast;
+        public AnimatedParticlesManager.FadeEnum particleFade = AnimatedParticlesManager.FadeEnum.fadeOut;
         [Tag(5)]
         public Color_s particleColor = Color_s.white;
         [Tag(6)]
-        public AnimatedParticlesManager.BlendEnum particleColorize = AnimatedParticlesManager.BlendEnum.Alpha;
+        public AnimatedParticlesManager.BlendEnum particleColorize = AnimatedParticlesManager.BlendEnum.colorize;
         [TooltipAttribute("Leave empty to use the current animation's frame as particle")]
         [Tag(7)]
         public AssetRef_s<AnimatedSpriteData> particleSprite;

@@ -116,6 +116,7 @@ namespace BeatThemAll
         
         public static void do_not_use_directly_post_event(string eventName, Vec3 position)
         {
+            AkSoundEngine.PostEvent(eventName, 0);
         }
 
         public static void do_not_use_directly_post_event(string eventName, PhysicalObjectBase objectRef)
@@ -128,6 +129,12 @@ namespace BeatThemAll
 
         public static void set_event_state(string stateName, bool isActive)
         {
+            // The list holds the states currently active; the middleware gets "On" or "Off".
+            if (isActive && !eventStateList.Contains(stateName))
+                eventStateList.Add(stateName);
+            else if (!isActive)
+                eventStateList.Remove(stateName);
+            AkSoundEngine.SetState(stateName, isActive ? "On" : "Off");
         }
 
         public static void set_object_position(uint uid, Vec3 finalPosition)

@@ -10,7 +10,7 @@ namespace BeatThemAll {
 	/// </summary>
 	[ProtoRoot(isAutoAssignId: false)]
 	[EditableAsset("Character", "Chr", "Characters")]
-	public sealed class CharacterData: IRootAssetEvents {
+	public sealed partial class CharacterData: IRootAssetEvents {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void on_root_asset_modified(string assetName)
@@ -207,6 +207,8 @@ namespace BeatThemAll {
 		public string doubleThrowMoveName;
 		[Tag(169, extended: true)]
 		public string doubleThrowAllyMoveName;
+		[Tag(170, extended: true), Tooltip("Cost of this character in a survival wave's rank budget.")]
+		public int rank;
 		[Tag(141, extended: true)]
 		public bool grabUsePhaseCheck;
 		[Tag(142, extended: true)]
@@ -330,7 +332,7 @@ namespace BeatThemAll {
 		/// A Hit can hold further Hit instances in bodyHit, touchGroundHit and
 		/// grabToMoveSuperArmorHit. Each of these may be null, so check before following it.
 		/// </summary>
-		public sealed class Hit
+		public sealed partial class Hit
 		{
 			/// <summary>
 			/// The untagged fields of Hit are not stored with the asset; only the tagged fields
@@ -515,7 +517,7 @@ Only put it on hits that are in an auto combo that send the character in air at 
 			public Move _move;
 
 			[Tag(1, "move name", extended: true)]
-			public string Name { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+			public string Name { get => moveName; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { moveName = value; } }
 
 			[Tag(2, "link condition", extended: true)]
 			public Gameplay.MoveConditionEnum linkCondition;
@@ -589,7 +591,7 @@ because we want to fallback with FAT, but not with ALLY.")]
 
 
 			[Tag(1, extended: true), YamlPreviousName("name")]
-			public string Name { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { } }
+			public string Name { get => name; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] set { name = value; } }
 
 			[Tag(2, extended: true)]
 			public Gameplay.MoveConditionEnum startCondition;
@@ -779,7 +781,7 @@ Else, it is the minimum time the other character will be held before he will be 
 			blockNoGrab
 		}
 
-		public struct Stance_s {
+		public partial struct Stance_s {
 			[Tag(1, extended: true)]
 			public int animSetId;
 			[Tag(2, extended: true)]

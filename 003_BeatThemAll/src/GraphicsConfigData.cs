@@ -1,4 +1,4 @@
-using BeatThemAll.MetaGame.Configuration;
+using static BeatThemAll.MetaGame.Configuration;
 using CommonLib;
 
 namespace BeatThemAll {

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 namespace BeatThemAll;
 
 [Tag(76, "set added score")]
-public sealed class GuiAddedScoreData : GuiComponentData
+public sealed partial class GuiAddedScoreData : GuiComponentData
 {
     [Tag(1)]
     [Tooltip("in seconds")]

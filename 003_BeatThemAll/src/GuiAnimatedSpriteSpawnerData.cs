@@ -1,6 +1,4 @@
 using CommonLib;
-using CommonLib.Collections;
-using CommonLib.Inspector;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.MetaGame;
@@ -8,7 +6,7 @@ using BeatThemAll.MetaGame;
 namespace BeatThemAll
 {
     [Tag(47, "Animated sprite spawner", true)]
-    public sealed class GuiAnimatedSpriteSpawnerData : GuiComponentData
+    public sealed partial class GuiAnimatedSpriteSpawnerData : GuiComponentData
     {
         [Tag(1, null, true)]
         public CommonLib.AssetRef_s<AnimatedSpriteData> dataRef;
@@ -28,7 +26,7 @@ namespace BeatThemAll
         protected sealed override void internal_draw(GuiAnimatedSpriteSpawnerData data, GuiNodeInstance.DrawingContext_s drawingContext_S)
         {
             // No null check is made here, so instance must be set before the first draw.
-            instance.draw(drawingContext_S, false);
+            instance.draw_ex(new Vec3(drawingContext_S.position.x, drawingContext_S.position.y, 0f), drawingContext_S.offset, drawingContext_S.color);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace BeatThemAll
     /// node.
     /// </summary>
     [ProtoRoot]
-    public abstract class GuiComponentInstance
+    public abstract partial class GuiComponentInstance
     {
         /// <summary>
         /// When in the resized (physical) space of the display it causes an anchored element to OOB.
@@ -124,7 +124,7 @@ namespace BeatThemAll
     /// passed in differs, so subclasses override that one method to decide which child nodes are
     /// visited.
     /// </summary>
-    public abstract class GuiComponentInstanceBaseWithChildren<TData> : GuiComponentInstanceBase<TData>
+    public abstract partial class GuiComponentInstanceBaseWithChildren<TData> : GuiComponentInstanceBase<TData>
        where TData : GuiComponentData
     {
         /// <summary>

@@ -1,5 +1,4 @@
 using CommonLib;
-using BeatThemAll.Node;
 
 namespace BeatThemAll
 {
@@ -8,6 +7,21 @@ namespace BeatThemAll
     {
         [Tag(1)][Drag(1, 0, 1920, 1)] public Vec2   localSize;
         [Tag(2)] public GuiNodeData[]            childArray;
+
+        /// <summary>
+        /// The children are built first, so the container's transient_init sees them.
+        /// </summary>
+        public override GuiNodeInstance new_instance()
+        {
+            var inst = new GuiContainerInstance();
+            inst.childArray = new GuiNodeInstance[childArray != null ? childArray.Length : 0];
+            for (var i = 0; i < inst.childArray.Length; i++)
+            {
+                inst.childArray[i] = childArray[i].new_instance();
+                inst.childArray[i]._parent = inst;
+            }
+            return init_instance(inst);
+        }
     }
 
     [Tag(1)]
@@ -24,7 +38,7 @@ namespace BeatThemAll
         {
             [M(O.NoInlining)]get
             {
-                var node = (GuiContainerData)_node;
+                var node = (GuiContainerData)_data;
                 return node.localSize;
             }
         }
@@ -32,6 +46,7 @@ namespace BeatThemAll
         #region Prefab and draw functions
         [M(O.NoInlining)] public sealed override void transient_init(GuiNodeData data, GuiNodeInstance parent)
         {
+            fillChildMap();
         }
 
         [M(O.NoInlining)] public sealed override void touch_update(GuiNodeData data, GuiNodeInstance parent)
@@ -40,7 +55,7 @@ namespace BeatThemAll
             var node = (GuiContainerData)data;
             // A length mismatch marks the data as changed. touch_update still walks the children,
             // but update returns before touching any child.
-            if(inst.childArray.Length != node.childArray.Length) _node.VariableChanged();
+            if(inst.childArray.Length != node.childArray.Length) _data.VariableChanged();
             // Dropping the cached matrix forces the local-to-parent transform to be recomputed
             // after edits.
             cachedLocalToParent = null;
@@ -59,7 +74,7 @@ namespace BeatThemAll
         {
             var inst = this;
             var node = (GuiContainerData)data;
-            if(inst.childArray.Length != node.childArray.Length) { _node.VariableChanged(); return; }
+            if(inst.childArray.Length != node.childArray.Length) { _data.VariableChanged(); return; }
             cachedLocalToParent = null;
             scanChildArray();
             for (var i = 0; i < childArray.Length; i++)
@@ -68,7 +83,7 @@ namespace BeatThemAll
                 var childAsset = node.childArray[i];
                 var old = child;
                 child.update(childAsset, inst);
-                if (child != old) { _node.VariableChanged(); child.update(childAsset, inst); return; }
+                if (child != old) { _data.VariableChanged(); child.update(childAsset, inst); return; }
             }
             fillChildMap();
         }

@@ -1,10 +1,10 @@
 using CommonLib;
-using CommonLib.math;
+using static CommonLib.math;
 
 namespace BeatThemAll
 {
     [Tag(16, "Cutscene")]
-    public sealed class GuiCutsceneData : GuiNodeData
+    public sealed partial class GuiCutsceneData : GuiNodeData
     {
         /// <summary>
         /// The duration is in frames at 60 per second.
@@ -20,6 +20,17 @@ namespace BeatThemAll
         /// </summary>
         public float DurationInSeconds => (float)cutsceneGlobalDuration / 60f;
 
+        /// <summary>
+        /// The tracks are made ready (init) each time an instance is made.
+        /// </summary>
+        public override GuiNodeInstance new_instance()
+        {
+            if (cutsceneTrackArray != null)
+                foreach (var track in cutsceneTrackArray)
+                    track.init();
+            return init_instance(new GuiCutsceneInstance());
+        }
+
         public enum TrackTypeEnum
         {
             offset,     // maniulate the widget offset from the top left container orig.
@@ -29,7 +40,7 @@ namespace BeatThemAll
             count,      // maximum
        }
 
-        public sealed class CutsceneTrack
+        public sealed partial class CutsceneTrack
         {
             /// <summary>
             /// One keyframe array per track type, indexed by TrackTypeEnum. The setters fill the
@@ -64,15 +75,31 @@ namespace BeatThemAll
                 }
             }
             
+            /// <summary>
+            /// Blends the two keyframes of the track around the relative time (keyframe times are
+            /// frames of the whole cutscene), eased by the first one's curve, into
+            /// _blendedKeyframe. Before the first or after the last keyframe, that one holds.
+            /// </summary>
             [M(O.NoInlining)] public void updateTrackValue(TrackTypeEnum track, float time, GuiCutsceneData instance)
             {
+                var keyframes = _keyframeTrackArray[(int)track];
+                if (keyframes.Length == 0) return;
+                var frame = time * instance.cutsceneGlobalDuration;
+                var next = 0;
+                while (next < keyframes.Length && keyframes[next].Time <= frame) next++;
+                var prevKeyframe = (Keyframe)keyframes[next == 0 ? 0 : next - 1];
+                var nextKeyframe = (Keyframe)keyframes[next == keyframes.Length ? next - 1 : next];
+                var span = nextKeyframe.Time - prevKeyframe.Time;
+                var mixRatio = span > 0 ? CommonLib.Curve.CurveKeyResolver.Default.resolveF((frame - prevKeyframe.Time) / span, prevKeyframe.easeType) : 0f;
+                _blendedKeyframe[(int)track] ??= (Keyframe)System.Activator.CreateInstance(prevKeyframe.GetType());
+                _blendedKeyframe[(int)track].set_mix(prevKeyframe, nextKeyframe, mixRatio);
             }
         }
 
-        public abstract class Keyframe : IKeyframe
+        public abstract partial class Keyframe : IKeyframe
         {
             [Tag(5)] public CurveKeyTypeEnum easeType;
-            [Tag(1)] public int Time { set => time = value; }
+            [Tag(1)] public int Time { get => time; set => time = value; }
             /// <summary>
             /// The subtype overrides below reset only their value and never call this, so the time
             /// is kept.
@@ -91,7 +118,7 @@ namespace BeatThemAll
             int time;
             
             #region Subtypes
-            [Tag(2)] public sealed class Offset : Keyframe
+            [Tag(2)] public sealed partial class Offset : Keyframe
             {
                 Vec2 offsetValue;
                 [Tag(1)] public Vec2 positionOffset { set => offsetValue = value; }
@@ -106,7 +133,7 @@ namespace BeatThemAll
                 public sealed override object Value => offsetValue;
             }
             
-            [Tag(3)] public sealed class Color : Keyframe
+            [Tag(3)] public sealed partial class Color : Keyframe
             {
                 [Tag(1)] public Color_s color;
                 public sealed override void clear() => color = new Color_s();
@@ -119,7 +146,7 @@ namespace BeatThemAll
                 public sealed override object Value => color;
             }
 
-            [Tag(4)] public sealed class Scale : Keyframe
+            [Tag(4)] public sealed partial class Scale : Keyframe
             {
                 [Tag(1)] public Vec2 scale;
                 /// <summary>
@@ -135,7 +162,7 @@ namespace BeatThemAll
                 public sealed override object Value => scale;
             }
             
-            [Tag(6)] public sealed class Cursor : Keyframe
+            [Tag(6)] public sealed partial class Cursor : Keyframe
             {
                 [Tag(1)] public float cursor;
                 public sealed override void clear() => cursor = 0f;
@@ -175,7 +202,7 @@ namespace BeatThemAll
         [M(O.NoInlining)] public void Start()
         {
             isCutsceneFinished = false;
-            isPaused           = ((GuiCutsceneData)this._node).startPaused;
+            isPaused           = ((GuiCutsceneData)this._data).startPaused;
         }
 
         [M(O.NoInlining)] public sealed override void transient_init(GuiNodeData data, GuiNodeInstance parent)
@@ -187,7 +214,7 @@ namespace BeatThemAll
         {
             // The first update calls Start again even though transient_init already did.
             if(inited == false) { Start(); inited = true; }
-            var node          = (GuiCutsceneData)this._node;
+            var node          = (GuiCutsceneData)this._data;
             var hasTrackArray = node.cutsceneTrackArray != null;
             // This if has no braces, so its body is the next if: once the cutscene is finished,
             // nothing below runs.

@@ -1,6 +1,4 @@
 using CommonLib;
-using CommonLib.Collections;
-using CommonLib.Inspector;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.MetaGame;
@@ -49,14 +47,16 @@ namespace BeatThemAll
                 // The positive speed keeps the division by scrollSpeed away from zero.
                 if (manager.play_animations == true && data.scrollCurveType != CurveKeyTypeEnum.NONE && data.scrollSpeed > 0.0f)
                 {
+                    animAccumulator += engineTime.deltaTime;
                     float t = animAccumulator / data.scrollSpeed;
-                    previousScrollValue = ((MenuScreen.actualMenuScreen).previousScrollValue);
+                    previousScrollValue = MenuScreen.previousScrollValue;
                     currentScrollValue = context.getScrollValue();
 
                     // Eases between the screen's previous and current scroll, with t equal to
-                    // animAccumulator over scrollSpeed.
+                    // animAccumulator over scrollSpeed. The new entry is taken once the ease is
+                    // over.
                     scrollValue = MathExt.lerp(previousScrollValue, currentScrollValue, manager.curveKeyResolver.resolveF(t, data.scrollCurveType));
-                    previousScrollMenuEntry = context.currentScrollMenuEntryId;
+                    if (t >= 1f) { previousScrollMenuEntry = context.currentScrollMenuEntryId; animAccumulator = 0.0f; }
                 }
                 else
                 {
@@ -103,7 +103,7 @@ namespace BeatThemAll
             {
                 MenuScreen context = (MenuScreen)spaceManager;
                 update_scroll(data, context);
-                
+                spread_on_children(ref instanceArray, data.guiNodeRef, context.guiMenuEntriesInstances.Length, updateOrTouch, i => { var previous = gui_context.menuEntryId; gui_context.menuEntryId = i; return previous; });
             }
         }
 
@@ -111,7 +111,7 @@ namespace BeatThemAll
         {
             // The scissor is set before the early returns, so it applies even when nothing is
             // drawn.
-            drawingContext_S.graphicsDevice.ScissorRectangle = new Rectangle(data.scissorRect.x, data.scissorRect.y, data.scissorRect.width, data.scissorRect.height);
+            drawingContext_S.graphicsDevice.ScissorRectangle = new Rectangle((int)data.scissorRect.x, (int)data.scissorRect.y, (int)data.scissorRect.width, (int)data.scissorRect.height);
 
             if (data.guiNodeRef == null || !data.guiNodeRef.isValid)
             {
@@ -182,7 +182,7 @@ namespace BeatThemAll
 
         protected sealed override void internal_predraw(GuiEndlessScrollMenuEntryData data, GuiNodeInstance.DrawingContext_s drawingContext_S)
         {
-            drawingContext_S.graphicsDevice.ScissorRectangle = new Rectangle(data.scissorRect.x, data.scissorRect.y, data.scissorRect.width, data.scissorRect.height);
+            drawingContext_S.graphicsDevice.ScissorRectangle = new Rectangle((int)data.scissorRect.x, (int)data.scissorRect.y, (int)data.scissorRect.width, (int)data.scissorRect.height);
         }
 
         /// <summary>

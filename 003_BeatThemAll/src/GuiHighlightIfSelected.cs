@@ -1,7 +1,5 @@
 using System.Linq;
 using CommonLib;
-using CommonLib.Collections;
-using CommonLib.Inspector;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.MetaGame;
@@ -9,7 +7,7 @@ using BeatThemAll.MetaGame;
 namespace BeatThemAll
 {
     [Tag(41, "Highlight if selected", true)]
-    public sealed class GuiHighlightIfSelectedData : GuiComponentData
+    public sealed partial class GuiHighlightIfSelectedData : GuiComponentData
     {
         public struct SelectionStyle_s
         {

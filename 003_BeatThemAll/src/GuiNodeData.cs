@@ -12,6 +12,8 @@ namespace BeatThemAll
     [Tag(17, "AnimatedSprite")]
     public sealed class GuiAnimatedSpriteData : GuiNodeData
     {
+        public override GuiNodeInstance new_instance() => init_instance(new GuiAnimatedSpriteInstance());
+
         [Tag(1)][NoAssetLoadingDependencyAttribute] public AssetRef_s<AnimatedSpriteData> spriteRef;
         [Tag(2)] public string animationName;
         [Tag(3)] public bool flipX;
@@ -44,8 +46,10 @@ namespace BeatThemAll
     }
 
     [Tag(18, "Textured Quad")]
-    public sealed class GuiTexturedQuadData : GuiNodeData
+    public sealed partial class GuiTexturedQuadData : GuiNodeData
     {
+        public override GuiNodeInstance new_instance() => init_instance(new GuiTexturedQuadInstance());
+
         [Tag(1)] public AssetRef_s<TextureProxy> textureRef;
         [Tag(2)] public Vec2 size;
 
@@ -87,10 +91,21 @@ namespace BeatThemAll
     [Tag(19, "Button Face")]
     public sealed class GuiButtonFaceData : GuiNodeData
     {
+        public override GuiNodeInstance new_instance() => init_instance(new GuiButtonFaceInstance());
+
         [Tag(1)] public MetaGame.ActionEnum value;
         [Tooltip("Really useful?")]
         [Tag(2)] public Vec2 size;
         [Tag(3)] public MetaGame.ButtonDisplayEnum display;
+        /// <summary>
+        /// Set by the text node for its inline buttons: the glyph sprite and how to show it.
+        /// </summary>
+        public ButtonFaceType buttonFaceType;
+        public Platform platform;
+        public AssetRef_s<MetaFont> font;
+        public int controllerId;
+        public AssetRef_s<SpriteData> spriteRef;
+        public bool noScale;
 
         public override string Name
         {
@@ -113,6 +128,15 @@ namespace BeatThemAll
     {
         public GamePadButtonEnum _buttonOverride;
 
+        /// <summary>
+        /// The text node binds its inline button faces to their data by hand.
+        /// </summary>
+        public override void transient_init(GuiNodeData data, GuiNodeInstance parent)
+        {
+            _data = data;
+            _parent = parent;
+        }
+
         public override Vec2 LocalSize
         {
             get
@@ -131,6 +155,8 @@ namespace BeatThemAll
     [Tag(20, "Particle Emitter")]
     public sealed class GuiParticleEmitterData : GuiNodeData
     {
+        public override GuiNodeInstance new_instance() => init_instance(new GuiParticleEmitterInstance());
+
         /// <summary>
         /// Values are in gameplay units, where 1 unit is 100 px. For example, a speed of 2.5 in
         /// this data covers 250 px in the GUI.
@@ -171,6 +197,8 @@ namespace BeatThemAll
     [Tag(21, "Map Marker")]
     public sealed class GuiMapMarkerData : GuiNodeData
     {
+        public override GuiNodeInstance new_instance() => init_instance(new GuiMapMarkerInstance());
+
         [Tag(1)][Drag(1f, 0f, 12f)] public int stageIndex;
         [Tag(2)] public AssetRef_s<SpriteData> current;
         [Tag(3)] public AssetRef_s<SpriteData> visited;
@@ -224,6 +252,8 @@ namespace BeatThemAll
     [Tag(22, "Image Spinner")]
     public sealed class GuiImageSpinnerData : GuiNodeData
     {
+        public override GuiNodeInstance new_instance() => init_instance(new GuiImageSpinnerInstance());
+
         [Tag(1)] public AssetRef_s<SpriteData>[] imagesNormal;
         [Tag(2)] public AssetRef_s<SpriteData>[] imagesHighlighted;
         [Drag(0.01f, 0, 16)][Tag(3)] public int displayCount;
@@ -270,6 +300,8 @@ namespace BeatThemAll
     [Tag(23, "TouchPad")]
     public sealed class GuiTouchPadData : GuiNodeData
     {
+        public override GuiNodeInstance new_instance() => init_instance(new GuiTouchPadInstance());
+
         [Tag(1)] public AssetRef_s<SpriteData> up;
         [Tag(2)] public AssetRef_s<SpriteData> upRight;
         [Tag(3)] public AssetRef_s<SpriteData> right;
@@ -329,6 +361,8 @@ namespace BeatThemAll
     [Tag(24, "ArcadePad")]
     public sealed class GuiArcadePadData : GuiNodeData
     {
+        public override GuiNodeInstance new_instance() => init_instance(new GuiArcadePadInstance());
+
         [Tag(1)] public AssetRef_s<SpriteData> attack;
         [Tag(2)] public AssetRef_s<SpriteData> star;
         [Tag(3)] public AssetRef_s<SpriteData> backAttack;
@@ -340,6 +374,7 @@ namespace BeatThemAll
         [Tag(9)] public AssetRef_s<SpriteData> background;
         [Tag(10)] public AssetRef_s<SpriteData> alternativeBackground;
         [Tag(11)] public AssetRef_s<SpriteData> glowBackground;
+        public int controllerId;
 
         public override string Name
         {
@@ -356,6 +391,8 @@ namespace BeatThemAll
         public Slot[] Slots;
         GuiArcadePadComponentInstance arcadePadComponent;
         float scale = 0;
+
+        public GuiArcadePadData Data => (GuiArcadePadData)_data;
 
         public override Vec2 LocalSize
         {

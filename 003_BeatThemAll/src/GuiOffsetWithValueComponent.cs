@@ -4,7 +4,7 @@ using CommonLib;
 namespace BeatThemAll;
 
 [Tag(69, "Offset with value")]
-public sealed class GuiOffsetWithValueData : GuiComponentData
+public sealed partial class GuiOffsetWithValueData : GuiComponentData
 {
     [Tag(2)]
     public GuiValueEnum value;

@@ -1,6 +1,4 @@
 using CommonLib;
-using CommonLib.Collections;
-using CommonLib.Inspector;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.MetaGame;
@@ -26,8 +24,12 @@ namespace BeatThemAll
         [Tag(1, null, true)]
         public GuiNodeInstance[] instanceArray;
 
+        /// <summary>
+        /// One child per player, each run with its player id in the GUI context.
+        /// </summary>
         protected sealed override void intern_update_or_touch(GuiPlayerNodeData data, UpdateOrTouchDelegate updateOrTouch)
         {
+            spread_on_children(ref instanceArray, data.guiNodeRef, data.count, updateOrTouch, i => { var previous = gui_context.playerId; gui_context.playerId = i; return previous; });
         }
 
         protected sealed override void internal_draw(GuiPlayerNodeData data, GuiNodeInstance.DrawingContext_s drawingContext_S)

@@ -8,6 +8,8 @@ namespace BeatThemAll
     public sealed class GuiQuadData : GuiNodeData
     {
         [Tag(2)] public Vec2            size;
+
+        public override GuiNodeInstance new_instance() => init_instance(new GuiQuadInstance());
     }
 
     [Tag(15)]
@@ -17,7 +19,7 @@ namespace BeatThemAll
         {
             [M(O.NoInlining)] get
             {
-                var node = (GuiQuadData)this._node;
+                var node = (GuiQuadData)this._data;
                 // The size comes straight from the data. Quads have no content to measure.
                 return node.size;
             }

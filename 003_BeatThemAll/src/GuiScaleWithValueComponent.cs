@@ -4,7 +4,7 @@ using CommonLib;
 namespace BeatThemAll;
 
 [Tag(63, "Scale with value")]
-public sealed class GuiScaleWithValueData : GuiComponentData
+public sealed partial class GuiScaleWithValueData : GuiComponentData
 {
     /// <summary>
     /// Result is baseValue + value * multiplier; e.g. base 1, value 5, multiplier 0.1 gives 1.5.

@@ -1,6 +1,4 @@
 using CommonLib;
-using CommonLib.Collections;
-using CommonLib.Inspector;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.MetaGame;
@@ -23,7 +21,7 @@ namespace BeatThemAll
     {
         protected sealed override void internal_predraw(GuiScissorData data, GuiNodeInstance.DrawingContext_s drawingContext_S)
         {
-            drawingContext_S.graphicsDevice.ScissorRectangle = new Rectangle(data.scissorRect.x, data.scissorRect.y, data.scissorRect.width, data.scissorRect.height);
+            drawingContext_S.graphicsDevice.ScissorRectangle = new Rectangle((int)data.scissorRect.x, (int)data.scissorRect.y, (int)data.scissorRect.width, (int)data.scissorRect.height);
         }
 
         /// <summary>

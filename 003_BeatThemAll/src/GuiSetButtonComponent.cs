@@ -8,7 +8,7 @@ namespace BeatThemAll;
 /// Only the value to show is configured; tag 1 is its sole field.
 /// </summary>
 [Tag(80, "set button")]
-public sealed class GuiSetButtonData : GuiComponentData
+public sealed partial class GuiSetButtonData : GuiComponentData
 {
     [Tag(1)]
     public GuiValueEnum value;

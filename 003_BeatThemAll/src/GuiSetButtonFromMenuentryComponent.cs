@@ -9,7 +9,7 @@ namespace BeatThemAll;
 /// No fields in the data, so nothing is configured per node.
 /// </summary>
 [Tag(83, "set button from MenuEntry")]
-public sealed class GuiSetButtonFromMenuentryData : GuiComponentData;
+public sealed partial class GuiSetButtonFromMenuentryData : GuiComponentData;
 
 
 [Tag(83)]

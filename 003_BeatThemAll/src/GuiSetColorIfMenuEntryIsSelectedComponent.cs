@@ -7,7 +7,7 @@ namespace BeatThemAll;
 /// None of the three colours has an initializer, so each one must be set in the data.
 /// </summary>
 [Tag(52, "Set menu entry color")]
-public sealed class GuiSetColorIfMenuEntryIsSelectedData : GuiComponentData
+public sealed partial class GuiSetColorIfMenuEntryIsSelectedData : GuiComponentData
 {
     [Tag(1)]
     public Color_s selectedColor;

@@ -1,6 +1,4 @@
 using CommonLib;
-using CommonLib.Collections;
-using CommonLib.Inspector;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.MetaGame;
@@ -8,7 +6,7 @@ using BeatThemAll.MetaGame;
 namespace BeatThemAll
 {
     [Tag(45, "Set color if selected", true)]
-    public sealed class GuiSetColorIfSelectedData : GuiComponentData
+    public sealed partial class GuiSetColorIfSelectedData : GuiComponentData
     {
         [Tag(1, null, true)]
         public bool defaultColors = true;

@@ -1,6 +1,4 @@
 using CommonLib;
-using CommonLib.Collections;
-using CommonLib.Inspector;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.MetaGame;
@@ -8,7 +6,7 @@ using BeatThemAll.MetaGame;
 namespace BeatThemAll
 {
     [Tag(67, "Set color to character selection", true)]
-    public sealed class GuiSetColorToCharSelectionData : GuiComponentData
+    public sealed partial class GuiSetColorToCharSelectionData : GuiComponentData
     {
         [Tag(1, null, true)]
         public bool onlyIfSelected = false;

@@ -1,6 +1,4 @@
 using CommonLib;
-using CommonLib.Collections;
-using CommonLib.Inspector;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.MetaGame;
@@ -8,7 +6,7 @@ using BeatThemAll.MetaGame;
 namespace BeatThemAll
 {
     [Tag(81, "Set color to controller", true)]
-    public sealed class GuiSetColorToControllerData : GuiComponentData
+    public sealed partial class GuiSetColorToControllerData : GuiComponentData
     {
         [Tag(1, null, true), Tooltip("-1 for current player context", false)]
         public int controllerId;

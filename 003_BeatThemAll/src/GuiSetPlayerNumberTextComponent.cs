@@ -7,7 +7,7 @@ namespace BeatThemAll;
 /// Data and instance both carry tag 50, so a change to one number must be made to both.
 /// </summary>
 [Tag(50, "Set player number text")]
-public sealed class GuiSetPlayerNumberTextData : GuiComponentData
+public sealed partial class GuiSetPlayerNumberTextData : GuiComponentData
 {
     [Tag(1)]
     public int screenOrder;

@@ -4,7 +4,7 @@ using CommonLib;
 namespace BeatThemAll;
 
 [Tag(85, "set scale in 4P")]
-public sealed class GuiSetScaleIn4PData : GuiComponentData
+public sealed partial class GuiSetScaleIn4PData : GuiComponentData
 {
     /// <summary>
     /// No initializer, so an unset scale is 0, not 1.

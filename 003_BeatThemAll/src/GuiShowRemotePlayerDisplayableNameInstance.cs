@@ -3,7 +3,7 @@ using CommonLib;
 namespace BeatThemAll
 {
     [Tag(96, "Show remote player displayable name")]
-    public sealed class GuiShowRemotePlayerDisplayableNameData : GuiComponentData
+    public sealed partial class GuiShowRemotePlayerDisplayableNameData : GuiComponentData
     {
         // no extra data
     }

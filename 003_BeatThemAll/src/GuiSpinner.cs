@@ -1,6 +1,4 @@
 using CommonLib;
-using CommonLib.Collections;
-using CommonLib.Inspector;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.MetaGame;
@@ -8,7 +6,7 @@ using BeatThemAll.MetaGame;
 namespace BeatThemAll
 {
     [Tag(27, "Gui spinner", true)]
-    public sealed class GuiSpinnerData : GuiComponentData
+    public sealed partial class GuiSpinnerData : GuiComponentData
     {
         [Tag(1, null, true)]
         public float roationSpeed;

@@ -4,11 +4,13 @@ using BeatThemAll.UI;
 namespace BeatThemAll
 {
     [Tag(10, "Sprite (2-slice)")]
-    public sealed class GuiSprite2sData : GuiSpriteData
+    public sealed partial class GuiSprite2sData : GuiSpriteData
     {
         [Tag(1)] public float noStretchExtra;
         [Tag(2)] public float slicePos;
         [Tag(3)] public float baseStretch;
+
+        public override GuiNodeInstance new_instance() => init_instance(new GuiSprite2sInstance());
     }
 
     [Tag(11)]

@@ -4,11 +4,13 @@ using Microsoft.Xna.Framework;
 namespace BeatThemAll
 {
     [Tag(12, "'New Stage' Text")]
-    public sealed class GuiStageData : GuiTextData
+    public sealed partial class GuiStageData : GuiTextData
     {
         [Tag(4)] public AnimStyleEnum styleIn;
         [Tag(5)] public AnimStyleEnum styleOut;
         [Tag(6)][Drag(0.01f, 0f, 1f, 1f)][Tooltip("Fraction of the time spent pausing.", false)] public float pause;
+
+        public override GuiNodeInstance new_instance() => init_instance(new GuiStageInstance());
         
         public enum AnimStyleEnum
         {
@@ -27,7 +29,7 @@ namespace BeatThemAll
     [Tag(13)] 
     public sealed class GuiStageInstance : GuiTextInstance
     {
-        public new GuiStageData         Data => (GuiStageData)_node;
+        public new GuiStageData         Data => (GuiStageData)_data;
 
         #region Visual
         /// <summary>
@@ -39,7 +41,7 @@ namespace BeatThemAll
         {
             [M(O.NoInlining)] get
             {
-                var node   = (GuiStageData)this._node;
+                var node   = (GuiStageData)this._data;
                 // Measured with the data's font. Any _fontOverride is ignored here.
                 var result = node.font.value.fontData.Measure(_text);
                 return result;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CommonLib;
+using Math = System.Math;
 using Microsoft.Xna.Framework;
 using BeatThemAll.UI;
 using BeatThemAll.MetaGame;
@@ -10,7 +11,7 @@ using Microsoft.Xna.Framework.Graphics;
 namespace BeatThemAll
 {
     [Tag(8, "Text")]
-    public class GuiTextData : GuiNodeData
+    public partial class GuiTextData : GuiNodeData
     {
         [Tag(1)] public string                           text;
         [Tag(2)] public AssetRef_s<MetaFont>             font;
@@ -28,7 +29,9 @@ namespace BeatThemAll
         [Tooltip("Default is sharp, where we snap to closest pixel.\nTurn it on if there's smooth slow scrolling.", false)]
         [Tag(14)] public bool                            smooth;
 
-        public sealed class TextFx
+        public override GuiNodeInstance new_instance() => init_instance(new GuiTextInstance());
+
+        public sealed partial class TextFx
         {
             [Tag(1)] public Color_s color;
             [Tag(2)] public Vec2 distance;
@@ -37,14 +40,14 @@ namespace BeatThemAll
             [Tag(5)] public bool additive;
         }
         
-        public sealed class Pattern
+        public sealed partial class Pattern
         {
             [Tag(1)] public AssetRef_s<TextureProxy> texture;
             [Tag(2)] public Vec2                     scale;
             [Tag(3)] public Vec2                     offset;
         }
 
-        public abstract class Insertable
+        public abstract partial class Insertable
         {
             public bool                              _flipX;
             [Tag(3)] public float                    scale;
@@ -54,7 +57,7 @@ namespace BeatThemAll
 
                 public SpriteData Data => spriteRef.value;
                 
-                public sealed override float Width => spriteRef.value.sprite.spriteSize.x;
+                public sealed override float Width => spriteRef.value.size.x;
             }
 
             [Tag(2)] public sealed class Button : Insertable
@@ -68,7 +71,7 @@ namespace BeatThemAll
                 /// image it shows.
                 /// </summary>
                 public sealed override float Width =>
-                    App.Instance.TextInstance.MetaFont.fontData.Meas("A").x;
+                    App.Instance.TextInstance.MetaFont.fontData.Measure("A").x;
             }
             
             public abstract float Width { get; }
@@ -77,7 +80,7 @@ namespace BeatThemAll
 
     [Tag(3)] public partial class GuiTextInstance : GuiNodeInstance
     {
-        public GuiTextData         Data => (GuiTextData)_node;
+        public GuiTextData         Data => (GuiTextData)_data;
         /// <summary>
         /// An instance-level array overrides the data's imageArray.
         /// </summary>
@@ -108,7 +111,7 @@ namespace BeatThemAll
             var img1Index = LocalizedText.IndexOf("IMG1");
             var img2Index = LocalizedText.IndexOf("IMG2");
             // The full text width, used for left-to-right placement below.
-            var finish = MetaFont.fontData.Meas(LocalizedText);
+            var finish = MetaFont.fontData.Measure(LocalizedText);
 
             for (var index = 0; index < InsertableArray.Length; index++)
             {
@@ -154,7 +157,7 @@ namespace BeatThemAll
 
                             buttonFaceData.spriteRef = spriteAssetRef;
                             buttonFaceData.noScale = true;
-                            buttonFaceInstance.transient_init(buttonFaceData);
+                            buttonFaceInstance.transient_init(buttonFaceData, this);
 
 
                             if (img0Index >= 0 && applyIndex >= 0)
@@ -188,7 +191,7 @@ namespace BeatThemAll
 
                             buttonFaceData.spriteRef = spriteAssetRef;
                             buttonFaceData.noScale = true;
-                            buttonFaceInstance.transient_init(buttonFaceData);
+                            buttonFaceInstance.transient_init(buttonFaceData, this);
                             imageScale =2f;
                         }
                         else
@@ -201,7 +204,7 @@ namespace BeatThemAll
 
                             buttonFaceData.spriteRef = spriteAssetRef;
                             buttonFaceData.noScale = true;
-                            buttonFaceInstance.transient_init(buttonFaceData);
+                            buttonFaceInstance.transient_init(buttonFaceData, this);
 
                             // Android non-xbox fonts with "A" wider than 115 get 1.5 for actions
                             // in buttonActions. The xbox font at veryhigh resolution on Android
@@ -226,7 +229,7 @@ namespace BeatThemAll
                         buttonFaceData.scale = App.Instance.platform == Platform.Ps4 ? 2 : 4;
                         buttonFaceData.platform = App.Instance.platform;
                         buttonFaceData.noScale = true;
-                        buttonFaceInstance.transient_init(buttonFaceData);
+                        buttonFaceInstance.transient_init(buttonFaceData, this);
 
                     }
                 }
@@ -257,7 +260,7 @@ namespace BeatThemAll
                 // Right-to-left: the text width minus the scaled glyph width. Left-to-right:
                 // 2·xPos − full width, for example xPos 300 with full width 500 gives 100.
                 var start = MetaFont.isNotLTR ? (int)(xPos - (lastXPos * imageScale)) : (int)(xPos - (finish.x - xPos));
-                if (multiline) _imgLocationList.Add(new Vec3(start, (hlImage.Length * MetaFont.initScale * hlImage.Length / 2) - (MetaFont.fontData.Meas("A").y * hlImage.Length), imageScale));
+                if (multiline) _imgLocationList.Add(new Vec3(start, (hlImage.Length * MetaFont.initScale * hlImage.Length / 2) - (MetaFont.fontData.Measure("A").y * hlImage.Length), imageScale));
                 else _imgLocationList.Add(new Vec3(start, 0, imageScale));
             }
         }
@@ -274,7 +277,7 @@ namespace BeatThemAll
         {
             [M(O.NoInlining)] get
             {
-                var node = (GuiTextData)this._node;
+                var node = (GuiTextData)this._data;
                 Vec2 size = new Vec2();
                 try
                 {
@@ -292,7 +295,7 @@ namespace BeatThemAll
         /// <summary>
         /// The override font wins over the data font. The result is null when neither is set.
         /// </summary>
-        public MetaFont MetaFont => this._fontOverride.value != null ? this._fontOverride.value : ((GuiTextData)this._node)?.font.value;
+        public MetaFont MetaFont => this._fontOverride.value != null ? this._fontOverride.value : ((GuiTextData)this._data)?.font.value;
 #endregion
 
         #region Drawing

@@ -1,5 +1,6 @@
 using System;
 using CommonLib;
+using Math = CommonLib.Math;
 
 namespace BeatThemAll
 {
@@ -33,7 +34,7 @@ namespace BeatThemAll
             try
             {
                 var inverseTransform = context.Transform.invert();
-                Math.Warn_unless(inverseTransform.defined, "Degenerate matrix");
+                logger.Assert(inverseTransform.defined, "Degenerate matrix");
 
                 get_scissor_area(out var area, context);
 

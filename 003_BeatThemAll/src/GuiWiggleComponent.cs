@@ -4,7 +4,7 @@ using CommonLib;
 namespace BeatThemAll;
 
 [Tag(74, "Wiggle")]
-public sealed class GuiWiggleData : GuiComponentData
+public sealed partial class GuiWiggleData : GuiComponentData
 {
     [Tag(1)]
     public Vec2 amplitude;

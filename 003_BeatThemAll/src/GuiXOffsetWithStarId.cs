@@ -1,6 +1,4 @@
 using CommonLib;
-using CommonLib.Collections;
-using CommonLib.Inspector;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.MetaGame;
@@ -8,7 +6,7 @@ using BeatThemAll.MetaGame;
 namespace BeatThemAll
 {
     [Tag(36, "X offset with star id", true)]
-    public sealed class GuiXOffsetWithStarIdData : GuiComponentData
+    public sealed partial class GuiXOffsetWithStarIdData : GuiComponentData
     {
         [Tag(1, null, true)]
         public int starId;

@@ -7,7 +7,7 @@ namespace BeatThemAll;
 /// No fields: the offset takes no settings from the data.
 /// </summary>
 [Tag(62, "Y offset to playfield")]
-public sealed class GuiYOffsetToPlayfieldData : GuiComponentData;
+public sealed partial class GuiYOffsetToPlayfieldData : GuiComponentData;
 
 [Tag(62)]
 public sealed class GuiYOffsetToPlayfieldInstance : GuiComponentInstanceBase<GuiYOffsetToPlayfieldData>

@@ -9,7 +9,7 @@ namespace BeatThemAll
 {
     [EditableAsset("Meta Font", "Fnt", "GUI/Fonts")]
     [ProtoRoot]
-    public sealed class MetaFont
+    public sealed partial class MetaFont
     {
         /// <summary>
         /// One TTF entry for a group of languages. Per its tooltip, an entry whose languageCodes is
@@ -52,9 +52,7 @@ namespace BeatThemAll
         {
             get
             {
-                var msg = "This functionality hasn't been ported from MX3, and shows an architectural flaw in the game engine.\nBitmap fonts don't belong on the backend level.";
-                Debug.Assert(false, msg);
-                throw new NotImplementedException(msg);
+                return spritefont.IsNotNull;
             }
         }
 
@@ -62,9 +60,7 @@ namespace BeatThemAll
         {
             get
             {
-                var msg = "This functionality hasn't been ported from MX3, and shows an architectural flaw in the game engine.\nBitmap fonts don't belong on the backend level.";
-                Debug.Assert(false, msg);
-                throw new NotImplementedException(msg);
+                return spritefont.IsNotNull ? spritefont.value?.SpriteFont : null;
             }
         }
 
@@ -72,9 +68,7 @@ namespace BeatThemAll
         {
             get
             {
-                var msg = "This functionality hasn't been ported from MX3, and shows an architectural flaw in the game engine.\nBitmap fonts don't belong on the backend level.";
-                Debug.Assert(false, msg);
-                throw new NotImplementedException(msg);
+                return LocalFont != null && LocalFont.ttfPointSize > 0 ? LocalFont.ttfPointSize : DefaultFontSize;
             }
         }
 
@@ -82,9 +76,7 @@ namespace BeatThemAll
         {
             get
             {
-                var msg = "This functionality hasn't been ported from MX3, and shows an architectural flaw in the game engine.\nBitmap fonts don't belong on the backend level.";
-                Debug.Assert(false, msg);
-                throw new NotImplementedException(msg);
+                return find_local_font(translator.language);
             }
         }
 
@@ -93,7 +85,7 @@ namespace BeatThemAll
             get
             {
                 var msg = "This functionality hasn't been ported from MX3, and shows an architectural flaw in the game engine.\nBitmap fonts don't belong on the backend level.";
-                Debug.Assert(false, msg);
+                System.Diagnostics.Debug.Assert(false, msg);
                 throw new NotImplementedException(msg);
             }
         }

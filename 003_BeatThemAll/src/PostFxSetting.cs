@@ -23,5 +23,14 @@ namespace BeatThemAll {
 		[Tooltip("Factor to 'pow' the base color with, to retain only the brightest.\nHigher means thinner highlight.", false)]
 		[Tag(4, null, true)]
 		public Vec3 bloomHighlight;
+
+		// Colour grading; a negative vignette, aberration or posterize turns that effect off.
+		[Tag(8, null, true)] public float brightness;
+		[Tag(9, null, true)] public float saturation;
+		[Tag(10, null, true)] public float exposure;
+		[Tag(11, null, true)] public float contrast;
+		[Tag(12, null, true)] public float vignette;
+		[Tag(13, null, true)] public float chromaticAbberation;
+		[Tag(14, null, true)] public float posterize;
 	}
 }

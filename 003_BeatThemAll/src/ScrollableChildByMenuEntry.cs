@@ -1,6 +1,4 @@
 using CommonLib;
-using CommonLib.Collections;
-using CommonLib.Inspector;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using BeatThemAll.MetaGame;
@@ -8,7 +6,7 @@ using BeatThemAll.MetaGame;
 namespace BeatThemAll
 {
     [Tag(20, "one scrollable child by menu entry", true)]
-    public sealed class GuiOneScrollableChildByMenuEntryData : GuiComponentData
+    public sealed partial class GuiOneScrollableChildByMenuEntryData : GuiComponentData
     {
         [Tag(1, null, true)]
         public CommonLib.AssetRef_s<GuiNodeData> guiNodeRef;
@@ -36,8 +34,8 @@ namespace BeatThemAll
         private int previousScrollMenuSelectedEntry;
 
         /// <summary>
-        /// Acts only when the selected entry changes. Storing the previous entry turns later frames
-        /// with the same selection into no-ops.
+        /// Acts only while the selected entry differs from the stored one. The entry is stored once
+        /// the ease is over, which turns later frames with the same selection into no-ops.
         /// </summary>
         private void update_scroll(GuiOneScrollableChildByMenuEntryData data, MetaGame.MenuScreen context)
         {
@@ -47,6 +45,7 @@ namespace BeatThemAll
                 // keeps the division by scrollSpeed away from zero.
                 if (manager.play_animations == true && data.scrollCurveType != CurveKeyTypeEnum.NONE && data.scrollSpeed > 0.0f)
                 {
+                    animAccumulator += engineTime.deltaTime;
                     float t = animAccumulator / data.scrollSpeed;
                     previousScrollValue = context.getScrollValue();
                     float diff;
@@ -58,9 +57,13 @@ namespace BeatThemAll
                     // Eases from the screen's scroll toward diff times the max scroll beyond it,
                     // using the curve at t.
                     scrollValue = MathExt.lerp(previousScrollValue, previousScrollValue + (diff * context.getMaxScrollValue()), manager.curveKeyResolver.resolveF(t, data.scrollCurveType));
+                    if (t >= 1f)
+                    {
                     previousScrollMenuSelectedEntry = context.currentScrollMenuEntryId;
                     // Slider progress is cleared once it has been folded into diff.
                     context.doneScrollSlider = 0.0;
+                    animAccumulator = 0.0f;
+                    }
                 }
                 else
                 {
@@ -110,7 +113,7 @@ namespace BeatThemAll
             {
                 MenuScreen context = (MenuScreen)spaceManager;
                 update_scroll(data, context);
-
+                spread_on_children(ref instanceArray, data.guiNodeRef, context.guiMenuEntriesInstances.Length, updateOrTouch, i => { var previous = gui_context.menuEntryId; gui_context.menuEntryId = i; return previous; });
             }
             else if (context is MenuScreen)
             {

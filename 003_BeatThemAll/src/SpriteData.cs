@@ -1,4 +1,3 @@
-using BeatThemAll.Gui;
 
 using Common;
 using CommonLib;
@@ -12,7 +11,7 @@ using Microsoft.Xna.Framework;
 namespace BeatThemAll {
 	[ProtoRoot(false)]
 	[AssetFileDialogFilter("Texture files(*.png) | *.png")]
-	public sealed class SpriteData {
+	public sealed partial class SpriteData {
 
 		[Tag(1, null, true)]
 		public IntVec2 size = IntVec2.one;
@@ -92,14 +91,14 @@ namespace BeatThemAll {
 
 			var quad = quadArray[0];
 			var destination_bbox = new BoundingBox2d_s(
-				new Vec2(position.x + quad.destinationRect.x.min * scale.x, position.y - (quad.destinationRect.y.max - size.y) * scale.y),
-				new Vec2(position.x + quad.destinationRect.x.max * scale.x, position.y - (quad.destinationRect.y.min - size.y) * scale.y)
+				new Vec2(position.x + quad.destinationRect.min.x * scale.x, position.y - (quad.destinationRect.max.y - size.y) * scale.y),
+				new Vec2(position.x + quad.destinationRect.max.x * scale.x, position.y - (quad.destinationRect.min.y - size.y) * scale.y)
 			);
 			internal_draw_quad(
 				destination_bbox,
 				new BoundingBox2d_s(
-					new Vec2((float)quad.sourceRect.x.min / size.x, (float)quad.sourceRect.y.min / size.y),
-					new Vec2((float)quad.sourceRect.x.max / size.x, (float)quad.sourceRect.y.max / size.y)
+					new Vec2((float)quad.sourceRect.min.x / size.x, (float)quad.sourceRect.min.y / size.y),
+					new Vec2((float)quad.sourceRect.max.x / size.x, (float)quad.sourceRect.max.y / size.y)
 				)
 			);
 		}
@@ -109,7 +108,7 @@ namespace BeatThemAll {
 			var quad = quadArray[0];
 			Vec2 destination = new Vec2(position.x + quad.destinationRect.min.x * scale.x, position.y + (quad.destinationRect.min.y - size.y) * scale.y);
 			device.Draw(
-					quad.texture.Get()?.Texture(),
+					quad.texture.Get()?.Texture ?? blank_texture(device.GraphicsDevice),
 					destination,
 					new Rectangle(
 						new Point(quad.sourceRect.min.x, quad.sourceRect.min.y),
@@ -127,16 +126,14 @@ namespace BeatThemAll {
 		// See BreathBar.draw(), or Loader.draw()
 		public void gui_draw(SpriteBatch device, Vec2 position, Vec2 scale, Color_s color, Vec2 origin_ratio, float rotation, bool drawProgressive = false, TextureProxy override_text = null)
 		{
-			Texture2D texture = override_text?.Texture() ?? quadArray[0].texture.Get()?.Texture();
+			Texture2D texture = override_text?.Texture ?? quadArray[0].texture.Get()?.Texture ?? blank_texture(device.GraphicsDevice);
 			var source = quadArray[0].sourceRect;
 			if (drawProgressive)
 			{
 				var ratio = global.faerieDustProgress.Value;
-				source = new(
-					source.x.min,
-					(int)(((float)source.y.max - (float)source.y.min) * (1.0f - ratio) + (float)source.y.min),
-					source.x.max,
-					source.y.max);
+				source.min = new IntVec2(
+					source.min.x,
+					(int)(((float)source.max.y - (float)source.min.y) * (1.0f - ratio) + (float)source.min.y));
 			}
 			device.Draw(
 					texture,
@@ -193,7 +190,7 @@ namespace BeatThemAll {
 			);
 			var tmpRect = tmpQuad.sourceRect;
 			device.Draw(
-					tmpQuad.texture.Get().Texture(),
+					tmpQuad.texture.Get()?.Texture ?? blank_texture(device.GraphicsDevice),
 					destination,
 					new Rectangle(
 						new Point(tmpRect.min.x, tmpRect.min.y),
@@ -210,7 +207,7 @@ namespace BeatThemAll {
 
 		public void gui_draw_rotatingAlpha(SpriteBatch device, Vec2 position, Vec2 scale, Color_s color, float zeroDirection, bool useLinearClamp)
 		{
-			Texture2D texture = quadArray[0].texture.Get()?.Texture();
+			Texture2D texture = quadArray[0].texture.Get()?.Texture ?? blank_texture(device.GraphicsDevice);
 			var source = quadArray[0].sourceRect;
 
 			Vec2 offset;
@@ -249,7 +246,7 @@ namespace BeatThemAll {
 			var destination = new Rectangle(
 						position.x.integer, position.y.integer,
 						(int)(width * textureSize.Width * scale.x),
-						(int)(quad.destinationRect.y.max * textureSize.Height * scale.y)
+						(int)(quad.destinationRect.max.y * textureSize.Height * scale.y)
 					);
 
 			// for right side slices, we shift the texture to the right
@@ -272,7 +269,7 @@ namespace BeatThemAll {
 				transformMatrix: transform
 			);
 			device.Draw(
-					quad.texture.Get()?.Texture(),
+					quad.texture.Get()?.Texture ?? blank_texture(device.GraphicsDevice),
 					destination,
 					source,
 					color,

@@ -13,7 +13,7 @@ namespace BeatThemAll;
 /// </summary>
 [ProtoRoot(false)]
 [EditableAsset("SpriteDrawer", "SpriteDrawer", "Shaders")]
-public sealed class SpriteDrawerData
+public sealed partial class SpriteDrawerData
 {
 	/// <summary>
 	/// Fields are identified by their tag numbers, not by declaration order. Tags 12, 14 and 13 sit

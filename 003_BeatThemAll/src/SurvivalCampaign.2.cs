@@ -1,5 +1,4 @@
 using CommonLib;
-using CommonLib.Engine;
 
 namespace BeatThemAll
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using CommonLib;
-using CommonLib.Engine;
+using static BeatThemAll.Gameplay.SurvivalRun;
 
 namespace BeatThemAll
 {
@@ -89,7 +89,7 @@ namespace BeatThemAll
                             biome = GetRunGame().GetSurvivalBiomeWithSettingsOverride(level.biomeId);
                             if (biome.levelArray.Length == 0)
                             {
-                                string biomeName = GetUnlozData().campaign.biomeArray[level.biomeId].levelArray[0].levelRef.path;
+                                string biomeName = GetRunGame().campaign.biomeArray[level.biomeId].levelArray[0].levelRef.path;
                                 biomeName = biomeName.Substring(0, biomeName.IndexOf("/"));
                                 biomeName = biomeName.Substring(biomeName.LastIndexOf("/") + 1);
                                 log(string.Format("(map name '{0}') Biome lacks levelx", biomeName));
@@ -203,7 +203,7 @@ namespace BeatThemAll
                     if (loop >= destroyablesToIterate.Count)
                         loop = 0;
                     // Skips destroyables that already have an item path or are dead.
-                    if ((destroyablesToIterate[loop].item.AssetGUID.path != "") ||
+                    if ((destroyablesToIterate[loop].pickupDataRef.IsNotNull) ||
                         (destroyablesToIterate[loop].isDead))
                     {
                         continue;
@@ -227,20 +227,20 @@ namespace BeatThemAll
                             }
                             for (int i = 0; i < level.waveList[0].eventList.Count; ++i)
                             {
-                                if (!(level.waveList[0].eventList[i] is SEvDataCountEnemies countEnemies))
+                                if (!(level.waveList[0].eventList[i] is SEvInstCountEnemies countEnemies))
                                     continue;
                                 countEnemies.lesserOrEqualTo = 0;
                             }
                         }
                         pickupRef = biome.weaponDataRefArray[randomGenerator.Range(0, biome.weaponDataRefArray.Length)];
-                        destroyable.item = pickupRef;
+                        destroyable.pickupDataRef = pickupRef;
                     }
                     else
                     {
-                        var data = Cast<PickupData>(survivalDestroyable.dataRef.data);
-                        if ((data.weapon.AssetGUID.path != ""))
+                        var data = Cast<PickupData>(destroyable.pickupDataRef.data);
+                        if ((data != null) && (data.weapon != null))
                         {
-                            pickupRef = data.weapon;
+                            pickupRef = destroyable.pickupDataRef;
                         }
                         else
                         {
@@ -271,7 +271,7 @@ namespace BeatThemAll
                             }
                         }
                     }
-                    destroyable.item = pickupRef;
+                    destroyable.pickupDataRef = pickupRef;
                     pickupPlaced = true;
                     break;
                 }
@@ -283,7 +283,7 @@ namespace BeatThemAll
                     {
                         tickSpawned = 0,
                         indexOnLevel = destroyableList.Count,
-                        item = pickupRef
+                        pickupDataRef = pickupRef
                     };
                     destroyableList.Add(newDestroyable);
                     if (waveInstance != null)

@@ -1,4 +1,5 @@
 using CommonLib;
+using static BeatThemAll.Gameplay.SurvivalRun;
 
 namespace BeatThemAll
 {

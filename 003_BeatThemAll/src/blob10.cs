@@ -1,12 +1,6 @@
 using System.Runtime.CompilerServices;
-using MonogameHelpers;
-using BeatThemAll.Gameplay.Utility;
 using CommonLib;
 using Microsoft.Xna.Framework;
-using Helpshift;
-using BeatThemAll.Assets;
-using BeatThemAll.Data;
-using BeatThemAll.Gameplay.Features;
 namespace BeatThemAll
 {
 	[Tag(90, "one child per command", true)]

@@ -1,24 +1,9 @@
 using CommonLib;
-using CommonLib.NST;
 using System.Runtime.CompilerServices;
-using MonogameHelpers;
 using BeatThemAll;
-using BeatThemAll.Gameplay.Utility;
-using Helpshift;
-using BeatThemAll.Data;
-using BeatThemAll.Serialization;
-using BeatThemAll.Gameplay.Container;
-using BeatThemAll.Gameplay.Features;
-using BeatThemAll.App;
-using BeatThemAll.Util;
-using BeatThemAll.Online;
-using BeatThemAll_Code_Split_5.Gameplay.World;
 using BeatThemAll.Gameplay;
-using BeatThemAll.Serialization.Game;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using BeatThemAll.Assets;
-using BeatThemAll.Gameplay.Container.Treasure;
 
 
 namespace BeatThemAll

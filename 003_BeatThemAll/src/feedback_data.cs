@@ -19,11 +19,26 @@ namespace BeatThemAll
 
         private static void play_quake_on_gameplay(ref AssetRef_s<FeedbackData> fxData)
         {
-
+            if (fxData.Asset.fullScreenEffectDataRef.IsNotNull)
+                BeatThemAll.GameGraphics.com.play_full_screen_effect(fxData);
         }
         
         private static void spawn_particle(FeedbackData fxData, ref AssetRef_s<AnimatedSpriteData> cue, Vec3 pos, float depth, float startFrame, bool isBack = true)
         {
+            var sprite = cue.Get();
+            if (sprite == null || sprite.animationArray.Length == 0)
+                return;
+            // Lives as long as one play of its first animation, from startFrame. Render layer 0 is
+            // behind and 1 in front: on the back side the depth picks it (hit particles at depth 1
+            // go in front, back particles at 0 behind), otherwise it is the front.
+            int life = System.Math.Max(1, sprite.animationArray[0].Length - (int)startFrame);
+            var random = System.Random.Shared;
+            float distance = fxData.particleRandomDistance * (float)random.NextDouble();
+            float distanceAngle = (float)(random.NextDouble() * System.Math.PI * 2.0);
+            var position = new Vec3(pos.x + distance * (float)System.Math.Cos(distanceAngle), pos.y + distance * (float)System.Math.Sin(distanceAngle), pos.z);
+            float rotation = fxData.particleBaseRotation + fxData.particleRandomRotation * (2.0f * (float)random.NextDouble() - 1.0f);
+            var scale = fxData.particleScale * (1.0f + fxData.particleRandomScale * (2.0f * (float)random.NextDouble() - 1.0f));
+            BeatThemAll.GameGraphics.com.spawn_particle(AnimatedParticlesManager.FadeEnum.none, ref cue, life, 0, position, scale, rotation, new Vec3(0, 0, 0), false, Color_s.White, AnimatedParticlesManager.BlendEnum.colorize, isBack ? (int)depth : 1);
         }
 
         private static void log_sound(ref AssetRef_s<FeedbackData> fxData, string type = null)
@@ -32,9 +47,10 @@ namespace BeatThemAll
             if (type == "Loop")
                 return;
 
-            var nameSubChars = "";
+            var nameSubChars = fxData.Asset.soundCueData ?? "";
 
             audio.set_event_state(nameSubChars, true);
+            audio.post_event(fxData.Asset.soundCueData);
         }
         
         public static void play_for_hit(ref AssetRef_s<FeedbackData> fxData, PhysicalObjectBase giver, PhysicalObjectBase receiver, Vec3 pos, float force, float soundMin, float soundMax, string type = null)
@@ -44,10 +60,18 @@ namespace BeatThemAll
             
             // && binds tighter than ||, so the hit is dropped if either side is non-null, paused
             // (PauseLevel > 0) and not allowed to update while paused.
-            if (giver && !giver.updateWhenPaused && giver.PauseLevel > 0 || receiver && !receiver.updateWhenPaused && receiver.PauseLevel > 0)
+            if (giver != null && !giver.UpdateWhenFreeze && giver.PauseLevel > 0 || receiver != null && !receiver.UpdateWhenFreeze && receiver.PauseLevel > 0)
                 return;
 
             log_sound(ref fxData, type);
+
+            // Rumble for the giver, the receiver and everyone
+            if (giver != null)
+                rumble.play_rumble_for_player(giver.playerId, fxData.Asset.rumbleDataRef.ValueOrNull);
+            if (receiver != null)
+                rumble.play_rumble_for_player(receiver.playerId, fxData.Asset.receiverRumbleDataRef.ValueOrNull);
+            rumble.play_rumble_globally(fxData.Asset.globalRumbleDataRef.ValueOrNull);
+            play_quake_on_gameplay(ref fxData);
 
             // Particles
             if (config_loader.quality_preset_values[3] == 4)
@@ -60,24 +84,24 @@ namespace BeatThemAll
         public static void play_on_animated_sprite(ref AssetRef_s<FeedbackData> fxData, AnimatedSprite animatedSprite, float force = 1.0f, PhysicalObjectBase giver = null, string type = null)
         {
             // A null giver never blocks; only a non-null paused giver does.
-            if (!fxData.IsValid || giver != null && !giver.updateWhenPaused && giver.PauseLevel > 0)
+            if (!fxData.IsValid || giver != null && !giver.UpdateWhenFreeze && giver.PauseLevel > 0)
                 return;
 
             log_sound(ref fxData, type);
 
             // Sprite effects
             if (!SilentMode && fxData.Asset.spriteEffectData != null)
-                animatedSpriteEffectsManager.AddEffectTo(fxData.Asset.spriteEffectData, animatedSprite);
+                animatedSprite.add_feedback(ref fxData);
         }
 
         public static void play_on_physical_object(ref AssetRef_s<FeedbackData> fxData, PhysicalObjectBase receiver, float force = 1.0f, string type = null)
         {
             // A null receiver is rejected here before its animatedSprite is read. Giver is passed
             // as null, so the pause test is not repeated.
-            if (!fxData.IsValid || receiver == null || !receiver.updateWhenPaused && receiver.PauseLevel > 0)
+            if (!fxData.IsValid || receiver == null || !receiver.UpdateWhenFreeze && receiver.PauseLevel > 0)
                 return;
             
-            play_on_animated_sprite(ref fxData, receiver.animatedSprite, force, null, type);
+            play_on_animated_sprite(ref fxData, receiver.sprite, force, null, type);
         }
 
         public static void play_at_position(ref AssetRef_s<FeedbackData> fxData, Vec3 pos, float depth, float force = 1.0f, bool isBack = true)
@@ -89,12 +113,17 @@ namespace BeatThemAll
 
             // Particles
             spawn_particle(fxData.Asset, ref fxData.Asset.particleDataRef, pos, depth, 0.0f, false);
+            play_quake_on_gameplay(ref fxData);
         }
         
         public static void play_globally(ref AssetRef_s<FeedbackData> fxData, float intensity = 1.0f)
         {
             if (!fxData.IsValid)
                 return;
+
+            log_sound(ref fxData);
+            rumble.play_rumble_globally(fxData.Asset.globalRumbleDataRef.ValueOrNull);
+            play_quake_on_gameplay(ref fxData);
         }
     }
 }

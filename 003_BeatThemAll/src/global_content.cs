@@ -1,4 +1,3 @@
-using BeatThemAll.Gui;
 using BeatThemAll.MetaGame;
 using Common;
 

@@ -2,7 +2,7 @@ using BeatThemAll.Gameplay;
 using BeatThemAll.MetaGame;
 using CommonLib;
 using System.Collections.Generic;
-using CommonLib.online;
+using static CommonLib.online;
 using Microsoft.Xna.Framework.Graphics;
 namespace BeatThemAll
 {
@@ -138,7 +138,7 @@ namespace BeatThemAll
 		/// <summary>
 		/// Resets to the default blend mode so later draws do not inherit this node's mode.
 		/// </summary>
-		protected void internal_postdraw ( DrawingContext_s a ) => this.internal_set_graphics_blend_mode ( BlendModeEnum.Default );
+		protected void internal_postdraw ( DrawingContext_s a ) => this.internal_set_graphics_blend_mode ( BlendModeEnum.normal );
 
 		private List<GuiNodeInstance> dynamicChildList;
 
@@ -167,9 +167,9 @@ namespace BeatThemAll
 			GuiComponentInstance comp = GameGlobals.find_component_instance_in_array ( ref componentArray, name );
 			if ( comp != null )
 			{
-				if ( comp is GuiComponentInstance_Container_v4 cont )
+				if ( comp is GuiNodeSpawnerInstance cont )
 				{
-					GuiNodeInstance_Sprite_v4 s = cont._instanceRef as GuiNodeInstance_Sprite_v4;
+					GuiSpriteInstance s = cont.instance as GuiSpriteInstance;
 					if ( s != null && s._imageSpriteData.id != image.id )
 						s._imageSpriteData = image;
 				}
@@ -180,11 +180,11 @@ namespace BeatThemAll
 			GuiComponentInstance comp = GameGlobals.find_component_instance_in_array ( ref componentArray, name );
 			if ( comp != null )
 			{
-				if ( comp is GuiComponentInstance_Container_v4 cont )
+				if ( comp is GuiNodeSpawnerInstance cont )
 				{
-					GuiNodeInstance_ImageContainer_v4 s = cont._instanceRef as GuiNodeInstance_ImageContainer_v4;
-					if ( s != null && s._animatedSpriteRef.id != image.id )
-						s._animatedSpriteRef = image;
+					GuiAnimatedSpriteInstance s = cont.instance as GuiAnimatedSpriteInstance;
+					if ( s != null && s._animatedSpriteDataOverride.id != image.id )
+						s._animatedSpriteDataOverride = image;
 				}
 			}
 		}
@@ -193,9 +193,9 @@ namespace BeatThemAll
 			GuiComponentInstance comp = GameGlobals.find_component_instance_in_array ( ref componentArray, name );
 			if ( comp != null )
 			{
-				if ( comp is GuiComponentInstance_Container_v4 cont )
+				if ( comp is GuiNodeSpawnerInstance cont )
 				{
-					GuiNodeInstance_Text_v4 s = cont._instanceRef as GuiNodeInstance_Text_v4;
+					GuiTextInstance s = cont.instance as GuiTextInstance;
 					if ( s != null )
 						s._text = value;
 				}
@@ -210,8 +210,8 @@ namespace BeatThemAll
 			GuiComponentInstance comp = GameGlobals.find_component_instance_in_array ( ref componentArray, name );
 			if ( comp != null )
 			{
-				if ( comp is GuiComponentInstance_Container_v4 cont )
-					cont._instanceRef._color = a;
+				if ( comp is GuiNodeSpawnerInstance cont )
+					cont.instance._color = a;
 			}
 		}
 
@@ -231,7 +231,7 @@ namespace BeatThemAll
 				this.internal_draw ( a );
 		}
 
-		public struct DrawingContext_s
+		public partial struct DrawingContext_s
 		{
 
 			public Vec2 position;

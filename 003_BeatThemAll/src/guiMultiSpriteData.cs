@@ -8,11 +8,8 @@
 using CommonLib;
 using CommonLib.Utils;
 using CommonLib.Curve;
-using CommonLib.Behavior;
 using BeatThemAll;
 using BeatThemAll.Gameplay;
-using BeatThemAll.Utils;
-using BeatThemAll.Gui;
 
 namespace BeatThemAll
 {

@@ -8,9 +8,6 @@
 using CommonLib;
 using CommonLibXna;
 using BeatThemAll.Gameplay;
-using BeatThemAll.Utils;
-using BeatThemAll.Gui;
-using BeatThemAll.Tags;
 using System.Runtime.CompilerServices;
 
 namespace BeatThemAll

@@ -8,12 +8,9 @@
 using CommonLib;
 using CommonLib.Utils;
 using CommonLib.Curve;
-using CommonLib.Behavior;
 using System;
 using BeatThemAll;
 using BeatThemAll.Gameplay;
-using BeatThemAll.Utils;
-using BeatThemAll.Gui;
 
 namespace BeatThemAll
 {

@@ -111,6 +111,11 @@ public sealed class iOSPurchaseManager : SKPaymentTransactionObserver
 
   public override void RestoreCompletedTransactionsFinished(SKPaymentQueue queue)
   {
+    if (OnRestoreComplete != null)
+    {
+      OnRestoreComplete(skuTransactionState.Where(p => p.Value.HasFlag(SKPaymentTransactionState.Purchased) || p.Value.HasFlag(SKPaymentTransactionState.Restored)).Select(p => p.Key).ToArray());
+      OnRestoreComplete = null;
+    }
   }
 
   public override void UpdatedDownloads(SKPaymentQueue queue, SKDownload[] downloads)

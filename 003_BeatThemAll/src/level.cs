@@ -41,7 +41,7 @@ namespace BeatThemAll
 		public static fp BackDashStaminaCost = 1;
 	}
 	[ProtoRoot (false), EditableAsset ("Level", "lvl_", "Levels")]
-	public sealed class LevelData : IRootAssetEvents
+	public sealed partial class LevelData : IRootAssetEvents
 	{
 		[Tag (1, "decor")] public AssetRef_s<DecorData> decorDataRef;
 		[Tag (2, "start action")] public FunctionData startAction;
@@ -120,7 +120,7 @@ namespace BeatThemAll
 			{
 				if ( levelObject.is_a<LevelObject.ICharacterSpawner> ( out var charSpawner ) )
 				{
-					if ( charSpawner.CharacterResourceRef.is_null () )
+					if ( charSpawner.CharacterResourceRef.IsNull )
 						continue;
 				}
 

@@ -45,24 +45,46 @@ namespace CommonLib {
     /// struct, every copy holds its own strongRef.
     /// </summary>
     public struct AssetRef_s<T> : INamed where T : class {
-        private string path;
+        public string path;
         private T strongRef;
         private uint version;
 
+        public static AssetRef_s<T> Null;
+        public static AssetRef_s<T> invalid;
+        public static AssetRef_s<T> g_empty;
+
         [Tag(1)]
-        public string Path { [MethodImpl(MethodImplOptions.NoInlining)] set { }  }
+        public string Path { get => path; [MethodImpl(MethodImplOptions.NoInlining)] set { path = value; strongRef = null; }  }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public AssetRef_s(string path) { }
+        public AssetRef_s(string path) { this.path = path; strongRef = null; version = 0; }
+        public static AssetRef_s<T> create(string path) => new AssetRef_s<T>(path);
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void preload() { }
+        public void preload() { if (strongRef == null && IsNotNull) internal_load(); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void internal_load() { }
-        public bool IsNull { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public bool IsNotNull { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public string Name { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        private void internal_load() { strongRef = asset_list.load<T>(path); }
+        public T Get() { preload(); return strongRef; }
+        public T Asset => Get();
+        public T value => Get();
+        public T Data => Get();
+        public T data => Get();
+        public T passet => Get();
+        public T Link => Get();
+        public bool IsValid => IsNotNull;
+        public bool isValid => IsNotNull;
+        public bool valid => IsNotNull;
+        public bool isUndefined => IsNull;
+        public bool IsNull { [MethodImpl(MethodImplOptions.NoInlining)] get => string.IsNullOrEmpty(path) && strongRef == null; }
+        public bool IsNotNull { [MethodImpl(MethodImplOptions.NoInlining)] get => !IsNull; }
+        public string Name { [MethodImpl(MethodImplOptions.NoInlining)] get => System.IO.Path.GetFileNameWithoutExtension(path ?? ""); }
+        public string name => Name;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void nullify() { }
+        public void nullify() { path = null; strongRef = null; }
+
+        public static bool operator ==(AssetRef_s<T> a, object b) => b == null ? a.IsNull : a.Equals(b);
+        public static bool operator !=(AssetRef_s<T> a, object b) => !(a == b);
+        public override bool Equals(object obj) => obj is AssetRef_s<T> o && o.path == path;
+        public override int GetHashCode() => path?.GetHashCode() ?? 0;
     }
 
     public struct AssetRefOrInline_s<T> where T : class {
@@ -91,9 +113,12 @@ namespace CommonLib {
         public readonly int tag;
         public readonly string displayName;
         public readonly bool yaml;
+        public readonly bool extended;
+        public readonly bool isInModelFile;
+        public readonly bool hasId;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TagAttribute(int tag, string displayName = null, bool yaml = true) { }
+        public TagAttribute(int tag, string displayName = null, bool yaml = true, bool extended = false, bool isInModelFile = false, bool hasId = false) { this.tag = tag; this.displayName = displayName; this.yaml = yaml; this.extended = extended; this.isInModelFile = isInModelFile; this.hasId = hasId; }
     }
 
     /// <summary>
@@ -102,9 +127,10 @@ namespace CommonLib {
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, Inherited = false, AllowMultiple = false)]
     public sealed class ProtoRootAttribute : Attribute {
         public readonly bool reference;
+        public readonly bool isAutoAssignId;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ProtoRootAttribute(bool reference = false) { }
+        public ProtoRootAttribute(bool reference = false, bool isAutoAssignId = false) { this.reference = reference; this.isAutoAssignId = isAutoAssignId; }
     }
 
     /// <summary>

@@ -30,19 +30,25 @@ public partial struct FixVec3 : IEquatable<FixVec3>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public FixVec3(Fix x, Fix y, Fix z)
     {
-
+        this.x = x;
+        this.y = y;
+        this.z = z;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public FixVec3(FixVec2 xy, Fix z)
     {
-
+        x = xy.x;
+        y = xy.y;
+        this.z = z;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public FixVec3(Vec3 vector)
     {
-
+        x = vector.x;
+        y = vector.y;
+        z = vector.z;
     }
 
     public FixVec2 Xy
@@ -50,14 +56,15 @@ public partial struct FixVec3 : IEquatable<FixVec3>
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
-
+            x = value.x;
+            y = value.y;
         }
     }
 
     public bool IsZero
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => x == 0 && y == 0 && z == 0;
     }
 
     /// <summary>
@@ -67,17 +74,20 @@ public partial struct FixVec3 : IEquatable<FixVec3>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void lerp(FixVec3 target, Fix amount)
     {
-
+        this += (target - this) * amount;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void lerp(FixVec3 target, Fix amount, Fix secondAmount)
     {
-
+        // The first amount moves x and y, the second z.
+        x += (target.x - x) * amount;
+        y += (target.y - y) * amount;
+        z += (target.z - z) * secondAmount;
     }
 }
 
-public struct IntRect_s
+public partial struct IntRect_s
 {
     [Tag(1, null, true)]
     public int x;
@@ -124,7 +134,8 @@ public partial struct IntVec2 : IEquatable<IntVec2>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public IntVec2(int x, int y)
     {
-
+        this.x = x;
+        this.y = y;
     }
 }
 
@@ -149,7 +160,7 @@ public partial struct IntVec3 : IEquatable<IntVec3>
     }
 }
 
-public struct FixLineSegment2d_s
+public partial struct FixLineSegment2d_s
 {
     /// <summary>
     /// ThreadStatic gives each thread its own list. A field initializer would run only once, so on
@@ -198,7 +209,7 @@ public struct FixLineSegment2d_s
 /// All state of this generator lives in these three public fields. seedArray is an array, so
 /// copying the fields one by one leaves both objects sharing one array.
 /// </summary>
-public sealed class RandomGenerator
+public sealed partial class RandomGenerator
 {
     [Tag(1, null, true)]
     public int inext;
@@ -212,17 +223,45 @@ public sealed class RandomGenerator
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void init()
     {
-
+        init(Environment.TickCount);
     }
 
+    /// <summary>
+    /// Seeds the subtractive generator (the same one System.Random uses), so a seed always gives
+    /// the same sequence.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void init(int seed)
     {
-
+        var subtraction = seed == int.MinValue ? int.MaxValue : System.Math.Abs(seed);
+        var mj = MSEED - subtraction;
+        seedArray = new int[56];
+        seedArray[55] = mj;
+        var mk = 1;
+        for (var i = 1; i < 55; i++)
+        {
+            var ii = 21 * i % 55;
+            seedArray[ii] = mk;
+            mk = mj - mk;
+            if (mk < 0)
+                mk += int.MaxValue;
+            mj = seedArray[ii];
+        }
+        for (var k = 1; k < 5; k++)
+        {
+            for (var i = 1; i < 56; i++)
+            {
+                seedArray[i] -= seedArray[1 + (i + 30) % 55];
+                if (seedArray[i] < 0)
+                    seedArray[i] += int.MaxValue;
+            }
+        }
+        inext = 0;
+        inextp = 21;
     }
 }
 
-public struct Rect_s
+public partial struct Rect_s
 {
     [Tag(1, null, true)]
     public float x;
@@ -239,17 +278,20 @@ public struct Rect_s
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Rect_s(float x, float y, float width, float height)
     {
-
+        this.x = x;
+        this.y = y;
+        this.width = width;
+        this.height = height;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public Rect_s(Vec2 position, Vec2 size)
+    public Rect_s(Vec2 position, Vec2 size) : this(position.x, position.y, size.x, size.y)
     {
 
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public Rect_s(BoundingBox2d_s box)
+    public Rect_s(BoundingBox2d_s box) : this(box.min, box.max - box.min)
     {
 
     }
@@ -257,11 +299,11 @@ public struct Rect_s
     public Vec2 Position
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => new Vec2(x, y);
     }
 }
 
-public struct Vec3
+public partial struct Vec3
 {
     [Tag(1, null, true)]
     public float x;
@@ -279,13 +321,17 @@ public struct Vec3
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Vec3(float x, float y, float z)
     {
-
+        this.x = x;
+        this.y = y;
+        this.z = z;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Vec3(float x, float y)
     {
-
+        this.x = x;
+        this.y = y;
+        z = 0f;
     }
 
     public Vec2 Xy
@@ -293,18 +339,19 @@ public struct Vec3
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
-
+            x = value.x;
+            y = value.y;
         }
     }
 
     public Vec2 Xz
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => new Vec2(x, z);
     }
 }
 
-public struct Vec4
+public partial struct Vec4
 {
     [Tag(1, null, true)]
     public float x;
@@ -325,11 +372,14 @@ public struct Vec4
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Vec4(float x, float y, float z, float w)
     {
-
+        this.x = x;
+        this.y = y;
+        this.z = z;
+        this.w = w;
     }
 }
 
-public struct Zone_s
+public partial struct Zone_s
 {
     [Tag(1, null, true)]
     public FixVec2[] pointArray;

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Microsoft.Xna.Framework.Input;
 namespace CommonLib;
 
 public struct GamePadState_s
@@ -19,9 +20,9 @@ public struct GamePadState_s
 
     internal bool y;
 
-    internal bool lb;
+    internal bool l;
 
-    internal bool rb;
+    internal bool r;
 
     internal bool lt;
 
@@ -30,6 +31,38 @@ public struct GamePadState_s
     internal bool start;
 
     internal bool back;
+
+    internal ButtonState buttonStart;
+
+    internal ButtonState buttonBack;
+
+    internal ButtonState buttonA;
+
+    internal ButtonState buttonB;
+
+    internal ButtonState buttonX;
+
+    internal ButtonState buttonY;
+
+    internal bool up;
+
+    internal bool down;
+
+    internal bool left;
+
+    internal bool right;
+
+    internal Fix analogLeftX;
+
+    internal Fix analogLeftY;
+
+    internal Fix analogRightX;
+
+    internal Fix analogRightY;
+
+    internal Fix analogLeftTrigger;
+
+    internal Fix analogRightTrigger;
 
     /// <summary>
     /// This resets the struct in place. Call it on the stored state, not on a copy, or the reset is

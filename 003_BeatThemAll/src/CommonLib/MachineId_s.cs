@@ -16,6 +16,12 @@ namespace CommonLib
 
 		}
 
+		public bool Equals(MachineId_s other) => machineId == other.machineId && kind == other.kind;
+
+		public override bool Equals(object obj) => obj is MachineId_s other && Equals(other);
+
+		public override int GetHashCode() => System.HashCode.Combine(machineId, kind);
+
 		public enum Kind
 		{
 

@@ -12,4 +12,11 @@ public sealed class MobileServicesSignInCondition : GameCondition
     {
 
     }
+
+    /// <summary>
+    /// Met while the player is signed in to the mobile services (Game Center).
+    /// </summary>
+    public override bool internal_evaluate() => iOSServices.IsSignedIn;
+
+    public override string get_locked_reason() => "Sign in to Game Center to unlock this.";
 }

@@ -21,11 +21,12 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public YamlPreviousNameAttribute(params string[] previousNames)
         {
+            _previousNameArray = previousNames;
         }
         public string[] PreviousNameArray
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => _previousNameArray;
         }
     }
     public sealed class CanBeNullAttribute : Attribute
@@ -41,8 +42,11 @@ namespace CommonLib
         public readonly string prefix;
         public readonly string defaultFolder;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public EditableAssetAttribute(string displayName, string prefix, string defaultFolder)
+        public EditableAssetAttribute(string displayName, string prefix = "", string defaultFolder = "")
         {
+            this.displayName = displayName;
+            this.prefix = prefix;
+            this.defaultFolder = defaultFolder;
         }
     }
     public sealed class AssetFileDialogFilterAttribute : Attribute
@@ -51,6 +55,7 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AssetFileDialogFilterAttribute(string filter)
         {
+            this.filter = filter;
         }
     }
     public sealed class DragAttribute : Attribute
@@ -62,6 +67,10 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DragAttribute(float speed = 1f, float min = 0f, float max = 0f, float power = 1f)
         {
+            this.speed = speed;
+            this.min = min;
+            this.max = max;
+            this.power = power;
         }
     }
     public sealed class NoAssetLoadingDependencyAttribute : Attribute
@@ -81,6 +90,8 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TooltipAttribute(string text, bool questionMark = false)
         {
+            this.text = text;
+            this.questionMark = questionMark;
         }
     }
     public sealed class EnumAttribute : Attribute
@@ -92,6 +103,7 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public EnumAttribute(bool sort = false)
         {
+            this.sort = sort;
         }
     }
     public sealed class WwiseBankAttribute : Attribute
@@ -131,8 +143,9 @@ namespace CommonLib
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => key?.ToString();
         }
+        public bool Equals(KeyValue_s<TKey, TValue> other) => EqualityComparer<TKey>.Default.Equals(key, other.key) && EqualityComparer<TValue>.Default.Equals(value, other.value);
     }
     /// <summary>
     /// DefaultMember names Item as the default member for reflection and late-bound access.
@@ -140,15 +153,26 @@ namespace CommonLib
     [DefaultMember("Item")]
     public sealed class DicoList<TKey, TValue> : IList, ICollection, IEnumerable
     {
+        readonly List<KeyValue_s<TKey, TValue>> _list = new List<KeyValue_s<TKey, TValue>>();
+        int IList.Add(object value)
+        {
+            _list.Add((KeyValue_s<TKey, TValue>)value);
+            return _list.Count - 1;
+        }
+        bool IList.Contains(object value) => ((IList)_list).Contains(value);
+        int IList.IndexOf(object value) => ((IList)_list).IndexOf(value);
+        IEnumerator IEnumerable.GetEnumerator() => _list.GetEnumerator();
         /// <summary>
         /// Every IList and ICollection member is implemented explicitly, so it can only be reached
-        /// through an IList or ICollection reference. Only a setter is declared for this indexer.
+        /// through an IList or ICollection reference.
         /// </summary>
         object IList.this[int index]
         {
+            get => _list[index];
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                _list[index] = (KeyValue_s<TKey, TValue>)value;
             }
         }
         bool IList.IsReadOnly
@@ -164,7 +188,7 @@ namespace CommonLib
         int ICollection.Count
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => _list.Count;
         }
         object ICollection.SyncRoot
         {
@@ -179,6 +203,7 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IList.Clear()
         {
+            _list.Clear();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ICollection.CopyTo(Array array, int index)
@@ -206,6 +231,12 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void execute(ref Fix target)
         {
+            switch (modification)
+            {
+                case ValueModificationEnum.set: target = value; break;
+                case ValueModificationEnum.add: target += value; break;
+                case ValueModificationEnum.multiply: target *= value; break;
+            }
         }
     }
     public sealed class FpsCounter
@@ -216,6 +247,7 @@ namespace CommonLib
         int frames;
         public float FpsRate
         {
+            get;
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
@@ -244,33 +276,47 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ListOfStruct(int capacity)
         {
+            _array.ensure_capacity(capacity);
         }
         public T[] Array
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => _array.array;
         }
         public int Count
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => _array.count;
         }
+        public ref T this[int index] => ref _array.array[index];
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void set_count_without_clearing_memory(int count)
         {
+            _array.ensure_capacity(count);
+            _array.count = count;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void clear()
         {
+            if (_array.array != null)
+                System.Array.Clear(_array.array, 0, _array.count);
+            _array.count = 0;
         }
         public bool IsEmpty
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => _array.count == 0;
         }
+        public IEnumerator<T> GetEnumerator()
+        {
+            for (var i = 0; i < _array.count; i++)
+                yield return _array.array[i];
+        }
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void add(T item)
         {
+            _array.add(ref item);
         }
         /// <summary>
         /// Passing by ref avoids copying a large struct at the call site. The other add overload
@@ -279,9 +325,10 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void add(ref T item)
         {
+            _array.add(ref item);
         }
     }
-    public static class math
+    public static partial class math
     {
         /// <summary>
         /// Neither access modifier is given, so this and scale_collisions are private to math.
@@ -320,7 +367,7 @@ namespace CommonLib
             }
         }
     }
-    public struct FixBoundingBox3d_s
+    public partial struct FixBoundingBox3d_s
     {
         [Tag(1, null, true)]
         public FixVec3 min;
@@ -335,11 +382,13 @@ namespace CommonLib
         public Fix Width
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => max.x - min.x;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FixBoundingBox3d_s(FixVec3 min, FixVec3 max)
         {
+            this.min = min;
+            this.max = max;
         }
         /// <summary>
         /// The 2D box gives the extent in two axes, and minZ and maxZ supply the third.
@@ -347,25 +396,29 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FixBoundingBox3d_s(FixBoundingBox2d_s box, Fix minZ, Fix maxZ)
         {
+            min = new FixVec3(box.min, minZ);
+            max = new FixVec3(box.max, maxZ);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void translate(FixVec3 offset)
         {
+            min += offset;
+            max += offset;
         }
         public FixVec3 Center
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => (min + max) / 2;
         }
         public FixVec3 Size
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => max - min;
         }
         public bool IsZero
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => min.IsZero && max.IsZero;
         }
         /// <summary>
         /// Left and Right declare only setters, so neither can be read back through these
@@ -376,6 +429,7 @@ namespace CommonLib
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                min.x = value;
             }
         }
         public Fix Right
@@ -383,10 +437,11 @@ namespace CommonLib
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                max.x = value;
             }
         }
     }
-    public struct FixEllipse_s
+    public partial struct FixEllipse_s
     {
         [Tag(1, null, true)]
         public FixVec2 position;
@@ -395,6 +450,8 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FixEllipse_s(FixVec2 position, FixVec2 radius)
         {
+            this.position = position;
+            this.radius = radius;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using System.Runtime.CompilerServices;
 namespace CommonLib;
@@ -16,13 +17,14 @@ public sealed class SpriteFontProxy : IDisposable
     public SpriteFont SpriteFont
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => spriteFont;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Dispose()
     {
-
+        spriteFont?.Texture.Dispose();
+        spriteFont = null;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -34,6 +36,21 @@ public sealed class SpriteFontProxy : IDisposable
     [MethodImpl(MethodImplOptions.NoInlining)]
     public SpriteFontProxy(string name, Stream stream)
     {
+        // The stream holds a compiled (.xnb) sprite font, read through a content manager.
+        using var content = new StreamContentManager(BeatThemAll.global_content.content.ServiceProvider, stream);
+        spriteFont = content.Load<SpriteFont>(name);
+    }
 
+    /// <summary>A content manager whose every asset comes from one stream.</summary>
+    sealed class StreamContentManager : ContentManager
+    {
+        readonly Stream stream;
+
+        public StreamContentManager(IServiceProvider services, Stream stream) : base(services)
+        {
+            this.stream = stream;
+        }
+
+        protected override Stream OpenStream(string assetName) => stream;
     }
 }

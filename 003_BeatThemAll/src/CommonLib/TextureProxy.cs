@@ -16,25 +16,26 @@ public sealed class TextureProxy : IDisposable
     public Texture2D Texture
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => texture;
     }
 
     public int Width
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => texture?.Width ?? 0;
     }
 
     public int Height
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => texture?.Height ?? 0;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Dispose()
     {
-
+        texture?.Dispose();
+        texture = null;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -46,6 +47,9 @@ public sealed class TextureProxy : IDisposable
     [MethodImpl(MethodImplOptions.NoInlining)]
     public TextureProxy(string name, Stream stream)
     {
-
+        texture = Texture2D.FromStream(BeatThemAll.global_content.graphicsDevice, stream);
+        texture.Name = name;
     }
+
+    public static implicit operator Texture2D(TextureProxy proxy) => proxy?.texture;
 }

@@ -9,7 +9,7 @@ using game_dll;
 
 using BeatThemAll;
 using BeatThemAll.Gameplay;
-using BeatThemAll.Gameplay.com_to_meta_game;
+using static BeatThemAll.Gameplay.com_to_meta_game;
 using BeatThemAll.MetaGame;
 using System;
 using System.Collections.Generic;

@@ -46,7 +46,7 @@ namespace BeatThemAll.GameGraphics
         public static void spawn_particle(AnimatedParticlesManager.FadeEnum a, ref AssetRef_s<AnimatedSpriteData> b, int c, int e, Vec3 g, Vec2 i, float j, Vec3 n, bool o, Color_s p, AnimatedParticlesManager.BlendEnum r, int u)
         {
             // No null check here, so a view must be set before particles are spawned.
-            com.currentView.spawn_particle(a, ref b, ref AssetRef_s<AnimatedSpriteData>.invalid, 0, c, e, g, i, j, n, 0, false, o, MobEnemy.GlowArray.dummy, 0.0f, p, r, ParticlesManager.batch, 0, u);
+            com.currentView.feedbackParticlesManager.create_particle(a, ref b, c, e, g, i, j, n, o, p, r, u);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -140,7 +140,7 @@ namespace BeatThemAll.GameGraphics
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return com.currentView.last_combo_hit_count;
+                return com.currentView.lastComboHitCount;
             }
         }
 
@@ -149,7 +149,7 @@ namespace BeatThemAll.GameGraphics
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return com.currentView.last_combo_total_damages;
+                return com.currentView.lastComboTotalDamages;
             }
         }
 
@@ -158,7 +158,7 @@ namespace BeatThemAll.GameGraphics
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return com.currentView.last_combo_name;
+                return com.currentView.lastComboLabel;
             }
         }
 
@@ -167,7 +167,7 @@ namespace BeatThemAll.GameGraphics
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return com.currentView.best_combo_damages;
+                return com.currentView.bestComboDamages;
             }
         }
 

@@ -1,12 +1,9 @@
 using CommonLib;
-using CommonLib.Assets;
-using CommonLib.Attributes;
-using MitalorXnaAbstraction;
 
 namespace BeatThemAll.Gameplay;
 
 [ProtoRoot]
-[EditableAsset("Activable", groupName:"Objects", typePrefix:"activable_")]
+[EditableAsset("Activable", prefix:"activable_", defaultFolder:"Objects")]
 public sealed class ActivableData
 {
     [Tag(1)] public AssetRef_s<AnimatedSpriteData> sprite;

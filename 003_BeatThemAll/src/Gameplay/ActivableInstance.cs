@@ -1,11 +1,6 @@
 using System.Runtime.CompilerServices;
-using BeatThemAll.MetaGame.Configuration;
+using static BeatThemAll.MetaGame.Configuration;
 using CommonLib;
-using CommonLib.Arcade;
-using CommonLib.Assets;
-using CommonLib.Attributes;
-using ImGuiNET;
-using Patterns;
 using XnaColor = Microsoft.Xna.Framework.Color;
 using ProtoBuf;
 

@@ -1,8 +1,6 @@
 using System;
 using BeatThemAll;
-using BeatThemAll.Gameplay.DTO;
 using CommonLib;
-using CommonLib.DTO;
 
 namespace BeatThemAll.Gameplay
 {

@@ -1,5 +1,4 @@
 using System;
-using BeatThemAll.Gameplay.DTO;
 using CommonLib;
 
 namespace BeatThemAll.Gameplay

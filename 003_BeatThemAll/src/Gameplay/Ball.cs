@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using CommonLib;
-using CommonLib.Attributes;
 using CommonLib.Wwise;
-using CommonLib.Yaml;
 
 namespace BeatThemAll.Gameplay;
 
@@ -109,7 +107,7 @@ public sealed class BallInstance : PhysicalObjectBase
         LevelInstance.level.wwise_manager.set_switch(KeyAttribute.kEmpty, KeyAttribute.kStateAffiliationEffect, LevelInstance.level.Data.Properties.WwiseEffectAffiliation);
         LevelInstance.level.wwise_manager.set_bank_if_new(new WwiseBankEntry(KeyAttribute.kULevel));
         LevelInstance.level.wwise_manager.set_bank_if_new(new WwiseBankEntry(KeyAttribute.kUExport));
-        LevelInstance.level.wwise_manager.set_bank_if_new(new WwiseBankEntry(ApplicationBase.instance.loaded_level_data_cache.data.object_bank));
+        LevelInstance.level.wwise_manager.set_bank_if_new(new WwiseBankEntry(game.LevelData.audioBank));
     }
 
     /// <summary>
@@ -124,17 +122,17 @@ public sealed class BallInstance : PhysicalObjectBase
             // Would be simpler to compute force from b.contactSpeed2d and use b.contactSpeed as a "weak point multiplier".
             if(a is ProjectileInstance && !a.CannotHurt)
             {
-                if(!hitObjectList.Exists(p => p.uidValue == a.UID.Value))
+                if(!hitObjectList.Exists(p => p.uid == a.UID.Value))
                 {
                     // A freed slot (uid 0) is reused before the list grows, so the list only gets
                     // as long as the most projectiles tracked at once.
-                    var i = hitObjectList.FindIndex(p => p.uidValue == 0);
+                    var i = hitObjectList.FindIndex(p => p.uid == 0);
                     if(i < 0)
                     {
                         i = hitObjectList.Count;
                         hitObjectList.Add(new ProjectileInstance.UidTimer_s());
                     }
-                    hitObjectList[i].uidValue = a.UID.Value;
+                    hitObjectList[i].uid = a.UID.Value;
                     hitObjectList[i].timer = Data.timeBetweenHits;
 
                     var forceHit = Data.hitByForce[0];
@@ -191,12 +189,12 @@ public sealed class BallInstance : PhysicalObjectBase
     {
         foreach(var hitObject in hitObjectList)
         {
-            if(hitObject.uidValue > 0)
+            if(hitObject.uid > 0)
             {
                 if(--hitObject.timer <= 0)
                 {
                     hitObject.timer = 0;
-                    hitObject.uidValue = 0;
+                    hitObject.uid = 0;
                 }
             }
         }
@@ -214,7 +212,7 @@ public sealed class BallInstance : PhysicalObjectBase
     {
         get
         {
-            return hitObjectList.Exists((p) => p.uidValue > 0);
+            return hitObjectList.Exists((p) => p.uid > 0);
         }
     }
 

@@ -1,7 +1,7 @@
 using CommonLib;
 using System.Runtime.CompilerServices;
 
-using game;
+using static BeatThemAll.Gameplay.game;
 
 namespace BeatThemAll.Gameplay
 {
@@ -38,6 +38,7 @@ public BtAttack()
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected sealed override void internal_reset( BeatThemAll.Gameplay.BtAttack data)
 					{
+			this.step = 0; this.timer = 0; this.randomTimer = 0;
 							}
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 public BtAttackInstance()

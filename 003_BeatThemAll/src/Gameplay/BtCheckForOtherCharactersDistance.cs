@@ -2,7 +2,7 @@ using CommonLib;
 using System;
 using System.Runtime.CompilerServices;
 
-using game;
+using static BeatThemAll.Gameplay.game;
 
 namespace BeatThemAll.Gameplay
 {

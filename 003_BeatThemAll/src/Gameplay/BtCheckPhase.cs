@@ -8,7 +8,7 @@ public sealed partial class BtCheckPhase : BtNodeData, IBtNodeDataChildren, INam
     /// <summary>
     /// Untagged, unlike every setting below; settings start at tag 2.
     /// </summary>
-    private BtNodeData[] childArray;
+    [Tag(1)] private BtNodeData[] childArray;
     [Tag(2)] public ComparisonEnum comparison;
     [Tag(3)] public int phaseId;
 }

@@ -5,7 +5,7 @@ using CommonLib;
 [Tag(24, "check target")]
 public sealed partial class BtCheckTargetDecorator : BtNodeData, IBtNodeDataChildren, INamed
 {
-    private BtNodeData[] childArray;
+    [Tag(1)] private BtNodeData[] childArray;
     [Tag(2)] public TypeEnum type;
     [Tag(3)] public bool checkContinuously;
     [Tag(4)] public Fix refXDistance;

@@ -5,7 +5,7 @@ using CommonLib;
 [Tag(29, "cooldown decorator")]
 public sealed partial class BtCooldownDecorator : BtNodeData, IBtNodeDataChildren
 {
-    private BtNodeData[] childArray;
+    [Tag(1)] private BtNodeData[] childArray;
     [Tag(2)] public int cooldownDuration;
     [Tag(3)] [Tooltip("If true, the cooldown is active when the child behavior succeeds.")] public bool setTimerOnSuccess;
     [Tag(4)] public bool updateTimerWhenChildRunning;

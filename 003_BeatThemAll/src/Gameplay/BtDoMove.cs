@@ -1,7 +1,7 @@
 using CommonLib;
 using System.Runtime.CompilerServices;
 
-using game;
+using static BeatThemAll.Gameplay.game;
 
 namespace BeatThemAll.Gameplay
 {
@@ -46,6 +46,7 @@ public BtDoMove()
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected sealed override void internal_reset( BeatThemAll.Gameplay.BtDoMove data)
 					{
+			this.step = 0;
 							}
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 public BtDoMoveInstance()

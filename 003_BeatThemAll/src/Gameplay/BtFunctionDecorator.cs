@@ -5,7 +5,7 @@ using CommonLib;
 [Tag(28, "function decorator")]
 public sealed partial class BtFunctionDecorator : BtNodeData, IBtNodeDataChildren, INamed
 {
-    private BtNodeData[] childArray;
+    [Tag(1)] private BtNodeData[] childArray;
     [Tag(2)] public FunctionData function;
     [Tag(3)] public bool checkContinuously;
 }

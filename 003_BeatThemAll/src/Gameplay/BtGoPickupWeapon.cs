@@ -1,7 +1,7 @@
 using CommonLib;
 using System.Runtime.CompilerServices;
 
-using game;
+using static BeatThemAll.Gameplay.game;
 
 namespace BeatThemAll.Gameplay
 {
@@ -29,6 +29,7 @@ public BtGoPickupWeapon()
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected sealed override void internal_reset( BeatThemAll.Gameplay.BtGoPickupWeapon data)
 					{
+			this.timer = 0; this.step = 0;
 							}
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 public BtGoPickupWeaponInstance()

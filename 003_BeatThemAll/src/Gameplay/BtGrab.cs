@@ -1,7 +1,7 @@
 using CommonLib;
 using System.Runtime.CompilerServices;
 
-using game;
+using static BeatThemAll.Gameplay.game;
 
 namespace BeatThemAll.Gameplay
 {
@@ -31,6 +31,7 @@ public BtGrab()
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected sealed override void internal_reset( BeatThemAll.Gameplay.BtGrab data)
 					{
+			this.step = 0; this.timer = 0;
 							}
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 public BtGrabInstance()

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using game;
+using static BeatThemAll.Gameplay.game;
 
 namespace BeatThemAll.Gameplay
 {
@@ -92,6 +92,7 @@ public BtJumpTo()
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected sealed override void internal_reset( BeatThemAll.Gameplay.BtJumpTo data)
 					{
+			this.step = 0;
 							}
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 public BtJumpToInstance()

@@ -2,7 +2,7 @@ using CommonLib;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
-using game;
+using static BeatThemAll.Gameplay.game;
 
 namespace BeatThemAll.Gameplay
 {
@@ -61,6 +61,7 @@ public BtMoveToOtherSideOfTarget()
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected sealed override void internal_reset( BeatThemAll.Gameplay.BtMoveToOtherSideOfTarget data)
 					{
+			this.timer = 0; this.noProgressTimer = 0;
 							}
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 public BtMoveToOtherSideOfTargetInstance()

@@ -14,6 +14,8 @@ public abstract class BtNodeInstance
 
     public virtual void reset(BtNodeData data)
     {
+        // The tree is reset while its character is the one being updated.
+        this.Controller = game.character?.controller as AiCharacterController;
     }
 
     public virtual void permanent_init(BtNodeData staticData)
@@ -33,7 +35,7 @@ public abstract class BtNodeInstance
     /// Capped at 1.4: a walk velocity of 3 against the small move's 2 gives 1.5, cut to 1.4.
     /// </summary>
     public Fix SmallMoveSpeedMultiplier => (this.Character.Behav.MoveAttribs.WalkVelocity / ((Move)this.DifficultySettings.smallMove).WalkVelocity).min((Fix)1.4);
-    protected DifficultySettings DifficultySettings => StaticContainer.CharacterManager.DifficultySettings;
+    protected DifficultySettings DifficultySettings => game.DifficultySettings;
     protected bool Is3pOr4pExceptions => this.Controller.Brain.Is3pOr4pExceptions;
 
     protected void walk(FixVec2 targetDirection, Fix speedFactor)
@@ -106,9 +108,10 @@ public abstract partial class BtNodeInstanceBase<TData, TInstance> : BtNodeInsta
     {
         // The cast throws if this instance is reset with data of another node type.
         var data = (TData)staticData;
+        base.reset(staticData);
         this.internal_reset(data);
     }
 
-    protected abstract ResultEnum internal_update(TData data);
+    protected virtual ResultEnum internal_update(TData data) => ResultEnum.inactive;
     protected abstract void internal_reset(TData data);
 }

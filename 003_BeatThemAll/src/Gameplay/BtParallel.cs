@@ -5,7 +5,7 @@ using CommonLib;
 [Tag(11, "Parallel")]
 public sealed partial class BtParallel : BtNodeData, IBtNodeDataChildren
 {
-    private BtNodeData[] childArray;
+    [Tag(1)] private BtNodeData[] childArray;
     [Tag(2)] public TypeEnum type;
 
     public enum TypeEnum

@@ -5,7 +5,7 @@ using CommonLib;
 [Tag(7, "Parallel Selector")]
 public sealed partial class BtParallelSelector : BtNodeData, IBtNodeDataChildren
 {
-    private BtNodeData[] childArray;
+    [Tag(1)] private BtNodeData[] childArray;
     [Tag(2)] public bool loop;
     [Tag(3)] public int loopDuration;
 }

@@ -7,7 +7,7 @@ using CommonLib;
 [Tag(5, "Random Selector")]
 public sealed partial class BtRandomSelector : BtNodeData, IBtNodeDataChildren
 {
-    private BtNodeData[] childArray;
+    [Tag(1)] private BtNodeData[] childArray;
     [Tag(2)] public bool loop;
     [Tag(3)] [Tooltip("ignores weights and tokenMovePercentage")] public bool deckOfCards;
 }

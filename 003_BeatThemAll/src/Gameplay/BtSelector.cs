@@ -5,7 +5,7 @@ using CommonLib;
 [Tag(10, "Selector")]
 public sealed partial class BtSelector : BtNodeData, IBtNodeDataChildren
 {
-    private BtNodeData[] childArray;
+    [Tag(1)] private BtNodeData[] childArray;
     [Tag(2)] public bool loop;
 }
 

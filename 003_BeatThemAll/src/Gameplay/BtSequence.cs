@@ -5,7 +5,7 @@ using CommonLib;
 [Tag(3, "Sequence")]
 public sealed partial class BtSequence : BtNodeData, IBtNodeDataChildren
 {
-    private BtNodeData[] childArray;
+    [Tag(1)] private BtNodeData[] childArray;
     [Tag(2, "continue on failure and always succeeds")] public bool continueOnFailure;
     [Tag(3)] public int synchronisePeriod;
 }

@@ -8,7 +8,7 @@ public sealed partial class BtTokenDecorator : BtNodeData, IBtNodeDataChildren
     /// <summary>
     /// Each data class and its instance class share one tag, here 17.
     /// </summary>
-    private BtNodeData[] childArray;
+    [Tag(1)] private BtNodeData[] childArray;
     [Tag(2)] public AiTokenEnum token;
 }
 

@@ -1,6 +1,7 @@
 using System;
 using CommonLib;
-using CommonLib.Attributes;
+using Math = System.Math;
+using Quaternion = Microsoft.Xna.Framework.Quaternion;
 
 namespace BeatThemAll.Gameplay;
 
@@ -8,7 +9,7 @@ namespace BeatThemAll.Gameplay;
 /// Follows gotoTarget and rebuilds the viewport, projection and view matrices on every update. Only
 /// the horizontal and vertical modes do anything in update.
 /// </summary>
-public sealed class Camera
+public sealed partial class Camera
 {
     public enum ScrollingDirectionEnum
     {
@@ -358,11 +359,11 @@ public sealed class Camera
             }
 
             // This runs even with no target. It matches update_ortho with both shifts, but writes
-            // the viewport to the low-level engine.
+            // the viewport the same way.
             var _size = Size;
             var posXy = LevelSpacePosition;
-            LevelInstance.level._cpct._engine._low_level_engine.mViewport.Position = posXy.ToVec2();
-            LevelInstance.level._cpct._engine._low_level_engine.mViewport.Size = _size.ToVec2();
+            LevelInstance.level._viewport.Position = posXy.ToVec2();
+            LevelInstance.level._viewport.Size = _size.ToVec2();
             LevelInstance.level._proj_mat = Mat4.CreateOrthographicOffCenter(
                 -_size.x / 2 + 1,
                 _size.x / 2 + 1,

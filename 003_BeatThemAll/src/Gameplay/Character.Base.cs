@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using CommonLib;
-using CommonLib.Geometry;
 
 namespace BeatThemAll.Gameplay
 {
@@ -56,13 +55,13 @@ namespace BeatThemAll.Gameplay
         public bool IsPlayer
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => controller is UserController;
+            get => controller is PlayerCharacterController;
         }
 
         public bool IsEnemy
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => controller is AiController;
+            get => controller is AiCharacterController;
         }
 
         public bool IsSpectator

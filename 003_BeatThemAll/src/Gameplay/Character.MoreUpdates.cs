@@ -3,9 +3,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using BeatThemAll.MetaGame;
 using CommonLib;
-using CommonLib.Geometry;
 using Foundation;
-using GameSave;
 
 namespace BeatThemAll.Gameplay
 {
@@ -89,6 +87,23 @@ namespace BeatThemAll.Gameplay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void update_state()
         {
+            // The status timers count down one per frame, to zero.
+            if (hitStunTimer > 0) hitStunTimer--;
+            if (invincibleTimer > 0) invincibleTimer--;
+            if (doubleInvincibleTimer > 0) doubleInvincibleTimer--;
+            if (ultraInvincibleTimer > 0) ultraInvincibleTimer--;
+            if (specialContinualInvincibleTimer > 0) specialContinualInvincibleTimer--;
+            if (respawnInvincibleTimer > 0) respawnInvincibleTimer--;
+            if (spawnStaticInvincibleTimer > 0) spawnStaticInvincibleTimer--;
+            if (superArmorTimer > 0) superArmorTimer--;
+            if (untargettableTimer > 0) untargettableTimer--;
+            if (canNotGrabTimer > 0) canNotGrabTimer--;
+            if (canNotBeGrabbedTimer > 0) canNotBeGrabbedTimer--;
+            if (staminaBrokenTimer > 0) staminaBrokenTimer--;
+
+            // The AI decides, then the state machine plays the frame.
+            (controller as AiCharacterController)?.update();
+            state?.Update();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -156,7 +171,7 @@ namespace BeatThemAll.Gameplay
             {
                 // Throws if currentMoveId or _hitId falls outside its list. NextHit also throws on
                 // the last hit of a move.
-                return Data.move_table.move_list[currentMoveId].hit_list[_hitId];
+                return Data.moveArray[currentMoveId].hitArray[_hitId];
             }
         }
 
@@ -165,7 +180,7 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Data.move_table.move_list[currentMoveId].hit_list[_hitId + 1];
+                return Data.moveArray[currentMoveId].hitArray[_hitId + 1];
             }
         }
 
@@ -235,10 +250,10 @@ namespace BeatThemAll.Gameplay
             get
             {
         int num;
-                List<CharacterData.Hit> hitList = Data.move_table.move_punch1_table.move.hit_list;
+                CharacterData.Hit[] hitList = Data.move_table.move_punch1_table.move.hitArray;
                 // If punch1 has no hits, the move's end frame is used instead. Example: a first
                 // hit starting at frame 6 gives 6; an empty list with end_f 20 gives 20.
-                num = ((hitList.Count <= 0) ? Data.move_table.move_punch1_table.end_f : hitList[0].start_f);
+                num = ((hitList.Length <= 0) ? Data.move_table.move_punch1_table.end_f : hitList[0].start_f);
                 return num;
             }
         }
@@ -331,7 +346,7 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return Data.init.energy;
+                return Data.maxLife;
             }
         }
 
@@ -392,7 +407,7 @@ namespace BeatThemAll.Gameplay
         LevelObject.CharacterSpawner result;
                 // The as cast yields null when the id is unknown to the level or names another
                 // kind of object.
-                result = LevelPack.GetGameObjectById(spawnerId) as LevelObject.CharacterSpawner;
+                result = LevelInstance.level.get_level_object_from_uid(spawnerId) as LevelObject.CharacterSpawner;
                 return result;
             }
         }
@@ -416,9 +431,9 @@ namespace BeatThemAll.Gameplay
             {
         bool flag;
                 // SpawnerData is read only for an AiManualController. For such a controller,
-                // spawnerId must resolve to a CharacterSpawner, because spawner_type is read
+                // spawnerId must resolve to a CharacterSpawner, because trainingDummy is read
                 // straight off the result.
-                flag = (controller is AiManualController && SpawnerData.spawner_type == CharacterData.SpawnerTypeEnum.training_dummy);
+                flag = (controller is AiManualController && SpawnerData.trainingDummy);
                 return flag;
             }
         }
@@ -431,7 +446,7 @@ namespace BeatThemAll.Gameplay
         bool flag;
                 // A negative spawnerId returns false without a lookup. An object that is not a
                 // CharacterSpawner also returns false.
-                flag = (spawnerId >= 0 && LevelPack.GetGameObjectById(spawnerId) is LevelObject.CharacterSpawner characterSpawner && characterSpawner.spawner_type == CharacterData.SpawnerTypeEnum.showroom_dummy);
+                flag = (spawnerId >= 0 && LevelInstance.level.get_level_object_from_uid(spawnerId) is LevelObject.CharacterSpawner characterSpawner && characterSpawner.spawner_type == CharacterData.SpawnerTypeEnum.showroom_dummy);
                 return flag;
             }
         }
@@ -522,14 +537,14 @@ namespace BeatThemAll.Gameplay
         }
 
         /// <summary>
-        /// stance_list is offset by one: stanceId 0 reads entry 1 and stanceId 2 reads entry 3, so
+        /// stanceArray is offset by one: stanceId 0 reads entry 1 and stanceId 2 reads entry 3, so
         /// the list needs stanceId + 2 entries. Entry 0 is only read directly, as the walk feedback
         /// fallback.
         /// </summary>
         public CharacterData.Stance_s StanceData
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-                get => Data.stance_table.stance_list[stanceId + 1];
+                get => Data.stanceArray[stanceId + 1];
         }
 
         public int PhaseId
@@ -547,7 +562,7 @@ namespace BeatThemAll.Gameplay
                 get
             {
                 // Example: a walk speed of (4, 2) with a stance coefficient of 0.5 gives (2, 1).
-                return Data.physic_data.walkSpeed_fv2 * StanceData.walk_speed_coeff_f;
+                return Data.walkSpeed * StanceData.walk_speed_coeff_f;
             }
 
         }
@@ -583,12 +598,12 @@ namespace BeatThemAll.Gameplay
                 }
                 else
                 {
-                    // If feedback_walk_01 is undefined, feedback_walk_02 of stance_list[0] plays,
+                    // If feedback_walk_01 is undefined, feedback_walk_02 of stanceArray[0] plays,
                     // not the one from the current stance. Otherwise the chance of
                     // feedback_walk_02 is fix.ONE_TWENTY_EIGHTH minus
                     // feedback_walk_01_probability. When that difference is zero or less,
                     // check_probability is not called and feedback_walk_01 plays.
-                    g_empty = (StanceData.feedback_walk_01.isUndefined ? Data.stance_table.stance_list[0].feedback_walk_02 : ((fix.ONE_TWENTY_EIGHTH - StanceData.feedback_walk_01_probability <= 0L ? false : CharacterController.check_probability(fix.ONE_TWENTY_EIGHTH - StanceData.feedback_walk_01_probability)) ? StanceData.feedback_walk_02 : StanceData.feedback_walk_01));
+                    g_empty = (StanceData.feedback_walk_01.isUndefined ? Data.stanceArray[0].feedback_walk_02 : ((fix.ONE_TWENTY_EIGHTH - StanceData.feedback_walk_01_probability <= 0L ? false : CharacterController.check_probability(fix.ONE_TWENTY_EIGHTH - StanceData.feedback_walk_01_probability)) ? StanceData.feedback_walk_02 : StanceData.feedback_walk_01));
                 }
                 return g_empty;
             }
@@ -599,9 +614,9 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // A StringIndex of -1 shows Data.name as raw text; any other value uses the name
+                // A StringIndex of -1 shows Data.displayName as raw text; any other value uses the name
                 // as a localization key.
-                return dataRef.StringIndex == -1 ? Data.name : LocalizedString.GetString(Data.name);
+                return dataRef.StringIndex == -1 ? Data.displayName : translator.get_localized_string(Data.displayName);
             }
         }
 
@@ -640,11 +655,11 @@ namespace BeatThemAll.Gameplay
 
         public bool IsOnSlipperyGround
         {
-            // IsOnFloor short-circuits the tile lookup. X / fix.ONE removes the fixed-point scale
+            // IsOnFloor short-circuits the tile lookup. X._i32 / fix.ONE removes the fixed-point scale
             // to give a column, and that column and z must lie inside the current depth plane's
             // floor map.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => IsOnFloor && LevelPack.CurrentLevelMap.background_infos[(int)currentDepthPlane].backgroundTileProperties[_characterFloorMap[(int)currentDepthPlane]._floorCharacters_i32[X / fix.ONE], z._i32, currentDepthPlane].HasFlag(BackgroundTileProperties.TileTypeEnum.e_tile_type_ice);
+            get => IsOnFloor && LevelPack.CurrentLevelMap.background_infos[(int)CurrentPlane].backgroundTileProperties[_characterFloorMap[(int)CurrentPlane]._floorCharacters_i32[X._i32 / fix.ONE], Z._i32, CurrentPlane].HasFlag(BackgroundTileProperties.TileTypeEnum.e_tile_type_ice);
         }
 
         public bool IsTargettable

@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BeatThemAll.Gameplay.DTO;
-using BeatThemAll.Gameplay.Feedback;
 using CommonLib;
-using CommonLib.DTO;
-using GuiBuilder.Gui;
 using Microsoft.Xna.Framework;
 
 namespace BeatThemAll.Gameplay
@@ -147,8 +143,8 @@ namespace BeatThemAll.Gameplay
 		}
 
 		/// <summary>
-		/// True only for a bullet or grenade source whose PlayerDataLink is set. A null source or
-		/// any other object type gives false.
+		/// True only for a projectile or thrown-object source that a player is behind. A null
+		/// source or any other object type gives false.
 		/// </summary>
 		private static bool ContextSourceIsPlayerLinked
 		{
@@ -158,14 +154,14 @@ namespace BeatThemAll.Gameplay
 				// last.
 				if (contextSource != null)
 				{
-					if (contextSource is BulletObject linked1)
+					if (contextSource is ProjectileInstance linked1)
 					{
-						return linked1.PlayerDataLink != null;
+						return linked1.IsPlayerLinked;
 					}
 				
-					if (contextSource is GrenadeObject linked2)
+					if (contextSource is ThrownPickup linked2)
 					{
-						return linked2.PlayerDataLink != null;
+						return linked2.IsPlayerLinked;
 					}
 				}
 			

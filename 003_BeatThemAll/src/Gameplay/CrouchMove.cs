@@ -1,7 +1,5 @@
 using System;
-using BeatThemAll.Gameplay.DTO;
 using CommonLib;
-using CommonLib.DTO;
 
 namespace BeatThemAll.Gameplay
 {

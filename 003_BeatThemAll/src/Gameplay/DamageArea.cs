@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using CommonLib;
-using CommonLib.Attributes;
-using CommonLib.Wwise;
-using CommonLib.Yaml;
+using Math = CommonLib.Math;
 
 namespace BeatThemAll.Gameplay;
 
@@ -37,7 +35,7 @@ public sealed class DamageAreaData
 // Instance
 
 [Tag(19)]
-public sealed class DamageAreaInstance : PhysicalObjectBase, ISortedDrawableGroup
+public sealed partial class DamageAreaInstance : PhysicalObjectBase, ISortedDrawableGroup
 {
     [Tag(1)] public AssetRef_s<DamageAreaData> dataRef;
     [Tag(2)] public int timer;
@@ -131,7 +129,11 @@ public sealed class DamageAreaInstance : PhysicalObjectBase, ISortedDrawableGrou
                 dataRef = AssetRef_s<DamageAreaData>.Null;
             }
 
-            update_hits();
+            // Once the data is cleared the area has ended and has nothing left to animate or hit.
+            if(dataRef.IsNotNull)
+            {
+                update_hits();
+            }
         }
     }
 
@@ -149,10 +151,10 @@ public sealed class DamageAreaInstance : PhysicalObjectBase, ISortedDrawableGrou
             {
                 // elapsed = grow + idle - timer. Example: grow 60, idle 120 and timer 150 give
                 // elapsed 30, so the radius is halfway from min to max.
-                radius = ((data.ellipseRadiusMax - data.ellipseRadiusMin) * ((FixVec2)data.growDuration + data.idleDuration - timer) / data.growDuration) + data.ellipseRadiusMin;
+                radius = ((data.ellipseRadiusMax - data.ellipseRadiusMin) * ((Fix)data.growDuration + data.idleDuration - timer) / data.growDuration) + data.ellipseRadiusMin;
                 do_on_all_sprites((a) =>
                 {
-                    a.explicit_scale = new FixVec3(data.ellipseRadiusMin / a.Data.Asset.boundingCircleRadius * (a.Data.Asset.boundingCircleRadiusX / a.Data.Asset.boundingCircleRadius) * ((FixVec2)data.growDuration + data.idleDuration - timer) / (data.growDuration - growAlphaOffset) + data.ellipseRadiusMin / a.Data.Asset.boundingCircleRadius, Fix._1);
+                    a.explicit_scale = new FixVec3(data.ellipseRadiusMin / a.Data.Asset.boundingCircleRadius * (a.Data.Asset.boundingCircleRadiusX / a.Data.Asset.boundingCircleRadius) * ((Fix)data.growDuration + data.idleDuration - timer) / (data.growDuration - growAlphaOffset) + data.ellipseRadiusMin / a.Data.Asset.boundingCircleRadius, Fix._1);
                     if(toxicMode)
                     {
                         // randomEndShiftDuration is a divisor here, so toxic areas need it to be
@@ -224,6 +226,8 @@ public sealed class DamageAreaInstance : PhysicalObjectBase, ISortedDrawableGrou
                 }
             });
         }
+
+        hit_bodies_in_area(data, toxicMode);
     }
 
     public sealed override void draw(RenderStyleEnum a = RenderStyleEnum.normal, bool b = false)

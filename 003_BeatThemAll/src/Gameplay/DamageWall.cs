@@ -1,8 +1,5 @@
 using System.Collections.Generic;
 using CommonLib;
-using CommonLib.Attributes;
-using CommonLib.Wwise;
-using CommonLib.Yaml;
 
 namespace BeatThemAll.Gameplay;
 
@@ -61,10 +58,29 @@ public sealed class DamageWallInstance : PhysicalObjectBase, ISortedDrawableGrou
     }
 
     /// <summary>
-    /// Nothing is done per frame. update calls this only while enabled.
+    /// Every enabled body standing on the wall's area (size, centred on Position) takes the
+    /// toxic damage each frame, or the hit when the wall is not toxic. update calls this only while
+    /// enabled.
     /// </summary>
     public sealed override void update_hits()
     {
+        var data = dataRef.Asset;
+        for(var i = 0; i < level.body_count; ++i)
+        {
+            var body = level.body_at(i);
+            if(body == this || !body.enabled || Fix.Abs(body.Position.x - Position.x) > size.x / 2 || Fix.Abs(body.Position.y - Position.y) > size.y / 2)
+            {
+                continue;
+            }
+            if(data.toxicDamagePerFrame > 0)
+            {
+                body.life_substract(data.toxicDamagePerFrame, UiEventTypeEnum.damage, this);
+            }
+            else if(data.hit != null)
+            {
+                body.receive_hit(this, data.hit, new Vec3(0, 0, 0));
+            }
+        }
     }
 
     public sealed override void draw(RenderStyleEnum a = RenderStyleEnum.normal, bool b = false)

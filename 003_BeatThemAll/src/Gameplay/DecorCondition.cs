@@ -1,5 +1,4 @@
 using CommonLib;
-using static BeatThemAll.Gameplay.Assets;
 using System.Runtime.CompilerServices;
 namespace BeatThemAll.Gameplay;
 

@@ -5,9 +5,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using ProtoBuf;
 using System.Security.Cryptography;
-using static BeatThemAll.Gameplay.Assets;
-using CommonLib.Math;
-using static CommonLib.Imgui.UpdateTracker;
 namespace BeatThemAll.Gameplay;
 using static DecorObject;
 
@@ -22,7 +19,7 @@ public sealed class DecorData : IRootAssetEvents
     [Tag(2)] public bool pixelArt = false;
     [Tag(3)] public float scale = 1.0f;
     [Tag(6)] public Vec3 lightAngle = new(-0.6f, 0.6f, 1.2f);
-    [Tag(7)] public Color_s shadowColor = Color.white;
+    [Tag(7)] public Color_s shadowColor = Color_s.white;
     [Tag(9)] public PostFxSetting postFx = new()
     {
         brightness = 1,
@@ -215,6 +212,6 @@ public sealed class DecorData : IRootAssetEvents
         if (_zoneArray is not null)
             foreach (var zin in _zoneArray)
                 if ((drawZone && zin.drawActive) || (drawLight && zin.drawActive && zin.drawLight))
-                    DrawingContext.Add(zin);
+                    game.View.add_shadowMask(zin);
     }
 }

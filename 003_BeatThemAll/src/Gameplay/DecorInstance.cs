@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CommonLib;
 using System.Runtime.CompilerServices;
 using static CommonLib.Misc;
-using static BeatThemAll.Gameplay.Assets;
 namespace BeatThemAll.Gameplay;
 using static DecorObject;
 

@@ -2,7 +2,6 @@ using CommonLib;
 using System.Numerics;
 using ProtoBuf;
 using static CommonLib.Misc;
-using static BeatThemAll.Gameplay.Assets;
 using System.Runtime.CompilerServices;
 namespace BeatThemAll.Gameplay;
 using static DecorObject;

@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using CommonLib;
+using Math = System.Math;
 using System.Linq;
 
 namespace BeatThemAll.Gameplay;
@@ -11,7 +12,7 @@ namespace BeatThemAll.Gameplay;
 public abstract partial class DecorObject : INamed
 {
     [Tag( 1 )]
-    public string Name { [MethodImpl( MethodImplOptions.NoInlining )] set { ua=value; } }
+    public string Name { get => ua; [MethodImpl( MethodImplOptions.NoInlining )] set { ua=value; } }
 
     [Tag( 2 )]
     public bool visible;
@@ -33,7 +34,21 @@ public abstract partial class DecorObject : INamed
     public virtual float ZPlane { [MethodImpl( MethodImplOptions.NoInlining )] get; }
     public virtual bool Visible { [MethodImpl( MethodImplOptions.NoInlining )] get; }
 
-    public virtual List<DecorObject> AllChildren { [MethodImpl( MethodImplOptions.NoInlining )] get; }
+    /// <summary>
+    /// Every descendant, depth first: each child comes before its own children.
+    /// </summary>
+    public virtual List<DecorObject> AllChildren { [MethodImpl( MethodImplOptions.NoInlining )] get
+        {
+            var a=new List<DecorObject>();
+            if (childArray!=null)
+                foreach (var c in childArray)
+                {
+                    a.Add( c );
+                    a.AddRange( c.AllChildren );
+                }
+            return a;
+        }
+    }
     BlendModeEnum DrawBlend { [MethodImpl( MethodImplOptions.NoInlining )] get; }
     public virtual Color_s DrawColor { [MethodImpl( MethodImplOptions.NoInlining )] get; }
     /// <summary>
@@ -44,7 +59,22 @@ public abstract partial class DecorObject : INamed
     string ua;
 
     [MethodImpl( MethodImplOptions.NoInlining )]
-    internal virtual void update_parenting() { }
+    internal virtual void update_parenting()
+    {
+        // Children learn their parent, their ancestors (root first) and their index path, then
+        // their own children do the same; the dynamic instances are made on the way back up, so
+        // a node's whole subtree has them once its own update_parenting returns.
+        if (childArray!=null)
+            for (int i=0; i<childArray.Length; i++)
+            {
+                var c=childArray[i];
+                c._parent=this;
+                c._parentArray=( _parentArray??Array.Empty<DecorObject>() ).Append( this ).ToArray();
+                c._indexList=new List<int>( _indexList??new List<int>() ) { i };
+                c.update_parenting();
+            }
+        if (_dynamicInstance==null) make_dynamic();
+    }
     [MethodImpl( MethodImplOptions.NoInlining )]
     public void make_dynamic()
     {
@@ -204,6 +234,15 @@ public abstract partial class DecorObject : INamed
         [MethodImpl( MethodImplOptions.NoInlining )]
         public virtual void initialize()
         {
+            // Each animation gets this sprite as parent and restarts; it runs when the sprite's
+            // animations are enabled.
+            if (animationArray==null) return;
+            foreach (var i in animationArray)
+            {
+                i._parent=this;
+                i.reset();
+                i._enabled=_animationEnabled;
+            }
         }
 
         /// <summary>
@@ -467,7 +506,7 @@ public abstract partial class DecorObject : INamed
     }
 
     [Tag( 13 )]
-    public sealed class Light
+    public sealed partial class Light
         : DecorObject
     {
         public sealed override float ZPlane { [MethodImpl( MethodImplOptions.NoInlining )]
@@ -591,7 +630,7 @@ public abstract partial class DecorObject : INamed
                 var q=(Sprite)instanceList[i];
 
                 q.make_dynamic();
-                q._dynamicInstance.parentInstance=childArray.Embed( q ).ji_SelectIndex(x=>x._dynamicInstance._localFinalMatrix);
+                q._dynamicInstance.parentInstance=_dynamicInstance;
 
                 Zone zone = new();
                 zone.isFloating=true;
@@ -605,7 +644,7 @@ public abstract partial class DecorObject : INamed
                 // is assigned; the same holds for q above.
                 zone.make_dynamic();
 
-                zone._dynamicInstance.parentInstance=q._dynamicInstance.Embed( zone._dynamicInstance ).ji_SelectIndex(x=>x._localFinalMatrix);
+                zone._dynamicInstance.parentInstance=q._dynamicInstance;
                 zone.finalize();
 
                 // The zone instance is stored under the "zone" key of the sprite's facts.

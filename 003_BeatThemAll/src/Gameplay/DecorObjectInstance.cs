@@ -3,7 +3,6 @@ using CommonLib;
 using Fix = System.Single;
 using Transform3 = System.Numerics.Matrix3x2;
 using static CommonLib.Misc;
-using static BeatThemAll.Gameplay.Assets;
 using System.Runtime.CompilerServices;
 namespace BeatThemAll.Gameplay;
 using static DecorObject;
@@ -12,7 +11,7 @@ using static DecorObject;
 /// _data is readonly and set only by the one-argument constructor. The parameterless one leaves it
 /// null.
 /// </summary>
-public class DecorObjectInstance
+public partial class DecorObjectInstance
 {
     public readonly DecorObject _data;
 

@@ -1,5 +1,4 @@
 using CommonLib;
-using CommonLib.Attributes;
 
 namespace BeatThemAll.Gameplay;
 
@@ -7,7 +6,7 @@ namespace BeatThemAll.Gameplay;
 /// Base for animations attached to a decor sprite through _parent. update and reset do nothing by
 /// default, so a subclass overrides only the hooks it needs.
 /// </summary>
-public abstract class DecorSpriteAnimation
+public abstract partial class DecorSpriteAnimation : DecorObject
 {
     public DecorObject.Sprite _parent;
 

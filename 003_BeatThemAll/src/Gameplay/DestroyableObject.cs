@@ -1,8 +1,6 @@
 using System;
 using CommonLib;
-using CommonLib.Attributes;
 using CommonLib.Wwise;
-using CommonLib.Yaml;
 
 namespace BeatThemAll.Gameplay;
 
@@ -47,7 +45,7 @@ public sealed class DestroyableObjectData
 
 [ProtoRoot]
 [Tag(4)]
-public sealed class DestroyableObjectInstance : PhysicalObjectBase
+public sealed partial class DestroyableObjectInstance : PhysicalObjectBase
 {
     [Tag(1)] public AssetRef_s<DestroyableObjectData> dataRef;
     [Tag(2)] public int spawnerId;
@@ -161,7 +159,7 @@ public sealed class DestroyableObjectInstance : PhysicalObjectBase
             {
                 // Destroyed objects that have already been on screen only disable themselves with
                 // despawnAfterAnim.
-                if(dataRef.Asset.despawnAfterAnim)
+                if(despawnAfterAnim)
                 {
                     enabled = false;
                     collisionZone.shape = new BoundingBox2d_s(0, 0, 0, 0);
@@ -182,12 +180,12 @@ public sealed class DestroyableObjectInstance : PhysicalObjectBase
                     if(willBlowTimer % 2 == 1)
                     {
                         var tmp = sprite.Data.Asset.frames[sprite.dataId].spriteRef.Asset.width / 6;
-                        sprite.explicit_scale = new FixVec3(Fix._1 + (tmp * (FixVec2)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1 + (tmp * (FixVec2)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1);
+                        sprite.explicit_scale = new FixVec3(Fix._1 + (tmp * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1 + (tmp * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1);
                     }
                     else
                     {
                         var tmp = sprite.Data.Asset.frames[sprite.dataId].spriteRef.Asset.width / 6;
-                        sprite.explicit_scale = new FixVec3(Fix._1 + (tmp * (FixVec2)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1 - (tmp * (FixVec2)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1);
+                        sprite.explicit_scale = new FixVec3(Fix._1 + (tmp * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1 - (tmp * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1);
                     }
                 }
                 if(--willBlowTimer <= 0)
@@ -286,7 +284,7 @@ public sealed class DestroyableObjectInstance : PhysicalObjectBase
         {
             // A non-character attacker must be a ProjectileInstance, and its Source becomes the
             // attacker.
-            var attacker = a as CharacterInstance;
+            var attacker = a as Character;
             if(attacker == null)
             {
                 attacker = ((ProjectileInstance)a).Source;
@@ -304,7 +302,7 @@ public sealed class DestroyableObjectInstance : PhysicalObjectBase
 
                 if(dataRef.Asset.gotHitFeedback.Exists)
                 {
-                    dataRef.Asset.gotHitFeedback.Asset.try_playOrLoop(attacker, new AnimatedSprite(), new LevelObject());
+                    feedback_data.play_on_physical_object(ref dataRef.Asset.gotHitFeedback, this);
                 }
 
                 if(destroyedNow)
@@ -312,7 +310,7 @@ public sealed class DestroyableObjectInstance : PhysicalObjectBase
                     // The override sound plays only when the attacker deals strength damage.
                     if(!dataRef.Asset.destroyedSoundEventOverride.IsNullOrWhiteSpace() && attacker.TotalStrengthDamage > 0)
                     {
-                        sound_manager.play_sound(dataRef.Asset.destroyedSoundEventOverride);
+                        audio.do_not_use_directly_post_event(dataRef.Asset.destroyedSoundEventOverride, this);
                         destroyedFeedbackPlayed = true;
                     }
 

@@ -16,6 +16,8 @@ namespace BeatThemAll.Gameplay
     public abstract class FunctionData
     {
         public int _globalId;
+        /// <summary>Script entry this function is (begin, ...); none for the other functions.</summary>
+        public FunctionEnum kind;
 
         /// <summary>
         /// FunctionContext_s is passed by ref, so the struct is not copied on each call. Whatever
@@ -36,6 +38,11 @@ namespace BeatThemAll.Gameplay
             public FunctionData[] functionArray;
             public override sealed void execute(ref FunctionContext_s c)
             {
+                foreach (var function in functionArray)
+                {
+                    function.execute(ref c);
+                }
+                c.set_result(true);
             }
         }
 
@@ -50,6 +57,18 @@ namespace BeatThemAll.Gameplay
             public FunctionData[] functionArray;
             public override sealed void execute(ref FunctionContext_s c)
             {
+                // Stops at the first entry that does not complete.
+                foreach (var function in functionArray)
+                {
+                    c.result = default;
+                    function.execute(ref c);
+                    if (c.result != FunctionResultEnum.completed)
+                    {
+                        c.set_result(false);
+                        return;
+                    }
+                }
+                c.set_result(true);
             }
         }
 
@@ -60,6 +79,17 @@ namespace BeatThemAll.Gameplay
             public FunctionData[] functionArray;
             public override sealed void execute(ref FunctionContext_s c)
             {
+                // Stops at the first entry that completes.
+                foreach (var function in functionArray)
+                {
+                    c.result = default;
+                    function.execute(ref c);
+                    if (c.result == FunctionResultEnum.completed)
+                    {
+                        return;
+                    }
+                }
+                c.set_result(false);
             }
         }
 
@@ -73,6 +103,9 @@ namespace BeatThemAll.Gameplay
             public FunctionData function;
             public override sealed void execute(ref FunctionContext_s c)
             {
+                c.result = default;
+                function.execute(ref c);
+                c.set_result(c.result != FunctionResultEnum.completed);
             }
         }
 
@@ -1457,6 +1490,8 @@ namespace BeatThemAll.Gameplay
         {
             public override sealed void execute(ref FunctionContext_s c)
             {
+                game.state.bossMode = true;
+                c.set_result(true);
             }
         }
 
@@ -1520,6 +1555,13 @@ namespace BeatThemAll.Gameplay
             
             public override sealed void execute(ref FunctionContext_s c)
             {
+                switch (warning)
+                {
+                    case WarningEnum.near: game.state.displayTrainWarningNear = active; break;
+                    case WarningEnum.far: game.state.displayTrainWarningFar = active; break;
+                    case WarningEnum.high: game.state.displayTrainWarningHigh = active; break;
+                }
+                c.set_result(true);
             }
         }
 

@@ -1,7 +1,4 @@
 using CommonLib;
-using CommonLib.Attributes;
-using CommonLib.Wwise;
-using CommonLib.Yaml;
 
 namespace BeatThemAll.Gameplay;
 
@@ -19,8 +16,8 @@ public struct FunctionContext_s
     {
         get
         {
-            // Preference order: body, then levelObject, then character.
-            return body ?? ((PhysicalObjectBase)levelObject) ?? character;
+            // Preference order: body, then character (a level object is no physical object).
+            return body ?? character;
         }
     }
 
@@ -75,7 +72,7 @@ public static class function_data_extensions
 
         // The entry is marked only for the duration of the call and cleared afterwards.
         LevelInstance.level.gameplay_state.current_script_function_entry = a.kind;
-        a.execute(context, null);
+        a.execute(ref context);
 
         // A begin function that completes ends the current level event.
         if(a.kind == FunctionEnum.begin && context.result == FunctionResultEnum.completed)

@@ -95,13 +95,19 @@ public bool[] _tempTeamPresentArray;
 public bool _didGotoNextSceneThisFrame;
 
 /// <summary>
-/// FramesElapsed is a get-only auto property with its own backing field, separate from the
-/// framesElapsed field. Writing one never changes the other, and the property can be assigned only
-/// during construction.
+/// Reads the framesElapsed field.
 /// </summary>
-public int FramesElapsed{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get;}
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void setup_quiet_mode(bool enabled) {}
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void advance_one_frame(com_to_meta_game.PlayerFrameInputs_s[] inputs, bool flag) {}
+public int FramesElapsed{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get => framesElapsed;}
+[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void setup_quiet_mode(bool enabled) { game.isQuietMode = enabled; }
+[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void advance_one_frame(com_to_meta_game.PlayerFrameInputs_s[] inputs, bool flag)
+{
+ // flag: the frame is simulated again (rollback), so it plays no sound.
+ game.state = this;
+ game.inputsByPlayerId = inputs;
+ setup_quiet_mode(flag);
+ update();
+ framesElapsed++;
+}
 /// <summary>
 /// Copies source into this instance. The thread-static lists are static, so they are not part of
 /// either instance and are not copied.
@@ -111,13 +117,17 @@ public int FramesElapsed{[System.Runtime.CompilerServices.MethodImpl(System.Runt
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void initialize(bool missing_data) {}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_level(AssetRef_s<LevelData> nextLevelDataRef) {}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void set_to_previous_music() {}
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void update() {}
+[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void update()
+{
+ _didGotoNextSceneThisFrame = false;
+ ActiveLevelState.update();
+}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void ask_transition_to_next_level() {}
 /// <summary>
-/// ActiveLevelState is a get-only auto property, so its value is fixed during construction. It does
-/// not follow later changes to levelStateList.
+/// The last level state of levelStateList: a level spawned on top of another (bonus) runs until it
+/// is popped.
 /// </summary>
-public LevelState ActiveLevelState{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get;}
+public LevelState ActiveLevelState{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get => levelStateList[levelStateList.Count - 1];}
 /// <summary>
 /// The struct is passed by ref, so the callee uses the caller's value without copying it and can
 /// write to it.
@@ -217,8 +227,22 @@ List<CommonLib.FixVec2> _tempPosList;
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_instance_arrays() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_object(LevelObject lO, ref bool flag) {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_scripting() {}
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void goto_next_scene() {}
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void characters_update_state_and_remove_destroyed() {}
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void goto_next_scene()
+ {
+  sceneId++;
+  game.state._didGotoNextSceneThisFrame = true;
+ }
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void characters_update_state_and_remove_destroyed()
+ {
+  game.isUpdating = true;
+  for (var i = 0; i < characterList.Count; i++)
+  {
+   game.character = characterList[i];
+   characterList[i].update_state();
+  }
+  game.character = null;
+  game.isUpdating = false;
+ }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void characters_update_replacement() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void characters_detect_grabs() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void characters_move_according_to_grab_constraints() {}
@@ -226,7 +250,18 @@ List<CommonLib.FixVec2> _tempPosList;
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void objects_update_collisions_with_background_and_set_previous_position() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_players_last_position() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void respawn_player_characters_and_game_over() {}
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_physical_objects_and_remove_destroyed() {}
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_physical_objects_and_remove_destroyed()
+ {
+  for (var i = 0; i < physicalObjectList.Count; i++)
+  {
+   if (physicalObjectList[i].enabled)
+   {
+    game.currentBody = physicalObjectList[i];
+    physicalObjectList[i].update();
+   }
+  }
+  game.currentBody = null;
+ }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_ground_pickups() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void play_quake(Fix durationS, bool hd) {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_police_attack() {}
@@ -248,7 +283,11 @@ List<CommonLib.FixVec2> _tempPosList;
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void on_portal_selected() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void kill_all_enemies(bool towersOnly = false, AssetRef_s<CharacterData>[] killSpecificCharacterDataRefArray = null, bool killAllies = false) {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_time_played_by_character() {}
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void update() {}
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void update()
+ {
+  characters_update_state_and_remove_destroyed();
+  update_physical_objects_and_remove_destroyed();
+ }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public LevelState() {}
 
 /// <summary>
@@ -302,7 +341,7 @@ public sealed class HazardData
   [Tooltip("By default, each hit of an animation can hit each character once.\nIf true, a character that is hit will be immune to any continuousHit by this hazard or another for some time,\n   but it will be able to get hit by this same hazard after that.")]
   public bool continuousHit;
   [Tag(1,"Anim name")]
-  public string Name{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{}}
+  public string Name{get => _name; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{ _name = value; }}
  }
 }
 

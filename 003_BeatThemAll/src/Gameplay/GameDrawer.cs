@@ -2,14 +2,11 @@ using CommonLib;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using XnaMath;
 using XnaMatrix = Microsoft.Xna.Framework.Matrix;
 using XnaRectangle = Microsoft.Xna.Framework.Rectangle;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using BeatThemAll.MetaGame.Configuration;
-using MitalorXnaAbstraction;
-using ImGuiNET;
+using static BeatThemAll.MetaGame.Configuration;
 
 namespace BeatThemAll.Gameplay
 {
@@ -31,8 +28,22 @@ namespace BeatThemAll.Gameplay
 		[ThreadStatic]
 		static List<ISortedDrawable> _originalList;
 		
+		/// <summary>
+		/// Sorts a by draw order, stable; with c by decreasing order, so the furthest (highest
+		/// order) comes first.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)] public static void sort(List<ISortedDrawable> a, bool c)
 		{		
+			if (_sortingArray == null || _sortingArray.Length < a.Count)
+				_sortingArray = new SortingInfo_s[a.Count];
+			_originalList ??= new List<ISortedDrawable>();
+			_originalList.Clear();
+			_originalList.AddRange(a);
+			for (int i = 0; i < a.Count; ++i)
+				_sortingArray[i] = new SortingInfo_s { index = i, drawOrder = c ? -a[i].DrawOrder : a[i].DrawOrder };
+			Array.Sort(_sortingArray, 0, a.Count, comparer);
+			for (int i = 0; i < a.Count; ++i)
+				a[i] = _originalList[_sortingArray[i].index];
 		}
 		
 		/// <summary>
@@ -50,10 +61,10 @@ namespace BeatThemAll.Gameplay
 			}
 		}
 		
-		static readonly Comparer comparer;
+		static readonly Comparer comparer = new Comparer();
 	}
 	
-	public sealed class GameDrawer
+	public sealed partial class GameDrawer
 	{
 		/// <summary>
 		/// Data has only a getter, so callers cannot assign it through this struct.
@@ -63,7 +74,7 @@ namespace BeatThemAll.Gameplay
 			public FullScreenEffectData Data
 			{
 				[MethodImpl(MethodImplOptions.NoInlining)]
-				get;
+				get => dataRef.Value;
 			}
 			[Tag(1)] public AssetRefOrInline_s<FullScreenEffectData> dataRef;
 			[Tag(2)] public float timer;
@@ -154,44 +165,85 @@ namespace BeatThemAll.Gameplay
 		
 		[MethodImpl(MethodImplOptions.NoInlining)] public void begin(Camera cam)
 		{
+			// Empties the draw lists for a new frame seen by cam.
+			camera = cam;
+			foreach (var list in RenderableLists)
+				list.Clear();
+			shadowMaskZoneList.Clear();
+			drawCount = 0;
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)] public void add_underlay(ISortedDrawable a)
 		{
+			underlayRenderableList.Add(a);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void add_gameplay_plane(ISortedDrawable a)
 		{
+			gameplayPlaneRenderableList.Add(a);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void add_ambiance(ISortedDrawable a)
 		{
+			ambianceRenderableList.Add(a);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void add_reflection(ISortedDrawable a)
 		{
+			reflectionRenderableList.Add(a);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void add_overlay(ISortedDrawable a)
 		{
+			overlayRenderableList.Add(a);
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void add_shadowMask(DecorObject.Zone a)
 		{
+			shadowMaskZoneList.Add(a);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void add_characters()
 		{			
+			var characterList = LevelInstance.level.LevelState?.characterList;
+			if (characterList != null)
+				foreach (var character in characterList)
+					add_gameplay_plane(character);
 		}	
 		
+		/// <summary>
+		/// Each enabled object goes to the list of its render layer; a group object adds the
+		/// sprites it is drawn through instead of itself.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void add_physical_objects(List<PhysicalObjectBase> a_pol)
 		{			
+			foreach (var po in a_pol)
+			{
+				if (!po.enabled)
+					continue;
+				var list = layer_list(po.RenderLayer);
+				if (po is ISortedDrawableGroup group)
+					group.add_children_to_list(ref list);
+				else
+					list.Add(po);
+			}
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void add_objects()
 		{			
+			var levelState = LevelInstance.level.LevelState;
+			if (levelState == null)
+				return;
+			if (levelState.physicalObjectList != null)
+				add_physical_objects(levelState.physicalObjectList);
+			if (levelState.pickupList != null)
+				foreach (var pickup in levelState.pickupList)
+					add_gameplay_plane(pickup);
+			if (levelState.robotList != null)
+				foreach (var robot in levelState.robotList)
+					robot.add_children_to_list(ref gameplayPlaneRenderableList);
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -213,7 +265,7 @@ namespace BeatThemAll.Gameplay
 		/// hudInstance is created with the drawer. touchControlsRoot and the other GUI instances
 		/// start null.
 		/// </summary>
-		public GuiNodeInstance hudInstance = new GuiNodeInstance();
+		public GuiNodeInstance hudInstance = new GuiContainerInstance();
 		public GuiNodeInstance touchControlsRoot;
 		GuiNodeInstance survivalWarningInstance;
 		SpriteBatch spriteBatch;
@@ -272,9 +324,32 @@ namespace BeatThemAll.Gameplay
 
 		public int drawCount;
 		
+		/// <summary>
+		/// Draws the lists back to front (underlay first, overlay last), each sorted furthest
+		/// first, then ages the full-screen effects and drops the finished ones.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void end(float baseOverdrawDt)
 		{
+			foreach (var list in RenderableLists)
+			{
+				drawableSorter.sort(list, true);
+				foreach (var drawable in list)
+				{
+					drawable.draw(RenderStyleEnum.normal);
+					++drawCount;
+				}
+			}
+			for (int i = effectList.Count - 1; i >= 0; --i)
+			{
+				var effect = effectList[i];
+				effect.timer += baseOverdrawDt;
+				var data = effect.Data;
+				if (data != null && data.duration >= 0 && effect.timer >= data.duration)
+					effectList.RemoveAt(i);
+				else
+					effectList[i] = effect;
+			}
 		}
 		
 		/// <summary>
@@ -286,6 +361,9 @@ namespace BeatThemAll.Gameplay
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void play_full_screen_effect(ref AssetRef_s<FeedbackData> a_feedback)
 		{
+			var dataRef = a_feedback.Asset.fullScreenEffectDataRef;
+			var data = dataRef.Value;
+			effectList.Add(new FullScreenEffectInstance_s { dataRef = dataRef, timer = 0, zoom = data != null ? data.zoomFactor : 1.0f });
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -300,8 +378,8 @@ namespace BeatThemAll.Gameplay
 		{
 		}
 		
-		public AnimatedParticlesManager feedbackParticlesManager;
-		public AnimatedParticlesManager decorParticlesManager;
+		public AnimatedParticlesManager feedbackParticlesManager = new AnimatedParticlesManager(128);
+		public AnimatedParticlesManager decorParticlesManager = new AnimatedParticlesManager(128);
 		
 		float waterRipplesTimer;
 		float staticWaterRipplesTimer;
@@ -327,15 +405,15 @@ namespace BeatThemAll.Gameplay
 		RenderTarget2D shadowRenderTarget;
 		RenderTarget2D reflectionRenderTarget;
 
-		List<ISortedDrawable> underlayRenderableList;
-		List<ISortedDrawable> behindGroundRenderableList;
-		List<ISortedDrawable> groundRenderableList;
-		List<ISortedDrawable> gameplayPlaneRenderableList;
-		List<ISortedDrawable> ambianceRenderableList;
-		List<ISortedDrawable> reflectionRenderableList;
-		List<ISortedDrawable> overlayRenderableList;
+		List<ISortedDrawable> underlayRenderableList = new List<ISortedDrawable>();
+		List<ISortedDrawable> behindGroundRenderableList = new List<ISortedDrawable>();
+		List<ISortedDrawable> groundRenderableList = new List<ISortedDrawable>();
+		List<ISortedDrawable> gameplayPlaneRenderableList = new List<ISortedDrawable>();
+		List<ISortedDrawable> ambianceRenderableList = new List<ISortedDrawable>();
+		List<ISortedDrawable> reflectionRenderableList = new List<ISortedDrawable>();
+		List<ISortedDrawable> overlayRenderableList = new List<ISortedDrawable>();
 
-		List<DecorObject.Zone> shadowMaskZoneList;
+		List<DecorObject.Zone> shadowMaskZoneList = new List<DecorObject.Zone>();
 
 		BasicEffect zoneEffect = null;
 		

@@ -1,6 +1,4 @@
-using BeatThemAll.Gameplay.DTO;
 using CommonLib;
-using CommonLib.DTO;
 
 namespace BeatThemAll.Gameplay
 {

@@ -1,6 +1,6 @@
 using System;
 using CommonLib;
-using CommonLib.math;
+using static CommonLib.math;
 
 namespace BeatThemAll.Gameplay;
 
@@ -36,7 +36,8 @@ public abstract partial class LevelObject : INamed
       [Tag(1)]
       public sealed override string Name
       {
-         // The setter has no getter; the value is stored only in _groupName.
+         // The value is stored only in _groupName.
+         get => _groupName;
          set
          {
             // Renaming the auto-start group also renames the whole level, so the two names stay in
@@ -186,12 +187,12 @@ public abstract partial class LevelObject : INamed
    [Tag(5, "player start grid")]
    public sealed class PlayerStartGrid : LevelObject
    {
-      [Tag(1)][Drag(0.01, min: 0, max: 2)] public FixVec2 offsetScale = new FixVec2(1, 1);
+      [Tag(1)][Drag(0.01f, min: 0, max: 2)] public FixVec2 offsetScale = new FixVec2(1, 1);
       [Tag(2)] public Fix height;
    }
 
    [Tag(4, "character spawner")]
-   public sealed class CharacterSpawner : LevelObject
+   public sealed partial class CharacterSpawner : LevelObject
    {
       [Tag(1, "character")] public AssetRef_s<CharacterData> characterDataRef;
       [Tag(2, "spawn action")] public FunctionData spawnAction;
@@ -202,7 +203,7 @@ public abstract partial class LevelObject : INamed
       [Tag(7, "starting ai")] public AssetRefOrInline_s<BtNodeData> btStartRootRef;
       [Tag(8, "training dummy")] public bool trainingDummy;
       [Tag(9)] public Fix spawnHeight;
-      [Tag(10), Drag(0.01)] public FixVec3 spawnSpeed;
+      [Tag(10), Drag(0.01f)] public FixVec3 spawnSpeed;
       [Tag(11, "weapon")] public AssetRef_s<PickupData> weaponRef;
       [Tag (12), Tooltip("Is this still useful? Putting the spawn far enough in depth should do it, shouldn't it?")]
       public Character.SpawnRenderingEnum spawnRendering = Character.SpawnRenderingEnum.none;
@@ -213,6 +214,8 @@ public abstract partial class LevelObject : INamed
       [Tag (17)] public int startStance = -1;
       [Tag (18)] public Fix minimumLife = Fix.One;
       [Tag (19)] public int forceTeamId = -1;
+      /// <summary>Dummy kind of the spawned character (training, showroom); none for a normal spawn.</summary>
+      public CharacterData.SpawnerTypeEnum spawner_type;
       [Tag (20)] public FixVec2 multiplyOffset = new FixVec2(1.0, 1.0);
 
       protected override string TypeNameForLevelTree => "CharacterSpawner";
@@ -309,10 +312,10 @@ public abstract partial class LevelObject : INamed
    }
 
    /// <summary>
-   /// Non-group objects ignore names assigned through this property, and there is no getter. The
-   /// serialized name field is a separate field that this setter does not touch.
+   /// Non-group objects ignore names assigned through this property and read back the serialized
+   /// name field, which this setter does not touch.
    /// </summary>
-   public virtual string Name { set {} }
+   public virtual string Name { get => name; set {} }
 
    public virtual void on_asset_modified() { }
 
@@ -356,7 +359,7 @@ public struct PhysicalObjectRef_s<T> where T : PhysicalObjectBase
    /// Only the uid is kept and the object is looked up again on each Value read. obj must not be
    /// null here.
    /// </summary>
-   public PhysicalObjectRef_s(T obj) => uid = obj.physics.uid;
+   public PhysicalObjectRef_s(T obj) => uid = obj.uid;
    /// <summary>
    /// A uid of 0 means "no object" and gives null without any lookup. A non-zero uid also gives
    /// null when the lookup fails or the object is not a T, so callers must null-check every read.

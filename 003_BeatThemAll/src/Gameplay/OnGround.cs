@@ -1,8 +1,5 @@
 using System;
-using BeatThemAll.Gameplay.DTO;
-using BeatThemAll.Gameplay.Feedback;
 using CommonLib;
-using CommonLib.DTO;
 
 namespace BeatThemAll.Gameplay
 {

@@ -7,10 +7,6 @@ using Microsoft.Xna.Framework.Input;
 using CommonLib;
 using System.Xml.Serialization;
 using BeatThemAll.MetaGame;
-using BeatThemAll.Platform;
-using CommonLib.NetworkMessage;
-using CommonLib.Tutorial;
-using CommonLib.DataStructure;
 
 
 namespace BeatThemAll.Gameplay
@@ -30,7 +26,7 @@ namespace BeatThemAll.Gameplay
         /// whole class for a free number before adding a field.
         /// </summary>
         [Tag(1, null, true)]
-        public AnimatedSprite sprite;
+        public AnimatedSprite sprite = new AnimatedSprite();
         [Tag(2, null, true)]
         public Fix life;
         [Tag(3, null, true)]
@@ -148,7 +144,7 @@ namespace BeatThemAll.Gameplay
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void life_init(Fix life)
         {
-            SDebug.Assert(this.life.IsPositive);
+            System.Diagnostics.Debug.Assert(this.life.IsPositive);
             this.life = life;
         }
 
@@ -180,7 +176,7 @@ namespace BeatThemAll.Gameplay
                     this.end_line_process(EndlineType.defaultType, attacker);
                 }
                 // The hit sound also plays on the killing blow, after end_line_process.
-                SoundManager.PlaySfx(SfxEnum.hit.ToString(), null);
+                audio.post_event(SfxEnum.hit.ToString());
             }
         }
 
@@ -196,6 +192,7 @@ namespace BeatThemAll.Gameplay
 
         public FixVec3 Position
         {
+            get { return this.sprite.Position; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
@@ -271,6 +268,7 @@ namespace BeatThemAll.Gameplay
 
         public Fix X
         {
+            get { return this.sprite.Position.X; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { this.sprite.Position.X = value; }
         }
@@ -283,6 +281,7 @@ namespace BeatThemAll.Gameplay
 
         public Fix Z
         {
+            get { return this.sprite.Position.Z; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set { this.sprite.Position.Z = value; }
         }
@@ -351,7 +350,7 @@ namespace BeatThemAll.Gameplay
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void change_direction(Fix a)
         {
-            SDebug.Assert(a.IsOneOrZero);
+            System.Diagnostics.Debug.Assert(a.IsOneOrZero);
             this.Direction = a;
         }
 
@@ -451,6 +450,15 @@ namespace BeatThemAll.Gameplay
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void update()
         {
+            // A frozen object keeps its place until the freeze runs out.
+            this.previousPreviousPosition = this.previousPosition;
+            this.previousPosition = this.Position;
+            if (this.hitFreezeTimer.IsStriclyPositive)
+            {
+                this.hitFreezeTimer -= 1;
+                return;
+            }
+            this.translate(this.speed);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -466,6 +474,13 @@ namespace BeatThemAll.Gameplay
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void receive_hit(PhysicalObjectBase attacker, CharacterData.Hit a_hit, Vec3 a_hit_dir)
         {
+            this.life_substract(a_hit.damages, UiEventTypeEnum.damage, attacker);
+            this.increase_combo_just_hit(attacker);
+            // The hit's own freeze replaces the default one set by life_substract.
+            if (a_hit.hitFreezeDuration > 0)
+            {
+                this.hitFreezeTimer = a_hit.hitFreezeDuration;
+            }
         }
 
         public virtual FixVec2 Scale
@@ -533,6 +548,10 @@ namespace BeatThemAll.Gameplay
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void play_quake(Fix a_amplitude)
         {
+            // Same circular wobble as PickupInstance.apply_quake, phased by uid.
+            Fix seed = -Fix.frameOne * this.uid;
+            this.sprite.Position.X += a_amplitude * FixMath.sin(FixMath.quakeAnticipationAmplification * Game.frameNumber + seed);
+            this.sprite.Position.Y += a_amplitude * FixMath.sin(FixMath.quakeAnticipationAmplification * Game.frameNumber + seed + FixMath.tau / 4);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -1,9 +1,5 @@
 using CommonLib;
 using BeatThemAll.MetaGame;
-using BeatThemAll.Persistency;
-using CommonLib.NetworkMessage;
-using CommonLib.Tutorial;
-using CommonLib.DataStructure;
 
 namespace BeatThemAll.Gameplay
 {

@@ -5,11 +5,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework;
 using CommonLib;
 using BeatThemAll.MetaGame;
-using BeatThemAll.Achievement;
-using BeatThemAll.Platform;
-using CommonLib.NetworkMessage;
-using CommonLib.Tutorial;
-using CommonLib.DataStructure;
 
 namespace BeatThemAll.Gameplay
 {
@@ -18,7 +13,7 @@ namespace BeatThemAll.Gameplay
     /// dynamicData when a weapon comes from a bonus.
     /// </summary>
     [Tag(2, null, true)]
-    public sealed class PickupInstance : AnimatedSprite
+    public sealed partial class PickupInstance : AnimatedSprite
     {
         /// <summary>
         /// 30 × levelSpacePixelsPerMeter, computed once when the type is first used.
@@ -120,7 +115,7 @@ namespace BeatThemAll.Gameplay
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void play_weapon_break()
         {
-            SoundManager.PlaySfx(SfxEnum.player_weapon_break.ToString(), this.playerId);
+            audio.post_event(SfxEnum.player_weapon_break.ToString());
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -252,7 +247,7 @@ namespace BeatThemAll.Gameplay
             }
             if(data.function != default(FunctionData))
             {
-                data.function.apply();
+                data.function.try_execute(character);
             }
 
 
@@ -263,7 +258,7 @@ namespace BeatThemAll.Gameplay
                 var personalParameter = character.playable.PersonalParameter;
                 if (personalParameter.inner_playable_typedef != null && personalParameter.inner_playable_typedef.nativeName == "characters/asn")
                 {
-                    AchievementsManager.PostCommonUnlock(Sorcery.Achievements.achievements_pickup.achievement_pickup_neinja.id, this);
+                    iOSServices.UnlockAchievement("achievement_pickup_neinja");
                 }
             }
         }

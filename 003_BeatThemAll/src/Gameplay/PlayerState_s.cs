@@ -1,10 +1,5 @@
 using CommonLib;
 using BeatThemAll.MetaGame;
-using BeatThemAll.Persistency;
-using BeatThemAll.Localisation;
-using CommonLib.NetworkMessage;
-using CommonLib.Tutorial;
-using CommonLib.DataStructure;
 
 namespace BeatThemAll.Gameplay
 {

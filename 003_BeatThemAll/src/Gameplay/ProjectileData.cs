@@ -1,8 +1,4 @@
-using BeatThemAll.Localisation;
 using CommonLib;
-using CommonLib.NetworkMessage;
-using CommonLib.Tutorial;
-using CommonLib.DataStructure;
 
 namespace BeatThemAll.Gameplay
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using CommonLib;
 
-using CommonLib.math;
+using static CommonLib.math;
 
 namespace BeatThemAll.Gameplay
 {
@@ -11,7 +11,7 @@ namespace BeatThemAll.Gameplay
     /// uses frame 0 of the first animation in its main animation set.
     /// </summary>
     [Tag(10)]
-    public sealed class ProjectileInstance : PhysicalObjectBase
+    public sealed partial class ProjectileInstance : PhysicalObjectBase
     {
         [Tag(1)]
         public AssetRef_s<ProjectileData> dataRef;
@@ -46,7 +46,7 @@ namespace BeatThemAll.Gameplay
         [Tag(8)]
         public FixVec2 depthOscillationSineOffset;
 
-        public struct UidTimer_s
+        public sealed class UidTimer_s
         {
             [Tag(1)]
             public uint uid;
@@ -110,7 +110,7 @@ namespace BeatThemAll.Gameplay
             // Only the first frame is drawn, so the projectile sprite never animates.
             var animFrame = MainAnimation.array[0];
             // Lifted by pos_z and shifted up by the full sprite height.
-            Vec3 pos = position + new Vec3( 0, 0, pos_z ) - new Vec3( 0, animFrame.spriteSizeY, 0 );
+            Vec3 pos = ( position + new FixVec3( 0, 0, pos_z ) - new FixVec3( 0, animFrame.spriteSizeY, 0 ) ).ToVec3();
             var dir = inLevelDirection();
 
             // Sorted at the sprite's vertical middle plus depth. DepthEpsilon sets it apart from

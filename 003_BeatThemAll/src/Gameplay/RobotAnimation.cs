@@ -2,7 +2,7 @@ using System;
 
 using CommonLib;
 
-using CommonLib.math;
+using static CommonLib.math;
 
 namespace BeatThemAll.Gameplay
 {

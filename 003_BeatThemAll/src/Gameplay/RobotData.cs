@@ -2,7 +2,7 @@ using System.Linq;
 
 using CommonLib;
 
-using CommonLib.math;
+using static CommonLib.math;
 
 namespace BeatThemAll.Gameplay
 {

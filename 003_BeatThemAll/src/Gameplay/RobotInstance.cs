@@ -4,8 +4,9 @@ using System.Linq;
 
 using CommonLib;
 
-using CommonLib.math;
+using static CommonLib.math;
 using System.Diagnostics;
+using Debug = System.Diagnostics.Debug;
 
 
 namespace BeatThemAll.Gameplay
@@ -135,6 +136,8 @@ namespace BeatThemAll.Gameplay
 		//-----------------------------------------------------------------
 		public RobotInstance()
 		{
+			// Parts find their robot by this uid, so it is given before they are built.
+			uid = ++lastUid;
 		}
 		
 		//-----------------------------------------------------------------
@@ -180,7 +183,8 @@ namespace BeatThemAll.Gameplay
 					life = partData.life,
                     leftSprite = AnimatedSprite.create(p_position, partData.flipX ? FacingDirectionEnum.Right : FacingDirectionEnum.Left, partData.spriteData ),
                     rightSprite = AnimatedSprite.create( p_position, partData.flipX ? FacingDirectionEnum.Left : FacingDirectionEnum.Right , partData.spriteData ),
-                    isGhost = false
+                    isGhost = false,
+                    hitObjectList = new List<uint>()
 				};
 				
 				level.add_object( instance );
@@ -450,7 +454,7 @@ namespace BeatThemAll.Gameplay
                                 // Each callback switches to a random animation (2, 3 or 4) while
                                 // the frame index still advances by one.
                                 var desiredFrame = jointInstance.sprite.FrameCurrent + 1;
-                                jointInstance.sprite.play_animation( game.MathzzzRandom.instance.choose( 2, 3, 4 ), jointData.joint , null );
+                                jointInstance.sprite.play_animation( game.Random.Range( 2, 5 ), jointData.joint , null );
                                 jointInstance.sprite.FrameCurrent = desiredFrame;
                             });
 					}

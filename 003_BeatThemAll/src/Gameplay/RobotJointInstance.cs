@@ -1,6 +1,6 @@
 using CommonLib;
 
-using CommonLib.math;
+using static CommonLib.math;
 
 
 namespace BeatThemAll.Gameplay
@@ -70,7 +70,7 @@ namespace BeatThemAll.Gameplay
 
         public DetailEnum IsDetail
         {
-            get { return DetailEnum.None; }
+            get { return DetailEnum.none; }
         }
 
         //-----------------------------------------------------------------
@@ -116,8 +116,8 @@ namespace BeatThemAll.Gameplay
 		{
             var spriteFrame = sprite.frameArray[ sprite.FrameCurrent ];
             // Shifted by half the frame width plus drawXOffset toward the facing side.
-            var spritePos = sprite.position + ( spriteFrame.sizeX * 0.5f + dataRef.Data.drawXOffset ) * sprite.FacingDirection;
-            var drawSortedPosition = sprite.position + ( sprite.origin.Value - spriteFrame.origin ).FlipX(sprite.FacingDirection);
+            var spritePos = sprite.position + new FixVec3( ( spriteFrame.sizeX * 0.5f + dataRef.Data.drawXOffset ) * sprite.FacingDirection, 0, 0 );
+            var drawSortedPosition = sprite.position.xy + ( sprite.origin.Value - spriteFrame.origin ).FlipX(sprite.FacingDirection);
 
             dataRef.Data.draw( sprite.FrameCurrent, spritePos, spritePos, a, sprite.FacingDirectionEnum, -90 + sprite.FrameCurrent, SGroup.visibility, svBool.Global[ "ui_draw_bbox" ].rws_value );
 
@@ -129,7 +129,7 @@ namespace BeatThemAll.Gameplay
                 if ( color != null )
                 {
                     // Placed at ground altitude, 20 units larger than the frame on each axis.
-                    var transform = new TransformSRT( new FixVec3(drawSortedPosition, GameLevel.instance.Ground.get_altitude( drawSortedPosition )), (Fix) 0, spriteFrame.size + 20 * FixVec2.One );
+                    var transform = new TransformSRT( new FixVec3(drawSortedPosition, level.Ground.get_altitude( drawSortedPosition )), (Fix) 0, spriteFrame.size + 20 * FixVec2.One );
                     var colorValue = color.Value;
                     CommonLib.android.CppMethods.drawCircedSquare( ref transform, ref colorValue, 1.4f );
                 }

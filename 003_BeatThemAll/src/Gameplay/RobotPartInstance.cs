@@ -3,7 +3,7 @@ using System.Linq;
 
 using CommonLib;
 
-using CommonLib.math;
+using static CommonLib.math;
 
 
 namespace BeatThemAll.Gameplay
@@ -13,7 +13,7 @@ namespace BeatThemAll.Gameplay
 	/// the parent robot first.
 	/// </summary>
 	[Tag(21)]
-	public sealed class RobotPartInstance : PhysicalObjectBase, IClipBelowZero
+	public sealed partial class RobotPartInstance : PhysicalObjectBase, IClipBelowZero
     {
 
 		[Tag(1)] public List<uint> hitObjectList;

@@ -1,7 +1,6 @@
 using System;
 using BeatThemAll;
 using CommonLib;
-using CommonLib.DTO;
 
 namespace BeatThemAll.Gameplay
 {

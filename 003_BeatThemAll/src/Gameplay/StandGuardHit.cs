@@ -1,8 +1,6 @@
 using System;
 using BeatThemAll;
 using CommonLib;
-using CommonLib.DTO;
-using BeatThemAll.Gameplay.DTO;
 
 namespace BeatThemAll.Gameplay
 {

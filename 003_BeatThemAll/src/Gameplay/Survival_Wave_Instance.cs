@@ -3,12 +3,12 @@ using System.Collections.Generic;
 
 using CommonLib;
 
-using CommonLib.math;
+using static CommonLib.math;
 
 namespace BeatThemAll.Gameplay
 {
     // Waves of enemy
-    public sealed class SurvivalWaveInstance
+    public sealed partial class SurvivalWaveInstance
     {
         [Tag(1)] public int waveId;
         /// <summary>
@@ -16,6 +16,16 @@ namespace BeatThemAll.Gameplay
         /// </summary>
         [Tag(2)] public List<SurvivalEventInstance> eventList;
         [Tag(3)] public List<SurvivalDynamicEvent_s> dynamicEventList;
+        /// <summary>
+        /// This wave's destroyables are [destroyablesStartIndex, destroyablesEndIndex) of the
+        /// level's destroyable list.
+        /// </summary>
+        [Tag(4)] public int destroyablesStartIndex;
+        [Tag(5)] public int destroyablesEndIndex;
+        /// <summary>Bit i set: player i may interact during this wave.</summary>
+        [Tag(6)] public int allowInteractWithPlayerIndexMask;
+        /// <summary>Tick the wave's objects spawn at.</summary>
+        [Tag(7)] public int spawnTick;
     }
 
     public class SurvivalEventInstance
@@ -25,10 +35,14 @@ namespace BeatThemAll.Gameplay
     [Tag(1, "spawn enemy")]
     public sealed partial class SEvInstSpawnEnemy : SurvivalEventInstance
     {
+        static LevelRuntime level => LevelInstance.level;
+
         [Tag(1)] public SurvivalEnemyId_s enemyId;
         [Tag(2)] public int timeBeforeNext;
         [Tag(3)] public string soundEvent;
         [Tag(4)] public int positionId;
+        /// <summary>Id of the wave this spawn belongs to.</summary>
+        [Tag(5)] public int waveId;
 
         public SurvivalEnemy Enemy
         {
@@ -37,13 +51,13 @@ namespace BeatThemAll.Gameplay
                 var wave = level.SurvivalState.Wave;
 
                 // Null while the current wave is a different wave.
-                if ( wave.waveId != enemyId.waveId )
+                if ( wave.waveId != waveId )
                 {
                     return null;
                 }
 
-                // spawnerId and enemyId are used as array indices without a range check.
-                return wave.spawnerArray[enemyId.spawnerId].enemyArray[enemyId.enemyId];
+                // categoryId and enemyId are used as array indices without a range check.
+                return wave.spawnerArray[enemyId.categoryId].enemyArray[enemyId.enemyId];
             }
         }
 
@@ -130,7 +144,7 @@ namespace BeatThemAll.Gameplay
         [Tag(3)] public int timeBeforeNext;
     }
 
-    public sealed class SurvivalDestroyableInstance
+    public sealed partial class SurvivalDestroyableInstance
     {
         [Tag(1)] public AssetRef_s<DestroyableObjectData> destroyableRef;
         /// <summary>
@@ -139,5 +153,20 @@ namespace BeatThemAll.Gameplay
         [Tag(2)] public int positionId;
 
         [Tag(3)] public AssetRef_s<PickupData> pickupDataRef;
+        /// <summary>
+        /// 1 + index in the survival config's destroyable array; 0 means none.
+        /// </summary>
+        [Tag(4)] public int indexInArrayPlusOne;
+        [Tag(5)] public bool isDead;
+        [Tag(6)] public int tickSpawned;
+        /// <summary>Index in the level's destroyable list.</summary>
+        [Tag(7)] public int indexOnLevel;
+
+        /// <summary>The pickup inside the destroyable.</summary>
+        public AssetRef_s<PickupData> item
+        {
+            get => pickupDataRef;
+            set => pickupDataRef = value;
+        }
     }
 }

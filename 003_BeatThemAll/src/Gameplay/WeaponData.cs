@@ -2,7 +2,7 @@ using CommonLib;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-using game;
+using static BeatThemAll.Gameplay.game;
 
 namespace BeatThemAll.Gameplay
 {
@@ -54,7 +54,7 @@ namespace BeatThemAll.Gameplay
         /// </summary>
         [TagAttribute(5, null, true)]
 		[CanBeNull]
-		public BeatThemAll.Gameplay.CharacterData.Hit thrownHit;
+		public BeatThemAll.CharacterData.Hit thrownHit;
         /// <summary>
         /// Tag 32 sits between tags 5 and 6 in field order; the number, not the position, is what
         /// the field declares.
@@ -113,13 +113,13 @@ namespace BeatThemAll.Gameplay
         [TagAttribute(22, null, true)]
 		public string playerHoldAudioEvent;
         [TagAttribute(23, null, true)]
-		public BeatThemAll.Gameplay.CharacterData.Hit[] hitArray;
+		public BeatThemAll.CharacterData.Hit[] hitArray;
         /// <summary>
         /// Like breakFunction and transformOnHitToWeaponFunction, this may be null.
         /// </summary>
         [TagAttribute(24, null, true)]
 		[CanBeNull]
-		public BeatThemAll.Gameplay.CharacterData.Hit finalHit;
+		public BeatThemAll.CharacterData.Hit finalHit;
         [TagAttribute(28, null, true)]
 		public bool passThrough;
         [TagAttribute(29, null, true)]
@@ -185,7 +185,7 @@ public WeaponData()
 		/// </summary>
 		public BeatThemAll.Gameplay.PickupInstance Pickup
 		{ [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
-get; }
+get; set; }
 		
 		public bool RollOnGround
 		{ [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
@@ -269,7 +269,17 @@ get; }
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected sealed override void internal_add_more_buffs_to_dictionary( System.Collections.Generic.Dictionary< int,int> buffDictionary,  SurvivalBuffEnum buff,  bool flag = false,  int count = 1,  BeatThemAll.Gameplay.PickupInstance pickup = null)
 					{
-														}
+						// The thrown weapon passes on its own buffs and those of the pickup it was,
+						// each counted count times.
+						var sourcePickup = pickup ?? this.Pickup;
+						foreach (var idList in new[] { this.dynamicBonusIdList, sourcePickup?.dynamicBonusIdList })
+						{
+							if (idList == null)
+								continue;
+							foreach (var id in idList)
+								buffDictionary[id] = buffDictionary.GetValueOrDefault(id) + count;
+						}
+					}
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 public ThrownPickup()
 		{}

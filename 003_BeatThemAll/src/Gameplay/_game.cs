@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using CommonLib;
-using com_to_meta_game;
+using static BeatThemAll.Gameplay.com_to_meta_game;
 
 namespace BeatThemAll.Gameplay
 {
@@ -45,7 +45,7 @@ namespace BeatThemAll.Gameplay
         public static bool mobileGodMode;
 
         /// <summary>
-        /// The values are implicit and start at 0 with leftUp, so spawners is 18 and count is 19.
+        /// The values are implicit and start at 0 with leftUp, so spawners is 18 and count is 23.
         /// Inserting or reordering entries shifts every later number, which changes the meaning of
         /// any value already stored as an integer.
         /// </summary>
@@ -70,6 +70,10 @@ namespace BeatThemAll.Gameplay
             skyRight,
             skyRightDown,
             spawners, // No new spawn: spawn with the spawner.
+            OutsideTopLeftFrame,
+            OutsideTopRightFrame,
+            OutsideBottomLeftFrame,
+            OutsideBottomRightFrame,
             /// <summary>
             /// Must stay last. Its value equals the number of entries before it, so it can size
             /// arrays indexed by this enum.
@@ -101,9 +105,9 @@ namespace BeatThemAll.Gameplay
 
         public static GameplayConfigData Config { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static List<Character> Characters { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static List<Character> Characters { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => LevelState.characterList; }
 
-        public static LevelState LevelState { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static LevelState LevelState { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.ActiveLevelState; }
 
         /// <summary>
         /// This struct is also copied on assignment, so each copy keeps its own id.
@@ -117,13 +121,13 @@ namespace BeatThemAll.Gameplay
 
         public static PlayerCharactersEnumerator_s PlayerCharacters { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static int PlayerCharacterCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static int PlayerCharacterCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => Characters.FindAll(c => c.IsPlayer).Count; }
 
-        public static RandomGenerator Random { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static RandomGenerator Random { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.random; }
 
-        public static int PlayerCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static int PlayerCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => Array.FindAll(PlayerStateArray, p => p.IsPlaying).Length; }
 
-        public static PlayerState_s[] PlayerStateArray { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static PlayerState_s[] PlayerStateArray { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.playerStateArray; }
 
         public static int RemainingPlayerCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
@@ -132,15 +136,15 @@ namespace BeatThemAll.Gameplay
         {
         }
 
-        public static DifficultySettings DifficultySettings { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static DifficultySettings DifficultySettings { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => ChallengeDirector?.overrideDifficultySettings ?? GameMode?.get_difficulty_settings(); }
 
-        public static bool PlayersHaveControl { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static bool PlayersHaveControl { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.mode == GameSessionModeEnum.normal; }
 
-        public static bool AiHaveControl { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static bool AiHaveControl { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.mode == GameSessionModeEnum.normal; }
 
         public static bool IsChallengeMode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static LevelObject.ChallengeDirector ChallengeDirector { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static LevelObject.ChallengeDirector ChallengeDirector { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => LevelData._challengeDirector; }
 
         public static bool IsVersus { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
@@ -158,9 +162,9 @@ namespace BeatThemAll.Gameplay
 
         public static bool IsSurvival { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static LevelData MainLevelData { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static LevelData MainLevelData { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.levelStateList[0].levelDataRef.Get(); }
 
-        public static LevelData LevelData { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static LevelData LevelData { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => LevelState.levelDataRef.Get(); }
 
         public static string DecorPath { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
@@ -170,27 +174,27 @@ namespace BeatThemAll.Gameplay
 
         public static BoundingBox2d_s FloatCamerasBounds { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static FixVec3 CameraPosition { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static FixVec3 CameraPosition { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => LevelState.cameraList[0].position; }
 
         public static LevelObject.GameplayArena GameplayArena { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
         public static Fix RightWallX { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static Fix LeftWallX { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static Fix LeftWallX { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => LevelState.leftWallX; }
 
-        public static bool ShouldDisplayGoRight { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static bool ShouldDisplayGoRight { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.displayGoTimer > 0; }
 
-        public static bool ShouldDisplayWarningNear { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static bool ShouldDisplayWarningNear { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.displayTrainWarningNear; }
 
-        public static bool ShouldDisplayWarningFar { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static bool ShouldDisplayWarningFar { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.displayTrainWarningFar; }
 
-        public static bool ShouldDisplayWarningHigh { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static bool ShouldDisplayWarningHigh { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.displayTrainWarningHigh; }
 
-        public static bool IsFreeze { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static bool IsFreeze { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.freezeEffectEnabled; }
 
-        public static int LivingEnemyCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static int LivingEnemyCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => Characters.FindAll(c => c.IsEnemy && !c.Dead).Count; }
 
-        public static Fix Gravity { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static Fix Gravity { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => Config.gravity * state.gravityMultiplier; }
 
         public static int MaxEnemiesForReinforcements { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
@@ -306,5 +310,10 @@ namespace BeatThemAll.Gameplay
         public int scoreForExtraContinue;
         [Tag(20, isInModelFile: true)]
         public int scoreForExtraContinueArcade;
+        /// <summary>
+        /// Speed factor of the AI walk (BtNodeInstance.walk), and the small move the AI steps with.
+        /// </summary>
+        public Fix aiSpeedFactor = Fix.One;
+        public Move smallMove = new Move();
     }
 }

@@ -123,7 +123,7 @@ namespace BeatThemAll.MetaGame
           // The step is texture width times zoom, scaled to a 1280 reference width and tripled. A
           // 2560-wide texture at zoom 1 moves 2560 / 1280 * 3 = 6. The cap uses the same product
           // without direction, so pan.x stays between 0 and that value.
-          pan.x += album.artworkArray[artworkId].textureRef.value(false).width() *
+          pan.x += album.artworkArray[artworkId].textureRef.value.Width *
                    zoomFactor *
                    zoomDir *
                    (1 / 1280.0f) *
@@ -131,7 +131,7 @@ namespace BeatThemAll.MetaGame
           if (pan.x < 0)
             pan.x = 0;
 
-          var maxPan = album.artworkArray[artworkId].textureRef.value(false).width() *
+          var maxPan = album.artworkArray[artworkId].textureRef.value.Width *
                    zoomFactor *
                    (1 / 1280.0f) *
                    3;
@@ -159,7 +159,7 @@ namespace BeatThemAll.MetaGame
         {
           // The height is scaled by 3/5 against a 720 reference and tripled. A 1440-high texture
           // at zoom 1 moves 1440 * 0.6 / 720 * 3 = 3.6, clamped to 0 through the same product.
-          pan.y += album.artworkArray[artworkId].textureRef.value(false).height() *
+          pan.y += album.artworkArray[artworkId].textureRef.value.Height *
                    zoomFactor *
                    zoomDir *
                    (3 / 5.0f) *
@@ -167,7 +167,7 @@ namespace BeatThemAll.MetaGame
                    3;
           if (pan.y < 0)
             pan.y = 0;
-          var maxPan = album.artworkArray[artworkId].textureRef.value(false).height() *
+          var maxPan = album.artworkArray[artworkId].textureRef.value.Height *
                    zoomFactor *
                    (3 / 5.0f) *
                    (1 / 720.0f) *

@@ -199,6 +199,15 @@ namespace BeatThemAll.MetaGame
             [MethodImpl(MethodImplOptions.NoInlining)]
             static TouchPadConfig()
             {
+                // The arcade pad sits bottom right and the joystick bottom left of a 1280x720
+                // screen.
+                arcadePadDefaultScale = 10;
+                arcadePadDefaultMargin = 20;
+                arcadePadDefaultX = 1080;
+                arcadePadDefaultY = 560;
+                touchPadDefaultScale = 10;
+                touchPadDefaultX = 200;
+                touchPadDefaultY = 560;
             }
 
             public sealed override bool CtrlOptionLegacyMode
@@ -661,8 +670,10 @@ namespace BeatThemAll.MetaGame
         public static void save()
         {
             Logger.debug("Configuration.save");
-            // detectBadValues runs on every save.
+            // detectBadValues runs on every save, before the file is written.
             detectBadValues();
+            if (program.config != null)
+                write(program.config);
         }
     }
 }

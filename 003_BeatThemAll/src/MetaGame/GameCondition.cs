@@ -85,7 +85,7 @@ namespace BeatThemAll.MetaGame
             public Constant() { }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public Constant(bool value, string lockedReason) { }
+            public Constant(bool value, string lockedReason) { this.value = value; this.lockedReason = lockedReason; }
         }
 
         [Tag(5)]
@@ -98,7 +98,7 @@ namespace BeatThemAll.MetaGame
             public PreviousStageCompleted() { }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public PreviousStageCompleted(int stageId) { }
+            public PreviousStageCompleted(int stageId) { this.stageId = stageId; }
         }
 
         [Tag(6)]
@@ -118,7 +118,7 @@ namespace BeatThemAll.MetaGame
             public LegacyModeOff() { }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public LegacyModeOff(int controller) { }
+            public LegacyModeOff(int controller) { this.controller = controller; }
         }
 
         [Tag(8)]

@@ -299,7 +299,7 @@ namespace BeatThemAll.MetaGame
                 LevelVictoryPoseData.Pose pose = null;
                 // pose stays null when the level has no victory pose data, and then the override
                 // below never applies.
-                var levelVictoryPoseData = stage.levelRefArray[levelId].value(false).levelVictoryPosesData;
+                var levelVictoryPoseData = stage.levelRefArray[levelId].value.levelVictoryPosesData;
                 if (levelVictoryPoseData != null)
                   pose = levelVictoryPoseData.get_pose_for(mainPlayerNumber, out _);
 
@@ -455,7 +455,7 @@ namespace BeatThemAll.MetaGame
           case StateEnum.gameplay:
             Logic.GameEngine.current().clear_players_stage_victory_pose_list();
             Gameplay.GameHud.pop_stage_results(Logic.GameEngine.current().get_player().get_player_data().characterId);
-            var nextStage = NextLevelRef.value(false);
+            var nextStage = NextLevelRef.value;
             if (nextStage != null)
             {
               bool hit = false;
@@ -534,14 +534,14 @@ namespace BeatThemAll.MetaGame
       private void set_music_states(bool a)
       {
         var stage = CurrentStage;
-        int trackId = stage.levelRefArray[new_level_id].value(false).musicTrackId, state;
+        int trackId = stage.levelRefArray[new_level_id].value.musicTrackId, state;
         if (new_level_id == 0)
         {
           state = stage.musicStateId;
         }
         else
         {
-          stage.levelRefArray[new_level_id].value(false).get_next_stage(out int _, out int nextLevelId);
+          stage.levelRefArray[new_level_id].value.get_next_stage(out int _, out int nextLevelId);
           state = nextLevelId == 0 ? stage.musicStateId : Music.State.DEFAULT;
         }
 
@@ -556,8 +556,8 @@ namespace BeatThemAll.MetaGame
       public sealed override void reset_music_state_in_game()
       {
         var stage = CurrentStage;
-        int levelStartTrackId = stage.levelRefArray[levelId].value(false).musicTrackId;
-        stage.levelRefArray[levelId].value(false).get_next_stage(out int _, out int nextLevelId);
+        int levelStartTrackId = stage.levelRefArray[levelId].value.musicTrackId;
+        stage.levelRefArray[levelId].value.get_next_stage(out int _, out int nextLevelId);
         bool stageStart = nextLevelId == 0;
         int state = stageStart ? stage.musicStateId : Music.State.DEFAULT;
         set_music_states(levelStartTrackId, state, levelStartTrackId, true);
@@ -572,7 +572,7 @@ namespace BeatThemAll.MetaGame
         var stage = CurrentStage;
         new_level_presentation(stageId, levelId, PlayMusicTrigger.restart);
         // The intro cutscene always comes from level 0 of the stage, whatever levelId is.
-        var introCutsceneConfig = stage.levelRefArray[0].value(false).get_introCutsceneConfig(out Cutscene.LevelIntroData data);
+        var introCutsceneConfig = stage.levelRefArray[0].value.get_introCutsceneConfig(out Cutscene.LevelIntroData data);
         push_screen(new Cutscene.CutsceneScreen(introCutsceneConfig, true, 15, data));
         // Kirby levels also hand the cutscene the save context and the HUD scores.
         if (screenManager.TopScreen is Cutscene.CutsceneScreen cutsceneScreen && cutsceneScreen != null && Hud.get_type_of_level(Gameplay.Hub.get_cached_current_level_data()).HasFlag(Hud.TypeOfLevel.KirbyLevel))
@@ -662,7 +662,7 @@ namespace BeatThemAll.MetaGame
             }
           });
         }
-        else if (stageId == 0 && levelId == 1 && CurrentStageArray[stageId].levelRefArray[levelId].value(false) is LevelData levelData && levelData.objective.id == Gameplay.MissionObjective.ExecutionId)
+        else if (stageId == 0 && levelId == 1 && CurrentStageArray[stageId].levelRefArray[levelId].value is LevelData levelData && levelData.objective.id == Gameplay.MissionObjective.ExecutionId)
         {
           // With the Execution objective on level 1, every character except vam and vam2 gets the
           // coach screen.
@@ -678,7 +678,7 @@ namespace BeatThemAll.MetaGame
             });
           }
         }
-        else if (stageId == 0 && levelId == 2 && level_ref().value(false) is
+        else if (stageId == 0 && levelId == 2 && level_ref().value is
         {
           boss: not null
         } levelData2 && levelData2.objective.id == Gameplay.MissionObjective.OneHitId)
@@ -700,7 +700,7 @@ namespace BeatThemAll.MetaGame
 
         if (levelRef != null)
         {
-          Logic.LoadingManager.current().preload_audio(levelRef.Value.value(false));
+          Logic.LoadingManager.current().preload_audio(levelRef.Value.value);
         }
       }
 

@@ -7,7 +7,7 @@ namespace BeatThemAll.MetaGame
     /// The base for menu screens. By default A shows "OK", B shows "BACK", and X and Y show
     /// nothing. The cancel button closes the screen under the default cancelAndConfirm mode.
     /// </summary>
-    public abstract class GameScreen
+    public partial class GameScreen
     {
         public bool isPopup;
         public bool isClient;
@@ -57,7 +57,7 @@ namespace BeatThemAll.MetaGame
             // Nothing is thrown.
             if (ScreenManager.S == null)
                 Logger.error($"{nameof(ScreenManager.S)} should not be null !");
-            ScreenManager.S?.addScreen(screen);
+            ScreenManager.S?.add_screen(screen);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -68,7 +68,7 @@ namespace BeatThemAll.MetaGame
             if (ScreenManager.S == null)
                 Logger.error($"{nameof(ScreenManager.S)} should not be null !");
 
-            ScreenManager.S?.removeScreen(this);
+            ScreenManager.S?.remove_screen(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -177,6 +177,9 @@ namespace BeatThemAll.MetaGame
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void draw()
         {
+            var guiData = guiDataRef.Asset;
+            if (guiInstance != null && guiData != null)
+                guiData.draw_root(ref guiInstance);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -5,7 +5,6 @@ using CommonLib.Collections;
 using CommonLib.Coordinates;
 using CommonLib.EventArgs;
 using CommonLib.Exceptions;
-using SpriteFontPlus;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework.Input;
 using Vector2 = Microsoft.Xna.Framework.Vector2;

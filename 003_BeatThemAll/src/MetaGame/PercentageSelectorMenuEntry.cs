@@ -9,7 +9,6 @@ using CommonLib.Collections;
 using CommonLib.Coordinates;
 using CommonLib.EventArgs;
 using CommonLib.Exceptions;
-using SpriteFontPlus;
 
 namespace BeatThemAll.MetaGame
 {

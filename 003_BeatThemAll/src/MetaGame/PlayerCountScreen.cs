@@ -5,7 +5,6 @@ using CommonLib.BinarySerializationAttributes;
 using CommonLib.Collections;
 using CommonLib.Coordinates;
 using CommonLib.Exceptions;
-using SpriteFontPlus;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;

@@ -8,7 +8,6 @@ using CommonLib.BinarySerializationAttributes;
 using CommonLib.Collections;
 using CommonLib.Coordinates;
 using CommonLib.Exceptions;
-using SpriteFontPlus;
 using System.Runtime.CompilerServices;
 
 namespace BeatThemAll.MetaGame

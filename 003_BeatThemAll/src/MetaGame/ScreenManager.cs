@@ -6,7 +6,7 @@ namespace BeatThemAll.MetaGame
   /// <summary>
   /// Screens stack in list order, with the last one on top.
   /// </summary>
-  public sealed class ScreenManager
+  public sealed partial class ScreenManager
   {
     public List<GameScreen> screenList;
 
@@ -46,7 +46,7 @@ namespace BeatThemAll.MetaGame
         for (int i = screenList.Count - 1; i >= 0; --i)
         {
           GameScreen gameScreen = screenList[i];
-          if (!gameScreen.is_popup)
+          if (!gameScreen.isPopup)
             return i;
         }
 
@@ -58,8 +58,9 @@ namespace BeatThemAll.MetaGame
     public void update()
     {
       // Flagged screens get exit during the pass but leave the list only afterwards, because
-      // removing inside foreach would throw.
-      foreach (GameScreen screen in screenList)
+      // removing inside foreach would throw. Screens pushed during the pass update from the next
+      // frame on.
+      foreach (GameScreen screen in screenList.ToArray())
       {
         screen.update();
         if (screen.to_be_removed)
@@ -73,8 +74,8 @@ namespace BeatThemAll.MetaGame
     public void draw()
     {
       // Starts at the topmost non-popup screen, so popups above it draw over it and screens below
-      // are skipped.
-      for (int i = FirstScreenToDrawId; i < screenList.Count; i++)
+      // are skipped. With only popups (-1), all of them draw.
+      for (int i = System.Math.Max(FirstScreenToDrawId, 0); i < screenList.Count; i++)
       {
         GameScreen gameScreen = screenList[i];
         gameScreen.draw();

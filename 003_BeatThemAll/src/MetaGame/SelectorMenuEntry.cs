@@ -7,7 +7,6 @@ using CommonLib.Collections;
 using CommonLib.Coordinates;
 using CommonLib.EventArgs;
 using CommonLib.Exceptions;
-using SpriteFontPlus;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
@@ -35,6 +34,10 @@ namespace BeatThemAll.MetaGame
         /// </summary>
         public System.Reflection.FieldInfo fieldToSet;
         public object objectToSet;
+
+        public SelectorMenuEntry(string textKey = null) : base(textKey)
+        {
+        }
 
         /// <summary>
         /// Write-only, so every change of value goes through this setter.

@@ -1,4 +1,3 @@
-using BeatThemAll.MonogameHelper;
 using CommonLib.BinarySerializationAttributes;
 using CommonLib;
 using Microsoft.Xna.Framework;
@@ -8,15 +7,12 @@ using CommonLib.Collections;
 using CommonLib.Coordinates;
 using CommonLib.EventArgs;
 using CommonLib.Exceptions;
-using SpriteFontPlus;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Vector2 = Microsoft.Xna.Framework.Vector2;
-using BeatThemAll.P2PClient;
 using BeatThemAll.Gameplay;
 using static BeatThemAll.Gameplay.SurvivalReward;
-using BeatThemAll.Gameplay.HUD;
 
 namespace BeatThemAll.MetaGame
 {
@@ -87,7 +83,7 @@ namespace BeatThemAll.MetaGame
             finished,
         }
         int timer;
-        Payload payload;
+        internal Payload payload;
         /// <summary>
         /// The displayed copy is separate from payload, so shown numbers can trail the real ones
         /// while they animate.

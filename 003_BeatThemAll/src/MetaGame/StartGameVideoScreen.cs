@@ -4,7 +4,6 @@ using CommonLib.Collections;
 using CommonLib.Coordinates;
 using CommonLib.EventArgs;
 using CommonLib.Exceptions;
-using SpriteFontPlus;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;

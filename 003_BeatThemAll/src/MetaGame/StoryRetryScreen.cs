@@ -1,18 +1,15 @@
 using BeatThemAll.Gameplay;
-using BeatThemAll.P2PClient;
 using CommonLib;
 using CommonLib.BinarySerializationAttributes;
 using CommonLib.Collections;
 using CommonLib.Coordinates;
 using CommonLib.EventArgs;
 using CommonLib.Exceptions;
-using SpriteFontPlus;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Vector2 = Microsoft.Xna.Framework.Vector2;
 using TouchPanel = Microsoft.Xna.Framework.Input.Touch.TouchPanel;
-using BeatThemAll.SaveGame;
 
 namespace BeatThemAll.MetaGame
 {

@@ -2,13 +2,11 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using Microsoft.Xna.Framework.Graphics;
 using CommonLib.BinarySerializationAttributes;
-using BeatThemAll.Loading;
 using CommonLib;
 using CommonLib.Collections;
 using CommonLib.Coordinates;
 using CommonLib.EventArgs;
 using CommonLib.Exceptions;
-using SpriteFontPlus;
 using BeatThemAll.MetaGame;
 using System.Runtime.CompilerServices;
 

@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using BeatThemAll.Gameplay;
 using BeatThemAll.MetaGame;
-using BeatThemAll.SaveGame;
 using CommonLib;
 using CommonLib.BinarySerializationAttributes;
 using CommonLib.Collections;
 using CommonLib.Coordinates;
 using CommonLib.EventArgs;
 using CommonLib.Exceptions;
-using SpriteFontPlus;
 using System.Runtime.CompilerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
@@ -21,7 +19,7 @@ namespace BeatThemAll.MetaGame
     /// <summary>
     /// Survival mode menu.
     /// </summary>
-    internal sealed class SurvivalScreen : MenuScreen
+    internal sealed partial class SurvivalScreen : MenuScreen
     {
 
         /// <summary>

@@ -11,7 +11,7 @@ using Microsoft.Xna.Framework.Media;
 
 namespace BeatThemAll.MetaGame
 {
-    sealed class TitleScreen : GameScreen
+    sealed class TitleScreen : MenuScreen
     {
         /// <summary>
         /// Set while the start transition plays. It blocks both GUI refresh and input until the
@@ -173,6 +173,17 @@ namespace BeatThemAll.MetaGame
                 if (Helpers.session.SetHumanControllerConfiguration(1, 0, -2147483647, "default"))
                     Helpers.session.JoinSession(1);
             }
+            // A Start press joins side 1 while it can take a player, then side 2 from another
+            // controller; Start from a joined player starts the game.
+            int start_controller_id = Helpers.input.GetFirstControllerPressing(Buttons.Start);
+            if (start_controller_id == -1)
+                return;
+            if (num1 != 0 && Helpers.session.SetHumanControllerConfiguration(0, 0, start_controller_id, "default"))
+                Helpers.session.JoinSession(0);
+            else if (num2 != 0 && start_controller_id != controller_id && Helpers.session.SetHumanControllerConfiguration(1, 0, start_controller_id, "default"))
+                Helpers.session.JoinSession(1);
+            else if (Helpers.session.GetParticipantCount(1) > 0)
+                this.start_game();
         }
     }
 }

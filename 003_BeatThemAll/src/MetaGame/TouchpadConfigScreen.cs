@@ -15,6 +15,11 @@ namespace BeatThemAll.MetaGame
         int inputProtection = 5;
         bool joystickPicked;
         bool slotsPicked;
+        /// <summary>
+        /// The controller whose touch bindings are configured (GuiArcadePadComponentInstance).
+        /// </summary>
+        public sealed class ActionConfigData { public int controllerId; }
+        public ActionConfigData ActionConfig = new ActionConfigData();
 
         public bool JoystickMode { get; private set; }
 

@@ -11,7 +11,7 @@ namespace BeatThemAll.MetaGame
     /// This polls gamepads, keyboard and touch gestures once per frame. Previous and current state
     /// arrays allow edge detection between frames.
     /// </summary>
-    public static class input
+    public static partial class input
     {
         static GamePadState_s[] previousGamePadStateArray;
         static GamePadState_s[] currentGamePadStateArray;
@@ -130,6 +130,30 @@ namespace BeatThemAll.MetaGame
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void updateTouch()
         {
+            // Last frame's touch actions move to previous, and this frame's touches replace the
+            // old ones.
+            var swappedTouchActionList = previousTouchActionList;
+            previousTouchActionList = currentTouchActionList;
+            currentTouchActionList = swappedTouchActionList;
+            currentTouchActionList.Clear();
+            touches.Clear();
+            touchDown = false;
+            touchMoved = false;
+            foreach (var touch in Microsoft.Xna.Framework.Input.Touch.TouchPanel.GetState())
+            {
+                touches.Add(new Vec2(touch.Position.X, touch.Position.Y));
+                touchDown |= touch.State == Microsoft.Xna.Framework.Input.Touch.TouchLocationState.Pressed;
+                touchMoved |= touch.State == Microsoft.Xna.Framework.Input.Touch.TouchLocationState.Moved;
+            }
+            if (gestures != null)
+                foreach (var gesture in gestures)
+                    if (gesture.GestureType == Microsoft.Xna.Framework.Input.Touch.GestureType.Tap)
+                        currentTouchActionList.Add(ActionEnum.Select);
+            if (touches.Count > 0)
+            {
+                touchPad = touches[0];
+                lastPressInputDeviceKind = InputDeviceKind.touch;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -7,13 +7,13 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 
 using CommonLib;
-using CommonLib.online;
+using static CommonLib.online;
 using Microsoft.Xna.Framework.Input;
 using System.Xml.Serialization;
 using BeatThemAll;
 
 namespace BeatThemAll.MetaGame {
-public static class program
+public static partial class program
 {
 	enum InitStepEnum {
 		quickInit,
@@ -109,6 +109,19 @@ public static class program
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static void startup() {
+		// Settings and save come first: the title reads both.
+		config = Configuration.load();
+		Configuration.init();
+		saveGame = load_save_game();
+		mainMenu = new ScreenManager();
+		pauseMenu = new ScreenManager();
+		typeModel = new StandaloneTypeModel();
+		doUpdateDelegate = do_update;
+		init.game_mode ??= new GameMode.ChallengeOrCampaign();
+		// Platform services (sign-in, store, achievements) start here.
+		initialize_platform_services();
+		initStep = InitStepEnum.overAndOut;
+		Helpers.menu_manager.Show(ScreenEnum.TitleScreen);
 	}
 	/// <summary>
 	/// A gameplay screen reports its own isPaused flag, and any InGameMenuScreen counts as paused.
@@ -180,19 +193,21 @@ public static class program
 	public static DemoConfig demoConfig = new DemoConfig();
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void draw(float dt) {
-
+		ScreenManager?.draw();
+		pauseMenu?.draw();
+		draw_border_fillers();
 	}
 	
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void add_main_menu_screen(GameScreen a) {
-		program.mainMenu.AddScreen(a, 0);
+		program.mainMenu.add_screen(a);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void pop_screen() {
 		// Pops from the resolved manager, which can differ from the one add_main_menu_screen
 		// pushes to.
 		var a = program.ScreenManager;
-		a.PopScreen();
+		a.pop_screen();
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void set_achievement_savegame(string a) {
@@ -213,9 +228,20 @@ public static class program
 }
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void shutdown() {
+		Configuration.save();
+		save_save_game();
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void save_save_game() {
+		if (saveGame == null)
+			return;
+		try {
+			using (var stream = System.IO.File.Create(saveGamePath))
+				huge.get_model(typeof(SaveGame)).Serialize(stream, saveGame);
+		}
+		catch (Exception e) {
+			Logger.error(e.Message);
+		}
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static void show_save_game_folder_error_and_exit(string a, Exception b) {
@@ -229,7 +255,7 @@ public static class program
 	public static void initialize_helpshift() {
 	}
 	
-	private static Action doUpdateDelegate;
+	private static System.Action doUpdateDelegate;
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static void set_window_title() {
@@ -239,9 +265,32 @@ public static class program
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void start_gameplay_session() {
+		// The level of the game mode being played, with one player per joined member.
+		var gameMode = HighLevelGameState.current.gameMode;
+		Logic.GameEngine.current().start_session(Helpers.session);
+		var state = new BeatThemAll.Gameplay.GameState();
+		BeatThemAll.Gameplay.game.state = state;
+		BeatThemAll.Gameplay.game.inputsByPlayerId = new BeatThemAll.Gameplay.com_to_meta_game.PlayerFrameInputs_s[input.PadCount];
+		state.initialize(false);
+		if (gameMode != null && gameMode.LevelRef.IsNotNull)
+			state.spawn_level(gameMode.LevelRef);
+		// Survival levels are generated from the run's seed.
+		if (gameMode is GameMode.Survival survival) {
+			survivalCampaign = new BeatThemAll.Gameplay.SurvivalCampaign(survival.seed);
+			survivalCampaign.generate_next_level();
+		}
+		com_to_meta_game.start_session(false);
+		gameplaySessionActive = true;
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void exit_gameplay_session(bool a=true) {
+		if (!gameplaySessionActive)
+			return;
+		gameplaySessionActive = false;
+		com_to_meta_game.end_session();
+		BeatThemAll.Gameplay.game.state = null;
+		if (a)
+			save_save_game();
 	}
 	 [MethodImpl(MethodImplOptions.NoInlining)]
 	public static void reset_game(bool a=false, bool b=true, bool c=false, bool e=false) {
@@ -258,8 +307,8 @@ public static class program
 		var screenToPush = ScreenManager;
 
 		if(screenToPush.currentScreen is not null)
-			screenToPush.PopScreen();
-		screenToPush.AddScreen(a, 0);
+			screenToPush.pop_screen();
+		screenToPush.add_screen(a);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void update() {
@@ -269,7 +318,27 @@ public static class program
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static void do_update() {
-
+		// input.update has run for this frame (BeatThemAllGame.Update): the delayed actions, the
+		// screens and the game session read it.
+		float dt = Time.frameTime;
+		Helpers.game_timer.DeltaSecond = dt;
+		Action.update(dt);
+		Helpers.animated_widgets_manager.update(dt);
+		ScreenManager?.update();
+		pauseMenu?.update();
+		var state = BeatThemAll.Gameplay.game.state;
+		if (gameplaySessionActive && state != null && !IsPaused) {
+			var inputs = BeatThemAll.Gameplay.game.inputsByPlayerId;
+			for (int i = 0; i < inputs.Length; i++)
+				fill_player_inputs(ref inputs[i], i);
+			state.advance_one_frame(inputs, false);
+		}
+		// The attract demo goes back to the title once its time is up.
+		if (ScreenController.demo_mode && --demoConfig.demoResetTimer <= 0) {
+			ScreenController.demo_mode = false;
+			demoConfig.demoResetTimer = demoConfig.demoResetDuration;
+			Helpers.menu_manager.Show(ScreenEnum.TitleScreen);
+		}
 	}
 }
 

@@ -1,6 +1,6 @@
 namespace CommonLib
 {
-    using online;
+    using static online;
     using profiler;
     using ProtoBuf;
     using ProtoBuf.Meta;
@@ -133,7 +133,7 @@ namespace CommonLib
         /// integer type binds to none of them; the argument's static type must be the enum itself.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static void Write(PlatformEnum a, ProtoWriter b) { }
+        private static void Write(BeatThemAll.Platform a, ProtoWriter b) { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Write(GlobalLobbyStateEnum a, ProtoWriter b) { }

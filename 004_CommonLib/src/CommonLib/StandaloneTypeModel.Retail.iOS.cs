@@ -86,10 +86,10 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Write(GuiColorSwitchData.ColorState data, ProtoWriter writer)
         {
-            if (data.state != 0)
+            if (data.value != 0)
             {
                 writer.WriteFieldHeader(1, WireType.Variant);
-                writer.WriteInt32((int)data.state);
+                writer.WriteInt32((int)data.value);
             }
             if (data.color.x != 0f)
             {
@@ -226,10 +226,10 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Write(GuiHighlightIfSelectedData data, ProtoWriter writer)
         {
-            if (data.Idx != 0)
+            if (data.menuEntryId != 0)
             {
                 writer.WriteFieldHeader(1, WireType.Variant);
-                writer.WriteInt32(data.Idx);
+                writer.WriteInt32(data.menuEntryId);
             }
             if (data.Styles != null)
             {
@@ -246,25 +246,25 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Write(GuiHighlightIfSelectedData.SelectionStyle_s data, ProtoWriter writer)
         {
-            if (data.RGB.x != 0f)
+            if (data.color.x != 0f)
             {
                 writer.WriteFieldHeader(1, WireType.Fixed32);
-                writer.WriteSingle(data.RGB.x);
+                writer.WriteSingle(data.color.x);
             }
-            if (data.RGB.y != 0f)
+            if (data.color.y != 0f)
             {
                 writer.WriteFieldHeader(2, WireType.Fixed32);
-                writer.WriteSingle(data.RGB.y);
+                writer.WriteSingle(data.color.y);
             }
-            if (data.RGB.z != 0f)
+            if (data.color.z != 0f)
             {
                 writer.WriteFieldHeader(3, WireType.Fixed32);
-                writer.WriteSingle(data.RGB.z);
+                writer.WriteSingle(data.color.z);
             }
-            if (data.RGB.w != 1f)
+            if (data.color.w != 1f)
             {
                 writer.WriteFieldHeader(4, WireType.Fixed32);
-                writer.WriteSingle(data.RGB.w);
+                writer.WriteSingle(data.color.w);
             }
         }
 
@@ -321,10 +321,10 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Write(GuiSetControllerData data, ProtoWriter writer)
         {
-            if (data.ControllerIndex > 0)
+            if (data.controllerId > 0)
             {
                 writer.WriteFieldHeader(1, WireType.Variant);
-                writer.WriteInt32(data.ControllerIndex);
+                writer.WriteInt32(data.controllerId);
             }
         }
 
@@ -1017,10 +1017,10 @@ namespace CommonLib
                 writer.WriteFieldHeader(3, WireType.String);
                 writer.WriteString(data.Terms);
             }
-            if (data.WordWrapping)
+            if (data.wrap)
             {
                 writer.WriteFieldHeader(4, WireType.Variant);
-                writer.WriteBoolean(data.WordWrapping);
+                writer.WriteBoolean(data.wrap);
             }
         }
 
@@ -1208,20 +1208,20 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Write(GuiCutsceneData.Keyframe data, ProtoWriter writer)
         {
-            if (data.time != 0f)
+            if (data.Time != 0f)
             {
                 writer.WriteFieldHeader(2, WireType.Fixed32);
-                writer.WriteSingle(data.time);
+                writer.WriteSingle(data.Time);
             }
             if (data.transitionDt != 0f)
             {
                 writer.WriteFieldHeader(3, WireType.Fixed32);
                 writer.WriteSingle(data.transitionDt);
             }
-            if (data.easing != 0)
+            if (data.easeType != 0)
             {
                 writer.WriteFieldHeader(4, WireType.Variant);
-                writer.WriteInt32((int)data.easing);
+                writer.WriteInt32((int)data.easeType);
             }
 
             writer.WriteFieldHeader(5, WireType.StartGroup);
@@ -1382,10 +1382,10 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static void Write(GuiAnimatedSpriteData data, ProtoWriter writer)
         {
-            if (data.DefaultAnimationName != null)
+            if (data.animationName != null)
             {
                 writer.WriteFieldHeader(1, WireType.String);
-                writer.WriteString(data.DefaultAnimationName);
+                writer.WriteString(data.animationName);
             }
         }
 

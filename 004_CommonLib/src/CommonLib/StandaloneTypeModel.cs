@@ -3,13 +3,18 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using BeatThemAll;
-using BeatThemAll.AnimatedSprite;
+using static BeatThemAll.AnimatedSprite;
 using BeatThemAll.Gameplay;
-using BeatThemAll.Gameplay.TriggerActions;
 using CommonLib;
 using Microsoft.Xna.Framework;
 using ProtoBuf;
 using ProtoBuf.Meta;
+using FixVector2_s = CommonLib.FixVec2;
+using FixVector3_s = CommonLib.FixVec3;
+using FixColor_s = CommonLib.Color_s;
+using FixColor4_s = CommonLib.Color_s;
+using FixQuaternion_s = Microsoft.Xna.Framework.Quaternion;
+using FixMatrix_s = CommonLib.Matrix4x4;
 
 namespace CommonLib;
 
@@ -105,7 +110,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
          // field keeps the value 1 for the whole method, so every animation below is a repeated
          // group under field 1.
          var field = 1;
-         foreach (var item in value.Parts)
+         foreach (var item in value.partArray)
          {
               // Every part goes into a group under field 10. The start and end headers must carry
               // the same number for the group to close.
@@ -114,7 +119,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
               ProtoWriter.WriteFieldHeader(10, WireType.EndGroup, writer);
          }
 
-         foreach (var item in value.Animations)
+         foreach (var item in value.animationArray)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
               RobotAnimation.MssWrite(item, writer);
@@ -161,7 +166,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
          // field is never advanced in this loop, so all part animations are repeated groups under
          // field 2.
          var field = 2;
-         foreach (var item in value.Part_animations)
+         foreach (var item in value.partAnimArray)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
               RobotAnimation.PartAnimation.MssWrite(item, writer);
@@ -180,12 +185,12 @@ public sealed partial class StandaloneTypeModel : TypeModel
     private static void Write(BeatThemAll.Gameplay.RobotAnimation.PartAnimation value, ProtoBuf.ProtoWriter writer)
     {
          ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-         ProtoWriter.WriteString(value.Part_name, writer);
+         ProtoWriter.WriteString(value.partName, writer);
 
          // Keyframes take 3 upward, so a keyframe's field number depends on its position in the
          // list.
          var field = 3;
-         foreach (var item in value.Keyframes)
+         foreach (var item in value.keyframeArray)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
               RobotAnimation.Keyframe.MssWrite(item, writer);
@@ -335,7 +340,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // The spawner reference writes only its Path, at field 1.
          ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-         ProtoWriter.WriteString(value.Path, writer);
+         ProtoWriter.WriteString(value.path, writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.Gameplay.FunctionData.check_enemy_life value, ProtoBuf.ProtoWriter writer)
@@ -349,7 +354,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data is handed to WriteObject as FunctionData at field 2.
          ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(FunctionData), writer);
+         ProtoWriter.WriteObject(value.functionDataId, typeof(FunctionData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(KeyValuePair<string, string> value, ProtoBuf.ProtoWriter writer)
@@ -369,11 +374,11 @@ public sealed partial class StandaloneTypeModel : TypeModel
          ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
          ProtoWriter.WriteString(value.Name, writer);
 
-         FixVector2_s.MssWrite(value.Position, writer);
+         FixVector2_s.MssWrite(value.position, writer);
 
          // Components take 15 upward in list order, so the fourth component lands in field 18.
          var field = 15;
-         foreach (var item in value.Components)
+         foreach (var item in value.componentArray)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
               GuiComponentData.MssWrite(item, writer);
@@ -451,9 +456,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
            GuiSetColorToBestComboData.MssWrite(setColorToBestCombo, writer);
            ProtoWriter.WriteFieldHeader(22, WireType.EndGroup, writer);
          }
-         else if(value is BeatThemAll.GuiHideIfCharacterValidatedData hideIfCharacterValidated) {
+         else if(value is BeatThemAll.GuiHideIfNotCharacterValidatedData hideIfCharacterValidated) {
            ProtoWriter.WriteFieldHeader(34, WireType.StartGroup, writer);
-           GuiHideIfCharacterValidatedData.MssWrite(hideIfCharacterValidated, writer);
+           GuiHideIfNotCharacterValidatedData.MssWrite(hideIfCharacterValidated, writer);
            ProtoWriter.WriteFieldHeader(34, WireType.EndGroup, writer);
          }
          else if(value is BeatThemAll.GuiSetColorData setColor) {
@@ -859,7 +864,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data is handed to WriteObject as GuiSetTextToValueData at field 32.
          ProtoWriter.WriteFieldHeader(32, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetTextToValueData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetTextToValueData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiComponentInstance value, ProtoBuf.ProtoWriter writer)
@@ -880,9 +885,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
            ProtoWriter.WriteObject(blinkIfSelected, typeof(GuiBlinkIfSelectedInstance), writer);
          }
-         else if(value is BeatThemAll.GuiHideIfCharacterValidatedInstance hideIfCharacterValidated) {
+         else if(value is BeatThemAll.GuiHideIfNotCharacterValidatedInstance hideIfCharacterValidated) {
            ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
-           ProtoWriter.WriteObject(hideIfCharacterValidated, typeof(GuiHideIfCharacterValidatedInstance), writer);
+           ProtoWriter.WriteObject(hideIfCharacterValidated, typeof(GuiHideIfNotCharacterValidatedInstance), writer);
          }
          else if(value is BeatThemAll.GuiSetCutsceneFrameInstance setCutsceneFrame) {
            ProtoWriter.WriteFieldHeader(35, WireType.Variant, writer);
@@ -1018,7 +1023,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 19 as a GuiSetLockedTextData.
          ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetLockedTextData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetLockedTextData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiForceTextLanguageData value, ProtoBuf.ProtoWriter writer)
@@ -1031,7 +1036,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     private static void Write(BeatThemAll.GuiForceTextLanguageInstance value, ProtoBuf.ProtoWriter writer)
     {
          ProtoWriter.WriteFieldHeader(47, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiForceTextLanguageData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiForceTextLanguageData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiMultiTextData value, ProtoBuf.ProtoWriter writer)
@@ -1051,14 +1056,14 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 25 as a GuiMultiTextData.
          ProtoWriter.WriteFieldHeader(25, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiMultiTextData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiMultiTextData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiNodeInstance value, ProtoBuf.ProtoWriter writer)
     {
          // Data is handed to WriteObject as AssetRef_s<GuiNodeData>, not as a GuiNodeData.
          ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(AssetRef_s<GuiNodeData>), writer);
+         ProtoWriter.WriteObject(value._data, typeof(AssetRef_s<GuiNodeData>), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiOneChildByPlayerData value, ProtoBuf.ProtoWriter writer)
@@ -1070,11 +1075,11 @@ public sealed partial class StandaloneTypeModel : TypeModel
          // Data, current node and player type go to 39, 12 and 15. The by-bonus instance uses the
          // same three numbers.
          ProtoWriter.WriteFieldHeader(39, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiOneChildByPlayerData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiOneChildByPlayerData), writer);
 
          ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
          // The current node is handed to WriteObject as a GuiNodeInstance.
-         ProtoWriter.WriteObject(value.CurrentGuiNode, typeof(GuiNodeInstance), writer);
+         ProtoWriter.WriteObject(value._parent, typeof(GuiNodeInstance), writer);
 
          ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
          // The enum is written as its int value. Renumbering its members changes what already
@@ -1090,10 +1095,10 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes to 45 and the current node to 27.
          ProtoWriter.WriteFieldHeader(45, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiOneChildPerBossData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiOneChildPerBossData), writer);
 
          ProtoWriter.WriteFieldHeader(27, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.CurrentGuiNode, typeof(GuiNodeInstance), writer);
+         ProtoWriter.WriteObject(value._parent, typeof(GuiNodeInstance), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiOneChildPerObjectiveData value, ProtoBuf.ProtoWriter writer)
@@ -1104,10 +1109,10 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes to 53 and the current node to 26.
          ProtoWriter.WriteFieldHeader(53, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiOneChildPerObjectiveData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiOneChildPerObjectiveData), writer);
 
          ProtoWriter.WriteFieldHeader(26, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.CurrentGuiNode, typeof(GuiNodeInstance), writer);
+         ProtoWriter.WriteObject(value._parent, typeof(GuiNodeInstance), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiOneChildPerCommandData value, ProtoBuf.ProtoWriter writer)
@@ -1118,10 +1123,10 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes to 34 and the current node to 17.
          ProtoWriter.WriteFieldHeader(34, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiOneChildPerCommandData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiOneChildPerCommandData), writer);
 
          ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.CurrentGuiNode, typeof(GuiNodeInstance), writer);
+         ProtoWriter.WriteObject(value._parent, typeof(GuiNodeInstance), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiOneChildByBonusData value, ProtoBuf.ProtoWriter writer)
@@ -1132,10 +1137,10 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Same layout as the by-player instance: data at 39, node at 12, player type at 15.
          ProtoWriter.WriteFieldHeader(39, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiOneChildByBonusData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiOneChildByBonusData), writer);
 
          ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.CurrentGuiNode, typeof(GuiNodeInstance), writer);
+         ProtoWriter.WriteObject(value._parent, typeof(GuiNodeInstance), writer);
 
          ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
          // PlayerType is written as its int value, so renumbering the enum changes stored data.
@@ -1150,10 +1155,10 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes to 49 and the current node to 12.
          ProtoWriter.WriteFieldHeader(49, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiOneChildByMenuEntryData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiOneChildByMenuEntryData), writer);
 
          ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.CurrentGuiNode, typeof(GuiNodeInstance), writer);
+         ProtoWriter.WriteObject(value._parent, typeof(GuiNodeInstance), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiMultiChildrenData value, ProtoBuf.ProtoWriter writer)
@@ -1172,10 +1177,10 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes to 43 and the current node to 12.
          ProtoWriter.WriteFieldHeader(43, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiMultiChildrenData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiMultiChildrenData), writer);
 
          ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.CurrentGuiNode, typeof(GuiNodeInstance), writer);
+         ProtoWriter.WriteObject(value._parent, typeof(GuiNodeInstance), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetSpriteFillData value, ProtoBuf.ProtoWriter writer)
@@ -1192,7 +1197,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 49 as a GuiSetSpriteFillData.
          ProtoWriter.WriteFieldHeader(49, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetSpriteFillData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetSpriteFillData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetSpriteRorateAlphaData value, ProtoBuf.ProtoWriter writer)
@@ -1203,7 +1208,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 20 as a GuiSetSpriteRorateAlphaData.
          ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetSpriteRorateAlphaData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetSpriteRorateAlphaData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiStretchedSpriteData value, ProtoBuf.ProtoWriter writer)
@@ -1220,7 +1225,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 58 as a GuiStretchedSpriteData.
          ProtoWriter.WriteFieldHeader(58, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiStretchedSpriteData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiStretchedSpriteData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetColorData value, ProtoBuf.ProtoWriter writer)
@@ -1234,7 +1239,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 56 as a GuiSetColorData.
          ProtoWriter.WriteFieldHeader(56, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetColorData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetColorData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetColorToBestComboData value, ProtoBuf.ProtoWriter writer)
@@ -1248,7 +1253,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Field 114 needs a two-byte header key, since 114 × 8 = 912.
          ProtoWriter.WriteFieldHeader(114, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetColorToBestComboData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetColorToBestComboData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetSpriteToValueData value, ProtoBuf.ProtoWriter writer)
@@ -1262,7 +1267,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 19 as a GuiSetSpriteToValueData.
          ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetSpriteToValueData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetSpriteToValueData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiMultiSpriteData value, ProtoBuf.ProtoWriter writer)
@@ -1276,7 +1281,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Field 105 gives a key of 840, two bytes.
          ProtoWriter.WriteFieldHeader(105, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiMultiSpriteData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiMultiSpriteData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetCharacterToLastHitData value, ProtoBuf.ProtoWriter writer)
@@ -1287,7 +1292,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 51 as a GuiSetCharacterToLastHitData.
          ProtoWriter.WriteFieldHeader(51, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetCharacterToLastHitData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetCharacterToLastHitData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiHideIfNotSelectedData value, ProtoBuf.ProtoWriter writer)
@@ -1298,7 +1303,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 59 as a GuiHideIfNotSelectedData.
          ProtoWriter.WriteFieldHeader(59, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiHideIfNotSelectedData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiHideIfNotSelectedData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiHideIfNotCharacterValidatedData value, ProtoBuf.ProtoWriter writer)
@@ -1309,7 +1314,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 54 as a GuiHideIfNotCharacterValidatedData.
          ProtoWriter.WriteFieldHeader(54, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiHideIfNotCharacterValidatedData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiHideIfNotCharacterValidatedData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiHideIfData value, ProtoBuf.ProtoWriter writer)
@@ -1323,7 +1328,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 56 as a GuiHideIfData.
          ProtoWriter.WriteFieldHeader(56, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiHideIfData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiHideIfData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiHideIfValueData value, ProtoBuf.ProtoWriter writer)
@@ -1363,7 +1368,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Field 67 gives a key of 536, two bytes.
          ProtoWriter.WriteFieldHeader(67, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiHideIfValueData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiHideIfValueData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiHideIfVisibleData value, ProtoBuf.ProtoWriter writer)
@@ -1374,21 +1379,21 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 58 as a GuiHideIfVisibleData.
          ProtoWriter.WriteFieldHeader(58, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiHideIfVisibleData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiHideIfVisibleData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiShowOnEventData value, ProtoBuf.ProtoWriter writer)
     {
          // Event is written as its int value.
          ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-         ProtoWriter.WriteInt32((int)value.Event, writer);
+         ProtoWriter.WriteInt32((int)value.eventType, writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiShowOnEventInstance value, ProtoBuf.ProtoWriter writer)
     {
          // Data goes under field 54 as a GuiShowOnEventData.
          ProtoWriter.WriteFieldHeader(54, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiShowOnEventData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiShowOnEventData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiExtraLifeBarsData value, ProtoBuf.ProtoWriter writer)
@@ -1405,10 +1410,10 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes to 76 and the current node to 12.
          ProtoWriter.WriteFieldHeader(76, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiExtraLifeBarsData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiExtraLifeBarsData), writer);
 
          ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.CurrentGuiNode, typeof(GuiNodeInstance), writer);
+         ProtoWriter.WriteObject(value._parent, typeof(GuiNodeInstance), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiMovestarsData value, ProtoBuf.ProtoWriter writer)
@@ -1422,7 +1427,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 91 as a GuiMovestarsData.
          ProtoWriter.WriteFieldHeader(91, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiMovestarsData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiMovestarsData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetTweenCursorData value, ProtoBuf.ProtoWriter writer)
@@ -1433,10 +1438,10 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Field 152 gives a key of 1216, two bytes. The current node follows at 18.
          ProtoWriter.WriteFieldHeader(152, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetTweenCursorData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetTweenCursorData), writer);
 
          ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.CurrentGuiNode, typeof(GuiNodeInstance), writer);
+         ProtoWriter.WriteObject(value._parent, typeof(GuiNodeInstance), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetBlockFallData value, ProtoBuf.ProtoWriter writer)
@@ -1453,7 +1458,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 55 as a GuiSetBlockFallData.
          ProtoWriter.WriteFieldHeader(55, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetBlockFallData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetBlockFallData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiBlinkData value, ProtoBuf.ProtoWriter writer)
@@ -1464,7 +1469,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 15 as a GuiBlinkData.
          ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiBlinkData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiBlinkData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiBlinkIfValueData value, ProtoBuf.ProtoWriter writer)
@@ -1485,7 +1490,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 29 as a GuiBlinkIfValueData.
          ProtoWriter.WriteFieldHeader(29, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiBlinkIfValueData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiBlinkIfValueData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetTimerData value, ProtoBuf.ProtoWriter writer)
@@ -1496,7 +1501,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Field 142 gives a key of 1136, two bytes.
          ProtoWriter.WriteFieldHeader(142, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetTimerData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetTimerData), writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetCutsceneFrameData value, ProtoBuf.ProtoWriter writer)
@@ -1510,7 +1515,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data is at 55, followed by LastTriggerTimer as an int at 8.
          ProtoWriter.WriteFieldHeader(55, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiSetCutsceneFrameData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiSetCutsceneFrameData), writer);
 
          ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
          ProtoWriter.WriteInt32(value.LastTriggerTimer, writer);
@@ -1524,6 +1529,6 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Data goes under field 50 as a GuiBlinkIfSelectedData.
          ProtoWriter.WriteFieldHeader(50, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Data, typeof(GuiBlinkIfSelectedData), writer);
+         ProtoWriter.WriteObject(value._data, typeof(GuiBlinkIfSelectedData), writer);
     }
 }

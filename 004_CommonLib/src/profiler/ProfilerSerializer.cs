@@ -8,6 +8,8 @@ namespace profiler {
     public class ProfilerSession {
         public Dictionary<string, Dictionary<string, List<Entry_s>>> @this = [];
     }
+    public enum EntryTypeEnum {
+    }
     public struct Entry_s {
         public DateTime Start;
         public DateTime End;

@@ -1,0 +1,7 @@
+namespace CommonLib.xna;
+
+public enum GraphicApiEnum
+{
+    OpenGL,
+    DirectX,
+}

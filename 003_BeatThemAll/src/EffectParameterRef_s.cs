@@ -1,0 +1,10 @@
+namespace BeatThemAll
+{
+	/// <summary>
+	/// Cached handle on a shader parameter.
+	/// </summary>
+	public struct EffectParameterRef_s
+	{
+		public Microsoft.Xna.Framework.Graphics.EffectParameter parameter;
+	}
+}

@@ -1,0 +1,46 @@
+namespace BeatThemAll.Gameplay
+{
+	/// <summary>
+	/// Runtime state of a trigger of the level (camera, custom or character trigger).
+	/// </summary>
+	public struct TriggerInstance_s
+	{
+	}
+
+	/// <summary>
+	/// Runtime state of a character spawner of the level.
+	/// </summary>
+	public struct CharacterSpawnerInstance_s
+	{
+	}
+
+	/// <summary>
+	/// Runtime state of a decor zone of the level.
+	/// </summary>
+	public struct ZoneInstance_s
+	{
+	}
+
+	/// <summary>
+	/// Runtime state of an AI position of the level.
+	/// </summary>
+	public struct AiPositionInstance_s
+	{
+	}
+
+	/// <summary>
+	/// Electric buff shock waiting to hit a character.
+	/// </summary>
+	public struct ElectricBuffShock_s
+	{
+	}
+
+	/// <summary>
+	/// Camera defaults.
+	/// </summary>
+	public static class Manager
+	{
+		/// <summary>Frames a camera takes to reach a new target when a script sets none.</summary>
+		public const int DefCameraSmoothOther = 30;
+	}
+}

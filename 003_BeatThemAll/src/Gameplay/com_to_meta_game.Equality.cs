@@ -1,0 +1,19 @@
+using System;
+
+namespace BeatThemAll.Gameplay;
+
+public static partial class com_to_meta_game
+{
+	public partial struct PlayerFrameInputs_s
+	{
+		/// <summary>Two packets are equal when their three encoded bytes are.</summary>
+		public bool Equals(PlayerFrameInputs_s other)
+		{
+			return encodedStickAngle == other.encodedStickAngle && encodedButtons == other.encodedButtons && flags == other.flags;
+		}
+
+		public override bool Equals(object obj) => obj is PlayerFrameInputs_s other && Equals(other);
+
+		public override int GetHashCode() => encodedStickAngle | (encodedButtons << 8) | (flags << 16);
+	}
+}
