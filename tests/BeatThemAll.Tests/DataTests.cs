@@ -148,7 +148,7 @@ namespace BeatThemAll.Tests
             Assert.False(emitter.isValid);
         }
 
-        [Fact(Skip = "waits on AssetRefOrInline_s.ValueOrNull")]
+        [Fact]
         public void FeedbackPlaysItsSoundStateSpriteEffectAndRumble()
         {
             var sprite = Sprite("Assets/test/fed.spr");

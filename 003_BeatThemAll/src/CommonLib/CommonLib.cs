@@ -98,10 +98,10 @@ namespace CommonLib {
         [Tag(2)]
         public T asset;
 
-        public T Value { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public T ValueOrNull { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public bool IsNull { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public bool IsNotNull { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public T Value { [MethodImpl(MethodImplOptions.NoInlining)] get => asset ?? assetRef.Get(); }
+        public T ValueOrNull { [MethodImpl(MethodImplOptions.NoInlining)] get => asset ?? (assetRef.IsNotNull ? assetRef.Get() : null); }
+        public bool IsNull { [MethodImpl(MethodImplOptions.NoInlining)] get => asset == null && assetRef.IsNull; }
+        public bool IsNotNull { [MethodImpl(MethodImplOptions.NoInlining)] get => !IsNull; }
     }
 
     /// <summary>

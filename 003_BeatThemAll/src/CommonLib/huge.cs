@@ -8,9 +8,9 @@ namespace CommonLib;
 
 /// <summary>
 /// Builds the protobuf-net RuntimeTypeModel from the game's own attributes: a member's [Tag(n)] is
-/// its field number, a class-level [Tag(n)] is the sub-type number under its base class (a base
-/// without one takes the first free number). Types without any tagged member (the math structs)
-/// map their public fields in declaration order.
+/// its field number, a class-level [Tag(n)] is the sub-type number under its base class (a class
+/// without one takes the first free number). Structs without any tagged member map their public
+/// fields in declaration order.
 /// </summary>
 public static class huge
 {
@@ -86,8 +86,7 @@ public static class huge
             return;
         if (type.IsArray)
         {
-            if (type.GetArrayRank() == 1 && !type.GetElementType().IsArray)
-                add(type.GetElementType());
+            add(type.GetElementType());
             return;
         }
         if (type.IsGenericType && !is_game_type(type))
@@ -164,29 +163,24 @@ public static class huge
     /// </summary>
     private static bool can_map(Type t)
     {
-        if (t.IsArray)
-            return t.GetArrayRank() == 1 && !t.GetElementType().IsArray && can_map_item(t.GetElementType());
+        if (t.IsArray && t != typeof(byte[]))
+            return t.GetArrayRank() == 1 && can_map_item(t.GetElementType());
         if (t.IsGenericType && !is_game_type(t))
         {
             var def = t.GetGenericTypeDefinition();
             var args = t.GetGenericArguments();
-            if (def == typeof(Nullable<>))
-                return can_map_item(args[0]);
             if (def == typeof(List<>) || def == typeof(HashSet<>))
-                return can_map_item(args[0]) && !is_list(args[0]);
+                return can_map_item(args[0]);
             if (def == typeof(Dictionary<,>))
-                return can_map_item(args[0]) && can_map_item(args[1]) && !is_list(args[1]);
-            return false;
+                return can_map_item(args[0]) && can_map_item(args[1]);
         }
         return can_map_item(t);
     }
 
-    private static bool is_list(Type t) => t.IsArray || (t.IsGenericType && !is_game_type(t));
-
     private static bool can_map_item(Type t) =>
         t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(byte[]) || t == typeof(DateTime) || t == typeof(TimeSpan) || t == typeof(Guid) || t == typeof(decimal)
         || (is_game_type(t) && !t.IsInterface && !typeof(Delegate).IsAssignableFrom(t))
-        || (t.IsArray || t.IsGenericType) && can_map(t);
+        || (Nullable.GetUnderlyingType(t) is { } u && can_map_item(u));
 }
 
 public static class proto

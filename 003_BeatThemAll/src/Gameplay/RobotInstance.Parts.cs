@@ -167,17 +167,3 @@ namespace BeatThemAll.Gameplay
 		}
 	}
 }
-
-namespace CommonLib.android
-{
-	/// <summary>
-	/// Stand-in for the Android build's native debug drawing, which this build does not have: the
-	/// joint outlines are not drawn.
-	/// </summary>
-	public static class CppMethods
-	{
-		public static void drawCircedSquare<TTransform>(ref TTransform transform, ref BeatThemAll.Gameplay.ColorRGBA color, float thickness)
-		{
-		}
-	}
-}
