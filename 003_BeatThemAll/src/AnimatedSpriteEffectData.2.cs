@@ -29,6 +29,7 @@ namespace BeatThemAll
 
 			[Tag(6, null, true)]
 			public int emitDesync;
+			public Color_s Color;
 
 			/// <summary>
 			/// Total lifetime checked by update_effects against timer; duration 1.5 plus

@@ -105,6 +105,8 @@ public static class EOSManager
             return;
         }
 
+        // A repeated Boot makes a new platform, which needs its own notifications.
+        subscribedToEOSNotifications = false;
         LogIn();
     }
 

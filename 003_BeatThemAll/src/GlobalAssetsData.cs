@@ -362,6 +362,7 @@ namespace BeatThemAll
 		public AssetRef_s<SpriteData> guiButton_key;
 		[Tag(104)]
 		public AssetRef_s<MetaFont> guiKeyFont;
+		public AssetRef_s<MetaFont>[] Fonts;
 
 		#endregion GUI
 

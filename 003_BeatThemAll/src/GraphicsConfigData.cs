@@ -8,7 +8,7 @@ namespace BeatThemAll {
 	/// </summary>
 	[ProtoRoot(false)]
 	[EditableAsset("Graphics Configuration", "", "")]
-	public sealed class GraphicsConfigData {
+	public sealed partial class GraphicsConfigData {
 		[Tag(25, null, true)]
 		public float zxVisualRatio;
 

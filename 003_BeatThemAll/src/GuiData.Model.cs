@@ -1,8 +1,9 @@
 using CommonLib;
 
 // The members that the iOS serializer (StandaloneTypeModel.Retail.iOS.cs) writes on the GUI data
-// classes and that they lacked. A [Tag] carries the field number that writer uses where that number
-// is free in the class; colours and vectors it writes one component per field stay untagged.
+// classes and that they lacked, then those that StandaloneTypeModel.cs writes. A [Tag] carries the
+// field number that writer uses where that number is free in the class; colours and vectors it
+// writes one component per field stay untagged.
 namespace BeatThemAll
 {
     public sealed partial class GuiOneScrollableChildByMenuEntryData
@@ -188,5 +189,91 @@ namespace BeatThemAll
         [Tag(4)] public float NonInstanceV;
         [Tag(5)] public float NonInstanceWidth;
         [Tag(6)] public float NonInstanceHeight;
+    }
+
+    public sealed partial class GuiMultiChildrenData
+    {
+        public int[] OneValuePerNode;
+    }
+
+    public sealed partial class GuiSetSpriteFillData
+    {
+        [Tag(5)] public bool SwitchAround;
+        [Tag(7)] public bool ReverseSides;
+    }
+
+    public sealed partial class GuiStretchedSpriteData
+    {
+        [Tag(20)] public bool Vertical;
+        [Tag(30)] public int VerticalAlign;
+    }
+
+    public sealed partial class GuiSetColorData
+    {
+        [Tag(3)] public bool StayWhiteIfDisabled;
+    }
+
+    public sealed partial class GuiSetColorToBestComboData
+    {
+        [Tag(10)] public int Player;
+    }
+
+    public sealed partial class GuiSetSpriteToValueData
+    {
+        public string Name_prefix;
+    }
+
+    public sealed partial class GuiMultiSpriteData
+    {
+        [Tag(30)] public bool KeepAlpha;
+    }
+
+    public sealed partial class GuiHideIfData
+    {
+        [Tag(2)] public bool Revert;
+    }
+
+    public sealed partial class GuiHideIfValueData
+    {
+        [Tag(2)] public int Does;
+        [Tag(10)] public System.Collections.Generic.List<ConditionEnum> Conditions;
+        [Tag(11)] public System.Collections.Generic.List<int> Values;
+
+        public sealed partial class Condition
+        {
+            public int Index;
+        }
+    }
+
+    public sealed partial class GuiExtraLifeBarsData
+    {
+        [Tag(10)] public int ExtraLifeBarCount;
+        [Tag(15)] public int LifeBarOffset;
+    }
+
+    public sealed partial class GuiMovestarsData
+    {
+        [Tag(10)] public int PlayerType;
+    }
+
+    public sealed partial class GuiSetBlockFallData
+    {
+        public int Fall_count;
+    }
+
+    public sealed partial class GuiBlinkIfValueData
+    {
+        [Tag(5)] public int Min_value;
+        [Tag(6)] public int Max_value;
+    }
+
+    public sealed partial class GuiSetCutsceneFrameData
+    {
+        [Tag(9)] public bool Repeat;
+    }
+
+    public sealed partial class GuiSetCutsceneFrameInstance
+    {
+        [Tag(8)] public int LastTriggerTimer;
     }
 }

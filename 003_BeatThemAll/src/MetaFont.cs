@@ -15,7 +15,7 @@ namespace BeatThemAll
         /// One TTF entry for a group of languages. Per its tooltip, an entry whose languageCodes is
         /// left empty acts as the fallback font.
         /// </summary>
-        public sealed class LocalFont_s
+        public sealed partial class LocalFont_s
         {
             /// <summary>
             /// Language codes are separated by '|', as in the tooltip's own example, so a single

@@ -27,7 +27,18 @@ namespace BeatThemAll
             private readonly List<int> _tempIdList = new();
 
             public SurvivalCampaign() { }
-            public SurvivalCampaign(int _) { }
+            /// <summary>
+            /// A new run from the seed: one instance per biome of the survival config, and the run
+            /// starts in biome 0.
+            /// </summary>
+            public SurvivalCampaign(int seed)
+            {
+                this.seed = seed;
+                randomGenerator = new(seed);
+                foreach (var biome in GetConfig().biomeArray)
+                    biomeById.Add(new SurvivalBiomeInstance());
+                nextBiomeIdList.Add(0);
+            }
 
             /// <summary>
             /// Builds the level at index survivalLevelList.Count and appends it only after

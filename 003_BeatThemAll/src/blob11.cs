@@ -32,6 +32,8 @@ namespace BeatThemAll
 	{
 		[Tag(1)]
 		public GuiNodeInstance[] instanceArray;
+		[Tag(15)]
+		public int PlayerType;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected sealed override void intern_update_or_touch(GuiOneChildByBonusData data, UpdateOrTouchDelegate updateOrTouch)

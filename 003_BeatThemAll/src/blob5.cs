@@ -14,6 +14,8 @@ public sealed class GuiSetTextToValueData : GuiComponentData
 	[Tag(1)]
 	[Enum(true)]
 	public GuiValueEnum value;
+	[Tag(2)]
+	public bool Exponential;
 }
 
 [Tag(1)]
@@ -64,6 +66,8 @@ public sealed class GuiSetLockedTextInstance : GuiComponentInstanceBase<GuiSetLo
 [Tooltip("Right now it's using the menu entry userData for language code.")]
 public sealed class GuiForceTextLanguageData : GuiComponentData
 {
+	[Tag(2)]
+	public int Language;
 }
 
 [Tag(78)]

@@ -10,6 +10,7 @@ namespace BeatThemAll;
 [Tag(88, "multitext", true)]
 public sealed class GuiMultiTextData : GuiComponentData
 {
+	public string[] Keys;
 }
 
 [Tag(88)]

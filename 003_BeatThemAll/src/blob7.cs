@@ -32,6 +32,8 @@ public sealed class GuiOneChildByPlayerInstance : GuiComponentInstanceBaseWithCh
 {
 	[Tag(1)]
 	public GuiNodeInstance[] childArray;
+	[Tag(15)]
+	public int PlayerType;
 
 	/// <summary>
 	/// childArray is the tagged, stored array, while this overridden property carries no Tag.

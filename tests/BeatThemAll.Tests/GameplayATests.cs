@@ -26,7 +26,7 @@ namespace BeatThemAll.Tests
 
         static GameState NewGame(out LevelState level)
         {
-            level = new LevelState { characterList = new List<Character>(), physicalObjectList = new List<PhysicalObjectBase>() };
+            level = new LevelState { characterList = new List<Character>(), physicalObjectList = new List<PhysicalObjectBase>(), pickupList = new List<PickupInstance>(), cameraList = new List<Camera>() };
             var state = new GameState { levelStateList = new List<LevelState> { level } };
             game.state = state;
             return state;

@@ -388,7 +388,7 @@ namespace BeatThemAll.Tests
             Assert.False(input.is_held(0, Buttons.Start));
         }
 
-        [Fact(Skip = "waits on GameState.spawn_level")]
+        [Fact]
         public void StartShowsTitleAndKeyPressesLeadIntoALevel()
         {
             using var game = new BeatThemAllGame();
@@ -408,6 +408,19 @@ namespace BeatThemAll.Tests
                 game.RunOneFrame();
             Assert.IsType<GameplayScreen>(program.mainMenu.TopScreen);
             Assert.NotEmpty(BeatThemAll.Gameplay.game.state.levelStateList);
+            program.exit_gameplay_session(false);
+        }
+
+        [Fact]
+        public void SurvivalStartsAGeneratedLevel()
+        {
+            var level = Asset("Assets/test/survival.level", new LevelData());
+            var biome = new Gameplay.SurvivalBiome { levelArray = new[] { new Gameplay.SurvivalBiomeLevel { levelRef = level } } };
+            Gameplay.SurvivalRun.start(new Gameplay.SurvivalConfigData { biomeArray = new[] { biome } }, new RandomGenerator(1));
+            HighLevelGameState.current.Restart(new GameMode.Survival { seed = 5 });
+            program.mainMenu.update();
+            Assert.Single(program.survivalCampaign.survivalLevelList);
+            Assert.Equal(level, Gameplay.game.LevelState.levelDataRef);
             program.exit_gameplay_session(false);
         }
     }

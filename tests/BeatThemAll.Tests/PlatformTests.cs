@@ -13,6 +13,8 @@ using Xunit;
 
 namespace BeatThemAll.Tests
 {
+    // The game's startup boots EOS and Game Center too: not in parallel with the game state tests.
+    [Collection("game state")]
     public class PlatformTests
     {
         // EOSManager and iOSServices are static: the process boots and signs in once.

@@ -248,4 +248,9 @@ public partial struct Zone_s
 
     [Tag(5, null, true)]
     public Fix spacing_y;
+
+    public FixBoundingBox3d_s BoundingBox;
+    public FixVec3 Position;
+    [Tag(10, null, true)]
+    public string Name;
 }

@@ -8,6 +8,7 @@ namespace CommonLib;
 public sealed class ShaderProxy : IDisposable
 {
     Effect effect;
+    public string Path;
 
     public Effect Effect
     {

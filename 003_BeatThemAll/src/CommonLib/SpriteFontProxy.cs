@@ -13,6 +13,7 @@ namespace CommonLib;
 public sealed class SpriteFontProxy : IDisposable
 {
     SpriteFont spriteFont;
+    public string Path;
 
     public SpriteFont SpriteFont
     {

@@ -12,6 +12,7 @@ namespace BeatThemAll.Gameplay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void draw(RenderStyleEnum a, bool b = false)
         {
+            base.draw(a, b);
         }
 
         /// <summary>

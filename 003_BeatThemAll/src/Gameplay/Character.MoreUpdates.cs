@@ -22,6 +22,15 @@ namespace BeatThemAll.Gameplay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Character(ref AssetRef_s<CharacterData> a, int b, FixVec3 c, int e = -1, byte g = 0, int i = -1, MetaGameConfigData.AlternateSkin j = null)
         {
+            // Data, team, position, player (noPlayerId for an AI) and stance; full life.
+            dataRef = a;
+            teamId = b;
+            playerId = e;
+            stanceId = g;
+            sprite.dataRef = Data.spriteDataRef;
+            init_position(c);
+            controller = e == Constants.noPlayerId ? new AiCharacterController { Character = this } : new PlayerCharacterController { Character = this };
+            life_init(MaxLife);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

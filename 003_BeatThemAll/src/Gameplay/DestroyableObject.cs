@@ -38,6 +38,8 @@ public sealed class DestroyableObjectData
     [Tag(13)] public int willBlowStateTime;
     [Tag(19)] public AssetRef_s<FeedbackData> constantFeedback;
     [Tag(20)] public string displayName;
+    public string Undestroyed_model;
+    public string Destroyed_model;
 }
 
 //----------------------------------------------------------

@@ -1044,6 +1044,8 @@ namespace BeatThemAll.Gameplay
             public bool greaterOrEqual = false;
             [TagAttribute(9, "only enemies")]
             public bool onlyEnemies = false;
+            [TagAttribute(1)]
+            public int Min;
             [TagAttribute(10, "apply multiplier")]
             [Tooltip("Applies the difficulty's multiplier on the reference.")]
             public bool applyEnemyMultiplier = false;

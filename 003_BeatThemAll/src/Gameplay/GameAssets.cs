@@ -114,8 +114,30 @@ public int FramesElapsed{[System.Runtime.CompilerServices.MethodImpl(System.Runt
 /// </summary>
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void deep_copy(GameState source) {}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void reset_camera_offsets_to_default() {}
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void initialize(bool missing_data) {}
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_level(AssetRef_s<LevelData> nextLevelDataRef) {}
+[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void initialize(bool missing_data)
+{
+ // A new session: no level yet, full gravity and speed, and one player state per player input,
+ // playing the character that the meta-game's player of that number plays.
+ random = new RandomGenerator(0);
+ gravityMultiplier = Fix.One;
+ speedFactor = Fix.One;
+ endTimeByBuffEffect = new Dictionary<string,int>();
+ levelStateList = new List<LevelState>();
+ playerStateArray = new PlayerState_s[game.inputsByPlayerId.Length];
+ internalPlayerStateArray = new InternalPlayerState_s[playerStateArray.Length];
+ for (var i = 0; i < playerStateArray.Length; i++)
+  playerStateArray[i].unassign();
+ var playableList = MetaGame.Configuration.MetaGame.current_config().playerCharacters_list;
+ foreach (var player in MetaGame.Logic.GameEngine.current().get_player_list())
+  playerStateArray[player.get_player_number()].PlayableIndex = playableList.FindIndex(c => c.id == player.get_character_id());
+}
+[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_level(AssetRef_s<LevelData> nextLevelDataRef)
+{
+ // The new level is the active one (the last of the list) from its first frame.
+ var levelState = new LevelState { levelDataRef = nextLevelDataRef };
+ levelStateList.Add(levelState);
+ levelState.initialize();
+}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void set_to_previous_music() {}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void update()
 {
@@ -220,10 +242,43 @@ List<LevelState.GrabRecord_s>  _grabRecordList;
 List<CommonLib.FixVec2> _tempPosList;
 
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_ally(int allyId, bool is_continue_spawn) {}
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_player_characters_and_allies_for_level_start(bool flag = false) {}
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void initialize() {}
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_player_characters_and_allies_for_level_start(bool flag = false)
+ {
+  for (var i = 0; i < game.state.playerStateArray.Length; i++)
+   if (game.state.playerStateArray[i].IsPlaying)
+    spawn_player_character(i, flag);
+ }
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void initialize()
+ {
+  // Empty lists, one camera showing the game screen's height, then the players at the level start.
+  cameraList = new List<Camera> { new Camera { sizeY = Constants.gameHeight } };
+  characterList = new List<Character>();
+  pickupList = new List<PickupInstance>();
+  physicalObjectList = new List<PhysicalObjectBase>();
+  glitchPhysicalObjectList = new List<PhysicalObjectBase>();
+  robotList = new List<RobotInstance>();
+  functionInstanceList = new List<FunctionInstance>();
+  decorTagValueByName = new Dictionary<string,string>();
+  spawn_player_characters_and_allies_for_level_start();
+ }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void play_survival_event(int eventId) {}
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_player_character(int playerId, bool allowStoryModeSpawn) {}
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_player_character(int playerId, bool allowStoryModeSpawn)
+ {
+  // On the level's player start grid, one grid step to the right per player, in team 0.
+  var grid = find_level_object<LevelObject.PlayerStartGrid>(levelDataRef.Get().groupArray);
+  var position = grid == null ? FixVec3.zero : new FixVec3(grid.position.x + playerId * grid.offsetScale.x, grid.position.y, grid.height);
+  var dataRef = game.state.playerStateArray[playerId].PlayableCharacter.characterRef.dataRef;
+  var character = new Character(ref dataRef, 0, position, playerId);
+  character.uid = ++game.state.physicalObjectUidCounter;
+  characterList.Add(character);
+ }
+ private static T find_level_object<T>(LevelObject[] array) where T : LevelObject
+ {
+  foreach (var levelObject in array ?? Array.Empty<LevelObject>())
+   if ((levelObject as T ?? (levelObject is LevelObject.Group g ? find_level_object<T>(g.childArray) : null)) is T found)
+    return found;
+  return null;
+ }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_instance_arrays() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_object(LevelObject lO, ref bool flag) {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_scripting() {}
@@ -262,7 +317,11 @@ List<CommonLib.FixVec2> _tempPosList;
   }
   game.currentBody = null;
  }
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_ground_pickups() {}
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_ground_pickups()
+ {
+  foreach (var pickup in pickupList)
+   pickup.ground_update();
+ }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void play_quake(Fix durationS, bool hd) {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_police_attack() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void start_police_attack_transition_out() {}
@@ -287,6 +346,9 @@ List<CommonLib.FixVec2> _tempPosList;
  {
   characters_update_state_and_remove_destroyed();
   update_physical_objects_and_remove_destroyed();
+  update_ground_pickups();
+  foreach (var camera in cameraList)
+   camera.update();
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public LevelState() {}
 
@@ -316,6 +378,7 @@ public sealed class HazardData
  [Tooltip("The hazard will play Idle for 'CyclePhase' amount of time, then launch this anim.\nIf empty it takes anim[0].\nIf more than one, it cycles throught them.\nAlso contains more behaviors active during the animation.")]
  public HazardData.AnimationData_s[]animationHitArray;
 [Tag(5)]public int hitCooldownTime;
+ public bool IsHeavy;
  [Tag(2)][Tooltip("Not needed if swapping for a destroyable. Also makes the hazard to be triggered.")]public bool despawnAfterFirstHit;
  [Tag(6)][Tooltip("Will still need a hitbox for timing, or for multiple hits. \nBut will hit only if the character is on the ground and in the zone.")]public bool useZoneForHit;
  [Tag(7)][Tooltip("Only used when useZoneForHit = true")]public Zone_s zone;
@@ -340,6 +403,8 @@ public sealed class HazardData
   [Tag(5)]
   [Tooltip("By default, each hit of an animation can hit each character once.\nIf true, a character that is hit will be immune to any continuousHit by this hazard or another for some time,\n   but it will be able to get hit by this same hazard after that.")]
   public bool continuousHit;
+  public FixVec3 Position;
+  public FixVec3 Euler;
   [Tag(1,"Anim name")]
   public string Name{get => _name; [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]set{ _name = value; }}
  }

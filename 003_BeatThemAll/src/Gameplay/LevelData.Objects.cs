@@ -216,6 +216,8 @@ public abstract partial class LevelObject : INamed
       [Tag (19)] public int forceTeamId = -1;
       /// <summary>Dummy kind of the spawned character (training, showroom); none for a normal spawn.</summary>
       public CharacterData.SpawnerTypeEnum spawner_type;
+      public bool Exclusive;
+      public string LocatorName;
       [Tag (20)] public FixVec2 multiplyOffset = new FixVec2(1.0, 1.0);
 
       protected override string TypeNameForLevelTree => "CharacterSpawner";

@@ -5,6 +5,7 @@ namespace BeatThemAll.Gameplay
 	/// </summary>
 	public struct TriggerInstance_s
 	{
+		public PhysicalObjectBase Base;
 	}
 
 	/// <summary>
@@ -12,6 +13,7 @@ namespace BeatThemAll.Gameplay
 	/// </summary>
 	public struct CharacterSpawnerInstance_s
 	{
+		public PhysicalObjectBase Base;
 	}
 
 	/// <summary>
@@ -19,6 +21,7 @@ namespace BeatThemAll.Gameplay
 	/// </summary>
 	public struct ZoneInstance_s
 	{
+		public string Message;
 	}
 
 	/// <summary>
@@ -26,6 +29,8 @@ namespace BeatThemAll.Gameplay
 	/// </summary>
 	public struct AiPositionInstance_s
 	{
+		public CommonLib.FixVec3 Position;
+		public string Name;
 	}
 
 	/// <summary>

@@ -18,7 +18,7 @@ namespace BeatThemAll.Gameplay
         public int PlayableIndex
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            set { }
+            set { this.innerPlayableIndex = value; }
         }
 
         [Tag(30, null, true)]

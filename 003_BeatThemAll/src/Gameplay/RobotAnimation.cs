@@ -42,6 +42,7 @@ namespace BeatThemAll.Gameplay
         [Tag( 4)] public ComparisonEnum aiPhaseComparison;
         [Tag( 5)] public int aiPhaseId;
         [Tag( 6)] public int aiWeight;
+        public System.Collections.Generic.List<string> Footstep_frames;
 
 		public class Keyframe : IKeyframe
 		{
@@ -65,6 +66,10 @@ namespace BeatThemAll.Gameplay
 
 			}
             [Tag(2)] public CurveKeyTypeEnum type;
+            public int Fx_index;
+            public FixVec3 Position;
+            public FixVec3 Scale;
+            public FixVec3 Euler;
 
             /// <summary>
             /// Returns the stored type unless a subclass overrides it.

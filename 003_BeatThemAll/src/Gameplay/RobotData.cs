@@ -92,6 +92,10 @@ namespace BeatThemAll.Gameplay
             [Tag(4)]
             public bool flipX;
 
+            public FixVec3 Position;
+            [Tag(5)] public string Parent;
+            [Tag(6)] public string Sound_material;
+
 		}
         public sealed class RobotJointData
         {
@@ -112,6 +116,9 @@ namespace BeatThemAll.Gameplay
 
 			[Tooltip( "To give an S shape" )]
             [Tag( 7)] public Fix curvature;
+
+            public int Index_a;
+            public int Index_b;
 
 
 		}

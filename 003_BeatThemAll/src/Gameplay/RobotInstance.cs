@@ -15,7 +15,7 @@ namespace BeatThemAll.Gameplay
     public sealed partial class RobotInstance : ISortedDrawableGroup
     {
         //-----------------------------------------------------------------
-        public class JointFx
+        public partial class JointFx
 		{
 			/// <summary>
 			/// A joint holds at most one effect, because add_joint_fx removes any earlier one on

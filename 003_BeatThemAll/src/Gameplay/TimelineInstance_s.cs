@@ -17,6 +17,9 @@ public struct TimelineInstance_s
 	[Tag(3)]
 	public int loopCount;
 
+	[Tag(7)]
+	public string Input;
+
 	/// <summary>
 	/// This mutates the struct in place, so calling it on a copy, such as a List element or a
 	/// readonly field, leaves the stored instance untouched.

@@ -150,7 +150,7 @@ namespace BeatThemAll.Gameplay
 
         public static BeatThemAll.MetaGame.GameMode.Versus VersusMode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static SurvivalCampaign SurvivalCampaign { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static SurvivalCampaign SurvivalCampaign { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => BeatThemAll.MetaGame.program.survivalCampaign; }
 
         public static SurvivalCampaign LastSurvivalCampaignForGameDump { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
@@ -218,7 +218,7 @@ namespace BeatThemAll.Gameplay
 
         public static DecorInstance DecorInstance { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static BeatThemAll.MetaGame.GameMode GameMode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static BeatThemAll.MetaGame.GameMode GameMode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => BeatThemAll.MetaGame.HighLevelGameState.current.gameMode; }
 
         public static BeatThemAll.MetaGame.GameMode.Survival SurvivalGameMode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 

@@ -30,6 +30,11 @@ namespace BeatThemAll.MetaGame {
             global_content.graphicsDevice = GraphicsDevice;
             global_content.content = Content;
             global_content.spriteBatch = new SpriteBatch(GraphicsDevice);
+            global.device.width = GraphicsDevice.PresentationParameters.BackBufferWidth;
+            global.device.height = GraphicsDevice.PresentationParameters.BackBufferHeight;
+            gui_context.init(global_content.spriteBatch);
+            GameGraphics.com.set_current_view(com_to_meta_game.ForFriends_MainGameDrawer);
+            translator.localization = main.Globals?.localization.Asset;
         }
 
         protected override void Update(GameTime gameTime) {

@@ -32,6 +32,8 @@ namespace BeatThemAll.MetaGame
         /// </summary>
         public virtual void update()
         {
+            if (guiInstance == null && guiDataRef.IsNotNull)
+                guiInstance = guiDataRef.Asset.new_instance();
             if (has_input && !to_be_removed && ScreenManager.S?.currentScreen == this)
                 handle_input();
             update_gui();

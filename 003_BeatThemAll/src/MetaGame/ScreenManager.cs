@@ -62,6 +62,7 @@ namespace BeatThemAll.MetaGame
       // frame on.
       foreach (GameScreen screen in screenList.ToArray())
       {
+        gui_context.gameScreen = screen;
         screen.update();
         if (screen.to_be_removed)
           screen.exit();
@@ -78,6 +79,7 @@ namespace BeatThemAll.MetaGame
       for (int i = System.Math.Max(FirstScreenToDrawId, 0); i < screenList.Count; i++)
       {
         GameScreen gameScreen = screenList[i];
+        gui_context.gameScreen = gameScreen;
         gameScreen.draw();
       }
     }

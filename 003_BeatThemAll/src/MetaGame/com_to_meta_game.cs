@@ -35,6 +35,8 @@ namespace BeatThemAll.MetaGame
             drawer.add_objects();
             drawer.add_hud();
             drawer.end(overdrawDt);
+            drawer.feedbackParticlesManager.add_sprites_to_drawing_context();
+            GameGlobals.draw_draw_list(RenderStyleEnum.normal);
         }
 
         public static void setup_mainRenderTarget()

@@ -36,6 +36,10 @@ namespace BeatThemAll.MetaGame
         /// </summary>
         static void initialize_platform_services()
         {
+            EOSManager.Boot();
+            iOSServices.Init();
+            // An accepted Game Center invite carries the lobby to join.
+            iOSServices.acceptedJoinLobby = lobbyId => EOSManager.JoinLobby(lobbyId);
             initialize_helpshift();
         }
 

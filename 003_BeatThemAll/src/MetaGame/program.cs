@@ -193,9 +193,11 @@ public static partial class program
 	public static DemoConfig demoConfig = new DemoConfig();
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void draw(float dt) {
+		global_content.spriteBatch.Begin(rasterizerState: GameGlobals.guiRasterizerState);
 		ScreenManager?.draw();
 		pauseMenu?.draw();
 		draw_border_fillers();
+		global_content.spriteBatch.End();
 	}
 	
 	[MethodImpl(MethodImplOptions.NoInlining)]
@@ -222,6 +224,7 @@ public static partial class program
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private static void internal_set_achievement_for_player(string a, int b) {
+		iOSServices.UnlockAchievement(a);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void save_replay(bool a=false) {
@@ -253,7 +256,10 @@ public static partial class program
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void initialize_helpshift() {
+		new Helpshift.HelpshiftApi().InstallWithPlatformId(HelpshiftPlatformId, HelpshiftDomain, new Foundation.NSDictionary());
 	}
+	public static readonly string HelpshiftPlatformId = "<HELPSHIFT_PLATFORM_ID>";
+	public static readonly string HelpshiftDomain = "<HELPSHIFT_DOMAIN>";
 	
 	private static System.Action doUpdateDelegate;
 
@@ -278,6 +284,7 @@ public static partial class program
 		if (gameMode is GameMode.Survival survival) {
 			survivalCampaign = new BeatThemAll.Gameplay.SurvivalCampaign(survival.seed);
 			survivalCampaign.generate_next_level();
+			state.spawn_level(survivalCampaign.survivalLevelList[0].LevelRef);
 		}
 		com_to_meta_game.start_session(false);
 		gameplaySessionActive = true;
@@ -323,6 +330,8 @@ public static partial class program
 		float dt = Time.frameTime;
 		Helpers.game_timer.DeltaSecond = dt;
 		Action.update(dt);
+		EOSManager.Tick();
+		rumble.update();
 		Helpers.animated_widgets_manager.update(dt);
 		ScreenManager?.update();
 		pauseMenu?.update();
@@ -332,6 +341,7 @@ public static partial class program
 			for (int i = 0; i < inputs.Length; i++)
 				fill_player_inputs(ref inputs[i], i);
 			state.advance_one_frame(inputs, false);
+			com_to_meta_game.ForFriends_MainGameDrawer.feedbackParticlesManager.update(dt);
 		}
 		// The attract demo goes back to the title once its time is up.
 		if (ScreenController.demo_mode && --demoConfig.demoResetTimer <= 0) {

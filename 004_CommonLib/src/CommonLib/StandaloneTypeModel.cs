@@ -67,9 +67,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          // Position, rotation, scale, then bounding box. Each nested MssWrite sets its own field
          // numbers.
          FixVector3_s.MssWrite(value.Position, writer);
-         FixQuaternion_s.MssWrite(value.Rotation, writer);
-         FixVector3_s.MssWrite(value.Scale, writer);
-         FixBoundingBox3d_s.MssWrite(value.BoundingBox, writer);
+         Fix.MssWrite(value.rotation, writer);
+         FixVector2_s.MssWrite(value.Scale, writer);
+         FixBoundingBox3d_s.MssWrite(value.HurtBox, writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(ContactPoint_s value, ProtoBuf.ProtoWriter writer)
@@ -134,7 +134,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
          ProtoWriter.WriteString(value.Name, writer);
 
          ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-         ProtoWriter.WriteString(value.Base_sprite, writer);
+         ProtoWriter.WriteString(value.spriteData.path, writer);
 
          FixVector3_s.MssWrite(value.Position, writer);
 
@@ -205,7 +205,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
          // Frame_index and Fx_index are ints at 1 and 2. The three vectors after them get their
          // numbers from FixVector3_s.MssWrite.
          ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-         ProtoWriter.WriteInt32(value.Frame_index, writer);
+         ProtoWriter.WriteInt32(value.Time, writer);
 
          ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
          ProtoWriter.WriteInt32(value.Fx_index, writer);
@@ -269,7 +269,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
          ProtoWriter.WriteInt32(value.Min, writer);
 
          ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-         ProtoWriter.WriteInt32(value.Max, writer);
+         ProtoWriter.WriteInt32(value.reference, writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.Gameplay.LevelObject.CharacterSpawner value, ProtoBuf.ProtoWriter writer)
@@ -330,7 +330,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Animation is at field 3, then Position and Euler through FixVector3_s.
          ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
-         ProtoWriter.WriteString(value.Animation, writer);
+         ProtoWriter.WriteString(value.Name, writer);
 
          FixVector3_s.MssWrite(value.Position, writer);
          FixVector3_s.MssWrite(value.Euler, writer);
@@ -347,7 +347,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Treshold is a single int at field 1.
          ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-         ProtoWriter.WriteInt32(value.Treshold, writer);
+         ProtoWriter.WriteInt32(value.referenceFactor._i32, writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.Gameplay.FunctionInstance value, ProtoBuf.ProtoWriter writer)
@@ -635,7 +635,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Localizations take 3 upward in list order; two of them use fields 3 and 4.
          var field = 3;
-         foreach (var item in value.Localizations)
+         foreach (var item in new[] { value.localization })
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
               AssetRef_s<LocalizationData>.MssWrite(item, writer);
@@ -659,7 +659,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // field is not advanced, so every entry is a repeated group under field 1.
          var field = 1;
-         foreach (var item in value.Value)
+         foreach (var item in value.textByIdByLanguage)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
               MssWrite(item, writer);
@@ -759,7 +759,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
          ProtoWriter.WriteDouble(value.CharHeight_m, writer);
 
          ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
-         ProtoWriter.WriteString(value.Font, writer);
+         ProtoWriter.WriteString(value.ttfPath, writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(AssetRef_s<BeatThemAll.MetaFont> value, ProtoBuf.ProtoWriter writer)
@@ -1016,7 +1016,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
     {
          // Key is the only value written, a string at field 2.
          ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-         ProtoWriter.WriteString(value.Key, writer);
+         ProtoWriter.WriteString(value.lockedText, writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetLockedTextInstance value, ProtoBuf.ProtoWriter writer)
@@ -1358,7 +1358,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
          // Value_extractor is handed to WriteObject as AssetRef_s<FunctionData>; Index follows at
          // field 2.
          ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Value_extractor, typeof(AssetRef_s<FunctionData>), writer);
+         ProtoWriter.WriteObject(value.value1, typeof(AssetRef_s<FunctionData>), writer);
 
          ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
          ProtoWriter.WriteInt32(value.Index, writer);
@@ -1451,7 +1451,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
          ProtoWriter.WriteInt32(value.Fall_count, writer);
 
          ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-         ProtoWriter.WriteDouble(value.Animation_duration, writer);
+         ProtoWriter.WriteDouble(value.fallTime, writer);
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void Write(BeatThemAll.GuiSetBlockFallInstance value, ProtoBuf.ProtoWriter writer)
@@ -1477,7 +1477,7 @@ public sealed partial class StandaloneTypeModel : TypeModel
          // Extractor is handed to WriteObject as AssetRef_s<FunctionData>. Min_value and Max_value
          // follow at 5 and 6.
          ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-         ProtoWriter.WriteObject(value.Extractor, typeof(AssetRef_s<FunctionData>), writer);
+         ProtoWriter.WriteObject(value.value, typeof(AssetRef_s<FunctionData>), writer);
 
          ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
          ProtoWriter.WriteInt32(value.Min_value, writer);

@@ -87,9 +87,15 @@ namespace ProtoBuf.Meta {
         protected internal abstract object Deserialize(int key, object value, ProtoReader source);
         
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SerializeCore(ProtoWriter writer, object value) { }
+        private void SerializeCore(ProtoWriter writer, object value) { Serialize(-1, value, writer); }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Serialize(System.IO.Stream dest, object value) { }
+        public void Serialize(System.IO.Stream dest, object value)
+        {
+            // Nested objects (WriteObject) are written by the runtime model built from the tags.
+            using var writer = ProtoWriter.Create(dest, CommonLib.huge.get_model(value.GetType()), null);
+            SerializeCore(writer, value);
+            writer.Close();
+        }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Serialize(System.IO.Stream dest, object value, ProtoBuf.SerializationContext context) { }
 
