@@ -400,5 +400,35 @@ namespace BeatThemAll.Tests
             drawer.play_full_screen_effect(ref flash);
             Assert.Equal(1, drawer.FullScreenEffectCount);
         }
+
+        [Fact]
+        public void LevelStartSpawnsPlacedPickupsAndDestroyablesThatTheFrameAdvanceUpdates()
+        {
+            var sprite = Asset("gb/object.spr", new AnimatedSpriteData { animationArray = new[] { new AnimatedSpriteData.Animation { runtimeFrameArray = new AnimatedSpriteData.RuntimeFrame_s[1] } } });
+            var food = Asset("gb/food.pickup", new PickupData { spriteRef = sprite });
+            var box = Asset("gb/box.object", new DestroyableObjectData { spriteRef = sprite, maxLife = 10 });
+            var scene = new LevelObject.Group { childArray = new LevelObject[] {
+                new LevelObject.PickupSpawner { id = 2, position = new FixVec2(320, 135), pickupDataRef = food, spawnAtMapStart = true },
+                new LevelObject.PickupSpawner { id = 3, pickupDataRef = food },
+                new LevelObject.PhysicalObjectSpawner { id = 4, position = new FixVec2(400, 135), objectDataRef = box, spawnAtMapStart = true } } };
+            var state = new GameState { levelStateList = new List<LevelState>(), playerStateArray = new PlayerState_s[0] };
+            game.state = state;
+
+            state.spawn_level(Asset("gb/objects.level", new LevelData { groupArray = new[] { scene } }));
+            var level = state.ActiveLevelState;
+            var pickup = Assert.Single(level.pickupList);
+            var destroyable = Assert.IsType<DestroyableObjectInstance>(Assert.Single(level.physicalObjectList));
+            Assert.Equal(food, pickup.pickupDataRef);
+            Assert.Equal(new FixVec3(320, 135, 0), pickup.Position);
+            Assert.Equal(4, destroyable.spawnerId);
+            Assert.Equal(new FixVec3(400, 135, 0), destroyable.Position);
+            Assert.True(destroyable.alive);
+            Assert.NotEqual(0u, destroyable.uid);
+
+            destroyable.speed = new FixVec3(1, 0, 0);
+            state.advance_one_frame(null, false);
+            Assert.Same(pickup, pickup.clipping_sprite_ptr);
+            Assert.Equal(new FixVec3(401, 135, 0), destroyable.Position);
+        }
     }
 }

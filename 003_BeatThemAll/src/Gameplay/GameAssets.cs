@@ -260,6 +260,7 @@ List<CommonLib.FixVec2> _tempPosList;
   functionInstanceList = new List<FunctionInstance>();
   decorTagValueByName = new Dictionary<string,string>();
   spawn_player_characters_and_allies_for_level_start();
+  update_instance_arrays();
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void play_survival_event(int eventId) {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_player_character(int playerId, bool allowStoryModeSpawn)
@@ -279,8 +280,36 @@ List<CommonLib.FixVec2> _tempPosList;
     return found;
   return null;
  }
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_instance_arrays() {}
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_object(LevelObject lO, ref bool flag) {}
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_instance_arrays()
+ {
+  // The objects placed in the level's groups: those spawned at map start become instances.
+  var spawned = false;
+  foreach (var group in levelDataRef.Get().groupArray ?? Array.Empty<LevelObject.Group>())
+   update_level_object(group, ref spawned);
+ }
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_object(LevelObject lO, ref bool flag)
+ {
+  // A group hands on to its children; flag tells that an object was spawned.
+  if (lO is LevelObject.Group group)
+   foreach (var child in group.childArray ?? Array.Empty<LevelObject>())
+    update_level_object(child, ref flag);
+  else if (lO is LevelObject.PickupSpawner pickupSpawner && pickupSpawner.spawnAtMapStart)
+  {
+   var pickup = new PickupInstance { pickupDataRef = pickupSpawner.pickupDataRef, game_event_type = GameEventTypeEnum.spawner, position = new FixVec3(pickupSpawner.position.x, pickupSpawner.position.y, 0) };
+   pickup.dataRef = pickup.pickupDataRef.Asset.spriteRef;
+   pickupList.Add(pickup);
+   flag = true;
+  }
+  else if (lO is LevelObject.PhysicalObjectSpawner objectSpawner && objectSpawner.spawnAtMapStart)
+  {
+   var destroyable = new DestroyableObjectInstance { dataRef = objectSpawner.objectDataRef, spawnerId = objectSpawner.id, pickupDataRef = objectSpawner.pickupDataRef };
+   destroyable.sprite.dataRef = destroyable.dataRef.Asset.spriteRef;
+   destroyable.init_position(new FixVec3(objectSpawner.position.x, objectSpawner.position.y, 0));
+   destroyable.life_init(destroyable.MaxLife);
+   LevelInstance.level.add_object(destroyable);
+   flag = true;
+  }
+ }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_scripting() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void goto_next_scene()
  {

@@ -85,7 +85,7 @@ namespace BeatThemAll.Gameplay
         /// NoInlining on this getter, and on the accessors below, makes the JIT emit a real call on
         /// every read instead of placing the getter body in the caller.
         /// </summary>
-        public static GameDrawer View { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static GameDrawer View { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => MetaGame.com_to_meta_game.ForFriends_MainGameDrawer; }
 
         /// <summary>
         /// Because this is a struct, assigning or passing it copies id and secondList. Changing id
