@@ -104,9 +104,10 @@ namespace BeatThemAll.MetaGame
         public sealed partial class SurvivalRequiresDLCCondition
         {
             /// <summary>
-            /// Met only once the DLC is bought (the store answers unpaid here).
+            /// Met only once the DLC is bought. Nothing in the game records a purchase (the store
+            /// answers unpaid here), and no setting stands in for one, so it stays locked.
             /// </summary>
-            public override bool internal_evaluate() => program.config != null && program.config.dlcOverride == Configuration.DlcOverrideEnum.purchased;
+            public override bool internal_evaluate() => false;
 
             public override string get_locked_reason() => LanguageManager.GetText("Locked", "SurvivalRequiresDLC");
         }
