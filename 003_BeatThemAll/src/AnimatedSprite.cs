@@ -328,7 +328,7 @@ namespace BeatThemAll {
 					destination.max.x = -destination.max.x + positionFromCenter.x;
 				}
 
-				Vec2 pixel_size = new((float)(sprite.size.x * 2), (float)(sprite.size.y * 2));
+				Vec2 pixel_size = new((float)global.device.referenceWidth, (float)global.device.referenceHeight);
 				Vec2 finalPos = worldPosition.to_vec2() + new Vec2(destination.min.x, -destination.max.y);
 				if (color == Color_s.White)
 					sprite.gui_draw(
