@@ -329,7 +329,7 @@ namespace BeatThemAll {
 				}
 
 				Vec2 pixel_size = new((float)global.device.referenceWidth, (float)global.device.referenceHeight);
-				Vec2 finalPos = worldPosition.to_vec2() + new Vec2(destination.min.x, -destination.max.y);
+				Vec2 finalPos = worldPosition.to_vec2() - Gameplay.GameDrawer.ViewTopLeft + new Vec2(destination.min.x, -destination.min.y);
 				if (color == Color_s.White)
 					sprite.gui_draw(
 						global_content.spriteBatch,

@@ -254,6 +254,29 @@ namespace BeatThemAll.Tests
         }
 
         [Fact]
+        public void PadDirectionWalksThePlayersCharacter()
+        {
+            var state = NewGame(out var level);
+            var dataRef = Asset("test/chr_walk", new CharacterData { walkSpeed = new FixVec2(4, 2), stanceArray = new[] { new CharacterData.Stance_s(), new CharacterData.Stance_s { walk_speed_coeff_f = Fix.One } } });
+            var chr = new Character(ref dataRef, 0, FixVec3.zero, 0);
+            level.characterList.Add(chr);
+            var fill = typeof(MetaGame.program).GetMethod("fill_player_inputs", BindingFlags.NonPublic | BindingFlags.Static);
+            var inputs = new com_to_meta_game.PlayerFrameInputs_s[1];
+            MetaGame.input.pad_state(0).right = true;
+            for (int frame = 0; frame < 3; frame++)
+            {
+                var args = new object[] { inputs[0], 0 };
+                fill.Invoke(null, args);
+                inputs[0] = (com_to_meta_game.PlayerFrameInputs_s)args[0];
+                state.advance_one_frame(inputs, false);
+            }
+            MetaGame.input.pad_state(0).right = false;
+
+            Assert.Equal((Fix)12, chr.Position.x);
+            Assert.Equal(Fix.Zero, chr.Position.y);
+        }
+
+        [Fact]
         public void AdvanceOneFrameUpdatesTheLevelsCharactersAndObjects()
         {
             var state = NewGame(out var level);

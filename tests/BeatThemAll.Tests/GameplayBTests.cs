@@ -401,6 +401,29 @@ namespace BeatThemAll.Tests
             Assert.Equal(1, drawer.FullScreenEffectCount);
         }
 
+        sealed class SeesView : ISortedDrawable
+        {
+            public Vec2 viewTopLeft = new Vec2(-1, -1);
+            public float DrawOrder => 0;
+            public void draw(RenderStyleEnum renderStyle, bool alwaysVisible = false) => viewTopLeft = GameDrawer.ViewTopLeft;
+        }
+
+        [Fact]
+        public void DrawerDrawsTheListsFromItsCamerasTopLeftCorner()
+        {
+            NewLevel();
+            var drawer = new GameDrawer();
+            var drawn = new SeesView();
+
+            drawer.begin(new Camera { position = new FixVec3(300, 135, 270), sizeY = 270 });
+            drawer.add_gameplay_plane(drawn);
+            drawer.end(0.016f);
+
+            Assert.InRange(drawn.viewTopLeft.x, 59f, 61f);
+            Assert.InRange(drawn.viewTopLeft.y, -1f, 1f);
+            Assert.Equal(Vec2.zero, GameDrawer.ViewTopLeft);
+        }
+
         [Fact]
         public void LevelStartSpawnsPlacedPickupsAndDestroyablesThatTheFrameAdvanceUpdates()
         {

@@ -30,6 +30,7 @@ namespace BeatThemAll.Gameplay
             sprite.dataRef = Data.spriteDataRef;
             init_position(c);
             controller = e == Constants.noPlayerId ? new AiCharacterController { Character = this } : new PlayerCharacterController { Character = this };
+            state = new StandWalk { Character = this };
             life_init(MaxLife);
         }
 
@@ -112,6 +113,7 @@ namespace BeatThemAll.Gameplay
 
             // The AI decides, then the state machine plays the frame.
             (controller as AiCharacterController)?.update();
+            (controller as PlayerCharacterController)?.update();
             state?.Update();
         }
 

@@ -28,6 +28,13 @@ namespace BeatThemAll.Gameplay
 	/// </summary>
 	public sealed class PlayerCharacterController : CharacterController
 	{
+		/// <summary>
+		/// The movement the player's stick asks for this frame.
+		/// </summary>
+		public void update()
+		{
+			this.Character.wantedMovement.move(game.inputsByPlayerId[this.Character.playerId].StickDirection);
+		}
 	}
 
 	/// <summary>

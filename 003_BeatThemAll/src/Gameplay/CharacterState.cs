@@ -11,7 +11,7 @@ namespace BeatThemAll.Gameplay
 	/// </summary>
 	public abstract class CharacterState
 	{
-		public Character Character { get; }
+		public Character Character { get; init; }
 		
 		/// <summary>
 		/// ThreadStatic fields have one copy per thread and start at null, false or zero on each
@@ -121,6 +121,7 @@ namespace BeatThemAll.Gameplay
 
 		protected void walk_modify_character_position(FixVec2 suggestedMovement)
 		{
+			Character.move_and_collide_map(new FixVec3(suggestedMovement.x, suggestedMovement.y, Fix.Zero));
 		}
 
 		public void do_stand_die()

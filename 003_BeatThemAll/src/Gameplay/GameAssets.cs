@@ -250,8 +250,8 @@ List<CommonLib.FixVec2> _tempPosList;
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void initialize()
  {
-  // Empty lists, one camera showing the game screen's height, then the players at the level start.
-  cameraList = new List<Camera> { new Camera { sizeY = Constants.gameHeight } };
+  // Empty lists, one camera showing the level's first screen (centred on it, z its height), then the players at the level start.
+  cameraList = new List<Camera> { new Camera { sizeY = Constants.gameHeight, position = new FixVec3(Constants.gameWidth / 2, Constants.gameHeight / 2, Constants.gameHeight) } };
   characterList = new List<Character>();
   pickupList = new List<PickupInstance>();
   physicalObjectList = new List<PhysicalObjectBase>();

@@ -8,6 +8,9 @@ namespace BeatThemAll.Gameplay
 		/// <summary>Camera of the frame being drawn.</summary>
 		Camera camera;
 
+		/// <summary>Top-left corner of the view being drawn, in level units: the lists are drawn relative to it.</summary>
+		public static Vec2 ViewTopLeft;
+
 		/// <summary>The draw lists, back to front.</summary>
 		IEnumerable<List<ISortedDrawable>> RenderableLists
 		{

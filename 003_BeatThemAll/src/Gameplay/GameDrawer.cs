@@ -331,6 +331,7 @@ namespace BeatThemAll.Gameplay
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void end(float baseOverdrawDt)
 		{
+			ViewTopLeft = camera != null ? camera.LevelSpaceBounds.min : Vec2.zero;
 			foreach (var list in RenderableLists)
 			{
 				drawableSorter.sort(list, true);
@@ -340,6 +341,7 @@ namespace BeatThemAll.Gameplay
 					++drawCount;
 				}
 			}
+			ViewTopLeft = Vec2.zero;
 			for (int i = effectList.Count - 1; i >= 0; --i)
 			{
 				var effect = effectList[i];

@@ -16,6 +16,10 @@ namespace BeatThemAll.Gameplay
 	[Tag(2)]
 	public sealed class StandWalk : CharacterState
 	{
+		public override void Update()
+		{
+			walk_modify_character_position(Character.wantedMovement.direction * Character.Data.walkSpeed);
+		}
 	}
 
 	/// <summary>

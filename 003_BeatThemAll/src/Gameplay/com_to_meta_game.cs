@@ -24,12 +24,13 @@ public static partial class com_to_meta_game
 		public Fix StickAngleDegrees
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get;
+			get => (Fix)(encodedStickAngle * 360.0 / 256);
+			set => encodedStickAngle = (byte)(int)System.Math.Round(((value.ToDouble() % 360 + 360) % 360) * 256 / 360);
 		}
 		public FixVec2 StickDirection
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get;
+			get => StickPushed ? new FixVec2(FixTrig.cos(StickAngleDegrees * (Fix)(System.Math.PI / 180)), FixTrig.sin(StickAngleDegrees * (Fix)(System.Math.PI / 180))) : FixVec2.zero;
 		}
 		public bool Jump
 		{
@@ -58,8 +59,9 @@ public static partial class com_to_meta_game
 		}
 		public bool StickPushed
 		{
+			get => (flags & 1) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { flags = (byte)(value ? flags | 1 : flags & ~1); }
 		}
 		public bool StickButt
 		{

@@ -44,10 +44,14 @@ namespace BeatThemAll.MetaGame
         }
 
         /// <summary>
-        /// A player's buttons this frame, from the pad of the same number.
+        /// A player's stick (d-pad or left stick, y down) and buttons this frame, from the pad of the same number.
         /// </summary>
         static void fill_player_inputs(ref PlayerFrameInputs_s inputs, int pad)
         {
+            ref var s = ref input.pad_state(pad);
+            float x = (float)s.analogLeftX + (s.right ? 1 : 0) - (s.left ? 1 : 0), y = (float)s.analogLeftY + (s.down ? 1 : 0) - (s.up ? 1 : 0);
+            inputs.StickPushed = x * x + y * y > 0.25f;
+            inputs.StickAngleDegrees = (Fix)(System.Math.Atan2(y, x) * 180 / System.Math.PI);
             inputs.Jump = input.is_held(pad, Microsoft.Xna.Framework.Input.Buttons.A);
             inputs.AttackX = input.is_held(pad, Microsoft.Xna.Framework.Input.Buttons.X);
             inputs.AttackY = input.is_held(pad, Microsoft.Xna.Framework.Input.Buttons.Y);
