@@ -58,6 +58,33 @@ namespace BeatThemAll.Tests
         }
 
         [Fact]
+        public void FrameAdvanceScrollsTheLevelsCameraOntoThePlayers()
+        {
+            var state = new GameState { levelStateList = new List<LevelState>(), playerStateArray = new PlayerState_s[0] };
+            game.state = state;
+            state.spawn_level(Asset("gb/empty.level", new LevelData()));
+            var level = state.ActiveLevelState;
+            var camera = Assert.Single(level.cameraList);
+            var one = new Character { playerId = 0 };
+            var two = new Character { playerId = 1 };
+            var enemy = new Character { playerId = Constants.noPlayerId };
+            one.init_position(new FixVec3(380, 100, 0));
+            two.init_position(new FixVec3(420, 120, 0));
+            enemy.init_position(new FixVec3(900, 0, 0));
+            level.characterList.AddRange(new[] { one, two, enemy });
+
+            // A jump of more than 50 units with no tracking offset: centred on the players' middle.
+            state.advance_one_frame(null, false);
+            Assert.Equal(400f, camera.position.x.FloatValue, 1);
+            Assert.Equal(135f, camera.position.y.FloatValue, 1);
+            Assert.Equal(160f, camera.LevelSpaceBounds.min.x, 1);
+
+            one.init_position(new FixVec3(400, 100, 0));
+            state.advance_one_frame(null, false);
+            Assert.Equal(410f, camera.position.x.FloatValue, 1);
+        }
+
+        [Fact]
         public void BallIsPushedAwayFromAProjectileOnceUntilItsSlotCoolsDown()
         {
             var level = NewLevel();

@@ -201,8 +201,8 @@ public sealed partial class Camera
                 if(Fix.Abs(previousTargetPosXWithoutOffset - target.position.x) > 50)
                 {
                     // A jump of more than 50 units re-derives the factor and re-anchors the stored
-                    // x. The factor is clamped at 0 below.
-                    offsetFactor = (Fix.Abs(LevelInstance.level.Camera.position.x + target.position.x) - Fix.Abs(target.position.x)) / Fix.Abs(tmpOffset.x);
+                    // x. The factor is clamped at 0 below, and is 0 when there is no offset to scale.
+                    offsetFactor = tmpOffset.x == 0 ? 0 : (Fix.Abs(LevelInstance.level.Camera.position.x + target.position.x) - Fix.Abs(target.position.x)) / Fix.Abs(tmpOffset.x);
                     if(offsetFactor < 0)
                     {
                         offsetFactor = 0;

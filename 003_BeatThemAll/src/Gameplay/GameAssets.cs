@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using BeatThemAll.GameGraphics;
 using CommonLib;
 
@@ -250,8 +251,8 @@ List<CommonLib.FixVec2> _tempPosList;
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void initialize()
  {
-  // Empty lists, one camera showing the level's first screen (centred on it, z its height), then the players at the level start.
-  cameraList = new List<Camera> { new Camera { sizeY = Constants.gameHeight, position = new FixVec3(Constants.gameWidth / 2, Constants.gameHeight / 2, Constants.gameHeight) } };
+  // Empty lists, one camera showing the level's first screen (centred on it, z its height) with a target that update keeps on the players (no damping), then the players at the level start.
+  cameraList = new List<Camera> { new Camera { sizeY = Constants.gameHeight, position = new FixVec3(Constants.gameWidth / 2, Constants.gameHeight / 2, Constants.gameHeight), gotoTarget = new Camera.Target { dampingFactor = Fix.One } } };
   characterList = new List<Character>();
   pickupList = new List<PickupInstance>();
   physicalObjectList = new List<PhysicalObjectBase>();
@@ -376,8 +377,14 @@ List<CommonLib.FixVec2> _tempPosList;
   characters_update_state_and_remove_destroyed();
   update_physical_objects_and_remove_destroyed();
   update_ground_pickups();
+  var heroes = characterList.FindAll(c => c.IsPlayerLinked);
   foreach (var camera in cameraList)
+  {
+   // The camera's target is the middle of the player characters.
+   if (camera.gotoTarget != null && heroes.Count > 0)
+    camera.gotoTarget.position = heroes.Aggregate(FixVec2.zero, (sum, hero) => sum + hero.Position.xy) / heroes.Count;
    camera.update();
+  }
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public LevelState() {}
 
