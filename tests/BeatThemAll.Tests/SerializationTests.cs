@@ -90,5 +90,28 @@ namespace BeatThemAll.Tests
             Assert.Same(asset, first.Asset);
             Assert.Same(asset, second.Get());
         }
+
+        [Fact]
+        public void StandaloneModelWritesEachRobotPartAsAGroupHoldingItsFields()
+        {
+            var part = new BeatThemAll.Gameplay.RobotData.RobotPartData
+            {
+                Name = "arm", spriteData = new AssetRef_s<AnimatedSpriteData>("Assets/arm.asset"), Parent = "", Sound_material = "",
+            };
+            var robot = new BeatThemAll.Gameplay.RobotData { partArray = new[] { part }, animationArray = new BeatThemAll.Gameplay.RobotAnimation[0] };
+            var stream = new MemoryStream();
+            new StandaloneTypeModel().Serialize(stream, robot);
+            stream.Position = 0;
+
+            using var reader = ProtoBuf.ProtoReader.Create(stream, null, null);
+            Assert.Equal(10, reader.ReadFieldHeader());
+            Assert.Equal(ProtoBuf.WireType.StartGroup, reader.WireType);
+            var token = ProtoBuf.ProtoReader.StartSubItem(reader);
+            Assert.Equal(1, reader.ReadFieldHeader());
+            Assert.Equal("arm", reader.ReadString());
+            while (reader.ReadFieldHeader() > 0) reader.SkipField();
+            ProtoBuf.ProtoReader.EndSubItem(token, reader);
+            Assert.Equal(0, reader.ReadFieldHeader());
+        }
     }
 }

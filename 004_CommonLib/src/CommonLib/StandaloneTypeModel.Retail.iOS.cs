@@ -698,8 +698,9 @@ namespace CommonLib
             }
 
             writer.WriteFieldHeader(4, WireType.StartGroup);
+            var token = ProtoWriter.StartSubItem(null, writer);
             Write(data.transition, writer);
-            writer.WriteFieldHeader(4, WireType.EndGroup);
+            ProtoWriter.EndSubItem(token, writer);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1054,8 +1055,9 @@ namespace CommonLib
                 foreach (var data2 in array)
                 {
                     writer.WriteFieldHeader(2, WireType.StartGroup);
+                    var token = ProtoWriter.StartSubItem(null, writer);
                     Write(data2, writer);
-                    writer.WriteFieldHeader(2, WireType.EndGroup);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
         }
@@ -1154,8 +1156,9 @@ namespace CommonLib
                 foreach (var data2 in array)
                 {
                     writer.WriteFieldHeader(2, WireType.StartGroup);
+                    var token = ProtoWriter.StartSubItem(null, writer);
                     Write(data2, writer);
-                    writer.WriteFieldHeader(2, WireType.EndGroup);
+                    ProtoWriter.EndSubItem(token, writer);
                 }
             }
         }
@@ -1225,8 +1228,9 @@ namespace CommonLib
             }
 
             writer.WriteFieldHeader(5, WireType.StartGroup);
+            var token = ProtoWriter.StartSubItem(null, writer);
             Write(data.vertexOffsets, writer);
-            writer.WriteFieldHeader(5, WireType.EndGroup);
+            ProtoWriter.EndSubItem(token, writer);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -112,18 +112,20 @@ public sealed partial class StandaloneTypeModel : TypeModel
          var field = 1;
          foreach (var item in value.partArray)
          {
-              // Every part goes into a group under field 10. The start and end headers must carry
-              // the same number for the group to close.
+              // Every part goes into a group under field 10. The start header and the end tag that
+              // EndSubItem writes carry the same number for the group to close.
               ProtoWriter.WriteFieldHeader(10, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               RobotData.RobotPartData.MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(10, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
          }
 
          foreach (var item in value.animationArray)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               RobotAnimation.MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
          }
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -169,8 +171,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in value.partAnimArray)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               RobotAnimation.PartAnimation.MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
          }
 
          // Every footstep frame gets its own header under field 3, written in list order. An empty
@@ -193,8 +196,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in value.keyframeArray)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               RobotAnimation.Keyframe.MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
               // Advancing after each item gives three keyframes fields 3, 4 and 5.
               field += 1;
          }
@@ -381,8 +385,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in value.componentArray)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               GuiComponentData.MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
               field += 1;
          }
     }
@@ -394,162 +399,193 @@ public sealed partial class StandaloneTypeModel : TypeModel
          // that set. A null value or an unlisted subtype writes nothing. If one listed type
          // derives from another, the derived test has to come first.
          if(value is BeatThemAll.GuiForceTextLanguageData forceTextLanguage) {
-           // The end header repeats the start's number; a group only closes when both numbers
+           // EndSubItem's end tag repeats the start's number; a group only closes when both numbers
            // match. Several writers reached from here write no fields, so their group holds only
-           // these two headers.
+           // the start header and the end tag.
            ProtoWriter.WriteFieldHeader(40, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiForceTextLanguageData.MssWrite(forceTextLanguage, writer);
-           ProtoWriter.WriteFieldHeader(40, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiHideIfData hideIf) {
            ProtoWriter.WriteFieldHeader(43, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiHideIfData.MssWrite(hideIf, writer);
-           ProtoWriter.WriteFieldHeader(43, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiHideIfValueData hideIfValue) {
            ProtoWriter.WriteFieldHeader(20, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiHideIfValueData.MssWrite(hideIfValue, writer);
-           ProtoWriter.WriteFieldHeader(20, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiShowOnEventData showOnEvent) {
            ProtoWriter.WriteFieldHeader(49, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiShowOnEventData.MssWrite(showOnEvent, writer);
-           ProtoWriter.WriteFieldHeader(49, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiExtraLifeBarsData extraLifeBars) {
            ProtoWriter.WriteFieldHeader(50, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiExtraLifeBarsData.MssWrite(extraLifeBars, writer);
-           ProtoWriter.WriteFieldHeader(50, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiSetCutsceneFrameData setCutsceneFrame) {
            ProtoWriter.WriteFieldHeader(30, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiSetCutsceneFrameData.MssWrite(setCutsceneFrame, writer);
-           ProtoWriter.WriteFieldHeader(30, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiBlinkIfSelectedData blinkIfSelected) {
            ProtoWriter.WriteFieldHeader(26, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiBlinkIfSelectedData.MssWrite(blinkIfSelected, writer);
-           ProtoWriter.WriteFieldHeader(26, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiMultiSpriteData multiSprite) {
            ProtoWriter.WriteFieldHeader(31, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiMultiSpriteData.MssWrite(multiSprite, writer);
-           ProtoWriter.WriteFieldHeader(31, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiHideIfVisibleData hideIfVisible) {
            ProtoWriter.WriteFieldHeader(38, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiHideIfVisibleData.MssWrite(hideIfVisible, writer);
-           ProtoWriter.WriteFieldHeader(38, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiBlinkData blink) {
            ProtoWriter.WriteFieldHeader(21, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiBlinkData.MssWrite(blink, writer);
-           ProtoWriter.WriteFieldHeader(21, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiSetSpriteToValueData setSpriteToValue) {
            ProtoWriter.WriteFieldHeader(29, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiSetSpriteToValueData.MssWrite(setSpriteToValue, writer);
-           ProtoWriter.WriteFieldHeader(29, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiSetColorToBestComboData setColorToBestCombo) {
            ProtoWriter.WriteFieldHeader(22, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiSetColorToBestComboData.MssWrite(setColorToBestCombo, writer);
-           ProtoWriter.WriteFieldHeader(22, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiHideIfNotCharacterValidatedData hideIfCharacterValidated) {
            ProtoWriter.WriteFieldHeader(34, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiHideIfNotCharacterValidatedData.MssWrite(hideIfCharacterValidated, writer);
-           ProtoWriter.WriteFieldHeader(34, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiSetColorData setColor) {
            ProtoWriter.WriteFieldHeader(27, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiSetColorData.MssWrite(setColor, writer);
-           ProtoWriter.WriteFieldHeader(27, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiMovestarsData movestars) {
            ProtoWriter.WriteFieldHeader(47, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiMovestarsData.MssWrite(movestars, writer);
-           ProtoWriter.WriteFieldHeader(47, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiSetCharacterToLastHitData setCharacterToLastHit) {
            ProtoWriter.WriteFieldHeader(32, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiSetCharacterToLastHitData.MssWrite(setCharacterToLastHit, writer);
-           ProtoWriter.WriteFieldHeader(32, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiMultiTextData multiText) {
            ProtoWriter.WriteFieldHeader(41, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiMultiTextData.MssWrite(multiText, writer);
-           ProtoWriter.WriteFieldHeader(41, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiBlinkIfValueData blinkIfValue) {
            ProtoWriter.WriteFieldHeader(36, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiBlinkIfValueData.MssWrite(blinkIfValue, writer);
-           ProtoWriter.WriteFieldHeader(36, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiSetSpriteFillData setSpriteFill) {
            ProtoWriter.WriteFieldHeader(39, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiSetSpriteFillData.MssWrite(setSpriteFill, writer);
-           ProtoWriter.WriteFieldHeader(39, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiOneChildByPlayerData oneChildByPlayer) {
            ProtoWriter.WriteFieldHeader(37, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiOneChildByPlayerData.MssWrite(oneChildByPlayer, writer);
-           ProtoWriter.WriteFieldHeader(37, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiOneChildPerCommandData oneChildPerCommand) {
            ProtoWriter.WriteFieldHeader(25, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiOneChildPerCommandData.MssWrite(oneChildPerCommand, writer);
-           ProtoWriter.WriteFieldHeader(25, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiSetLockedTextData setLockedText) {
            ProtoWriter.WriteFieldHeader(23, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiSetLockedTextData.MssWrite(setLockedText, writer);
-           ProtoWriter.WriteFieldHeader(23, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiOneChildByBonusData oneChildByBonus) {
            ProtoWriter.WriteFieldHeader(28, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiOneChildByBonusData.MssWrite(oneChildByBonus, writer);
-           ProtoWriter.WriteFieldHeader(28, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiOneChildPerObjectiveData oneChildPerObjective) {
            ProtoWriter.WriteFieldHeader(46, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiOneChildPerObjectiveData.MssWrite(oneChildPerObjective, writer);
-           ProtoWriter.WriteFieldHeader(46, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiOneChildByMenuEntryData oneChildByMenuEntry) {
            ProtoWriter.WriteFieldHeader(42, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiOneChildByMenuEntryData.MssWrite(oneChildByMenuEntry, writer);
-           ProtoWriter.WriteFieldHeader(42, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiHideIfNotSelectedData hideIfNotSelected) {
            ProtoWriter.WriteFieldHeader(33, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiHideIfNotSelectedData.MssWrite(hideIfNotSelected, writer);
-           ProtoWriter.WriteFieldHeader(33, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiSetTweenCursorData setTweenCursor) {
            ProtoWriter.WriteFieldHeader(48, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiSetTweenCursorData.MssWrite(setTweenCursor, writer);
-           ProtoWriter.WriteFieldHeader(48, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiSetBlockFallData setBlockFall) {
            ProtoWriter.WriteFieldHeader(35, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiSetBlockFallData.MssWrite(setBlockFall, writer);
-           ProtoWriter.WriteFieldHeader(35, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiStretchedSpriteData stretchedSprite) {
            ProtoWriter.WriteFieldHeader(45, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiStretchedSpriteData.MssWrite(stretchedSprite, writer);
-           ProtoWriter.WriteFieldHeader(45, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiSetTimerData setTimer) {
            ProtoWriter.WriteFieldHeader(44, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiSetTimerData.MssWrite(setTimer, writer);
-           ProtoWriter.WriteFieldHeader(44, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
          else if(value is BeatThemAll.GuiSetSpriteRorateAlphaData setSpriteRorateAlpha) {
            ProtoWriter.WriteFieldHeader(24, WireType.StartGroup, writer);
+           var token = ProtoWriter.StartSubItem(null, writer);
            GuiSetSpriteRorateAlphaData.MssWrite(setSpriteRorateAlpha, writer);
-           ProtoWriter.WriteFieldHeader(24, WireType.EndGroup, writer);
+           ProtoWriter.EndSubItem(token, writer);
          }
     }
     /// <summary>
@@ -584,8 +620,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in value.@this)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
               field += 1;
          }
     }
@@ -602,8 +639,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in value.Value)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
               field += 1;
          }
     }
@@ -620,9 +658,10 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in value.Value)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               // Each entry is written with Write directly, between its own group headers.
               Write(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
               field += 1;
          }
     }
@@ -638,8 +677,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in new[] { value.localization })
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               AssetRef_s<LocalizationData>.MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
               field += 1;
          }
 
@@ -649,8 +689,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in value.Fonts)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               AssetRef_s<MetaFont>.MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
               field += 1;
          }
     }
@@ -662,8 +703,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in value.textByIdByLanguage)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
          }
     }
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -678,8 +720,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in value.Value)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
               field += 1;
          }
     }
@@ -720,8 +763,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in value.Fonts)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               SpriteFontProxy.MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
               field += 1;
          }
     }
@@ -805,8 +849,9 @@ public sealed partial class StandaloneTypeModel : TypeModel
          foreach (var item in value.SpriteDrawers)
          {
               ProtoWriter.WriteFieldHeader(field, WireType.StartGroup, writer);
+              var token = ProtoWriter.StartSubItem(null, writer);
               SpriteDrawerData.MssWrite(item, writer);
-              ProtoWriter.WriteFieldHeader(field, WireType.EndGroup, writer);
+              ProtoWriter.EndSubItem(token, writer);
               field += 1;
          }
     }
