@@ -394,6 +394,7 @@ namespace BeatThemAll.Tests
             using var game = new BeatThemAllGame();
             game.RunOneFrame();
             Assert.IsType<TitleScreen>(program.mainMenu.TopScreen);
+            Assert.Same(main.Globals.titleScreenGui.Asset, ((GuiNodeInstance)typeof(GameScreen).GetField("guiInstance", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.mainMenu.TopScreen))._data);
 
             var level = Asset("Assets/test/start.level", new LevelData());
             init.game_mode = new GameMode.LevelTest { levelDataRef = level };

@@ -34,6 +34,7 @@ namespace BeatThemAll.Tests
         [Tag(1)] public float radius;
     }
 
+    [Collection("game state")]
     public class SerializationTests
     {
         private static T RoundTrip<T>(T value) where T : class

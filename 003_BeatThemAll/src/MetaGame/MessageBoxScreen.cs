@@ -10,6 +10,7 @@ namespace BeatThemAll.MetaGame
         public MessageBoxScreen()
         {
             isPopup = true;
+            guiDataRef = main.Globals?.messageBoxScreenGui ?? default;
         }
     }
 

@@ -19,6 +19,11 @@ namespace BeatThemAll.MetaGame
         /// </summary>
         bool loading;
 
+        public TitleScreen()
+        {
+            this.guiDataRef = main.Globals?.titleScreenGui ?? default;
+        }
+
         public sealed override void update_gui()
         {
             if (this.loading)

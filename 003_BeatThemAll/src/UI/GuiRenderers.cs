@@ -41,7 +41,7 @@ namespace BeatThemAll.UI
             var batch = gui_context.spriteBatch;
             if (batch == null)
                 return;
-            if (whitePixel == null)
+            if (whitePixel == null || whitePixel.IsDisposed)
             {
                 whitePixel = new Texture2D(batch.GraphicsDevice, 1, 1);
                 whitePixel.SetData(new[] { Color.White });
