@@ -37,7 +37,7 @@ public static class Collection
 
 	public static class stageResultToShare
 	{
-		public static string[] characterIds = { "axl", "bla", "adm", "che", "flo", "kno" };
+		public static string[] characterIds = { "pc1", "pc2", "pc3", "pc4", "pc5", "kno" };
 
 		public static string[] character_id_array() => characterIds;
 	}

@@ -136,7 +136,7 @@ namespace BeatThemAll.Tests
             var data = new CharacterData
             {
                 maxLife = 40,
-                displayName = "Axel",
+                displayName = "Fighter",
                 walkSpeed = new FixVec2(4, 2),
                 moveArray = new[] { new CharacterData.Move(), new CharacterData.Move { hitArray = new[] { first, second } } },
                 stanceArray = new[] { new CharacterData.Stance_s(), new CharacterData.Stance_s(), new CharacterData.Stance_s { on_floor = true, walk_speed_coeff_f = (Fix)0.5 } },
@@ -184,7 +184,7 @@ namespace BeatThemAll.Tests
             Assert.True(chr.IsPlayer);
             chr.controller = new AiCharacterController();
             Assert.True(chr.IsEnemy && !chr.IsPlayer);
-            Assert.Equal("Axel", chr.DisplayName);
+            Assert.Equal("Fighter", chr.DisplayName);
         }
 
         [Fact]

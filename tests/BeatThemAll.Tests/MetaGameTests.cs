@@ -346,7 +346,7 @@ namespace BeatThemAll.Tests
             int sent = Collection.static_instance.achievement1Event.sentList.Count;
             save.check_achievements();
             Assert.Equal(sent, Collection.static_instance.achievement1Event.sentList.Count);
-            save.storySaveSlotArray[0].tierArray[0].stageArray[0].playableCompleted["axl"] = true;
+            save.storySaveSlotArray[0].tierArray[0].stageArray[0].playableCompleted["pc1"] = true;
             save.check_achievements();
             Assert.Equal(sent + 1, Collection.static_instance.achievement1Event.sentList.Count);
             Assert.Contains("campaign_end", Hud.specialOverlayList);

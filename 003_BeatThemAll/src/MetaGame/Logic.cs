@@ -82,7 +82,7 @@ namespace BeatThemAll.MetaGame
 
         public static class PlayableCharacters
         {
-            public static string[] nameById = { "axl", "bla", "adm", "che", "flo" };
+            public static string[] nameById = Collection.stageResultToShare.character_id_array();
 
             public static string playable_name_by_id(int id) => id >= 0 && id < nameById.Length ? nameById[id] : null;
         }
