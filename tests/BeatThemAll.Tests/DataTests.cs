@@ -12,12 +12,7 @@ namespace BeatThemAll.Tests
     [Collection("game state")]
     public class DataTests
     {
-        static AssetRef_s<T> Ref<T>(T asset, string path) where T : class
-        {
-            var cache = (Dictionary<string, object>)typeof(asset_list).GetField("assetByPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            cache[path] = asset;
-            return new AssetRef_s<T>(path);
-        }
+        static AssetRef_s<T> Ref<T>(T asset, string path) where T : class => TestAssets.Asset(path, asset);
 
         static AnimatedSpriteData.Animation Anim(string name, int frames, AssetRef_s<SpriteData> sprite = default)
         {

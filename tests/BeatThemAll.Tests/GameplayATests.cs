@@ -3,6 +3,7 @@ using System.Reflection;
 using BeatThemAll.Gameplay;
 using CommonLib;
 using Xunit;
+using static BeatThemAll.Tests.TestAssets;
 
 namespace BeatThemAll.Tests
 {
@@ -14,14 +15,6 @@ namespace BeatThemAll.Tests
         {
             typeof(T).GetField("childArray", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(data, children);
             return data;
-        }
-
-        // Puts an asset in the loader's cache, as if read from Assets/.
-        static AssetRef_s<T> Asset<T>(string path, T asset) where T : class
-        {
-            var cache = (Dictionary<string, object>)typeof(asset_list).GetField("assetByPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            cache[path] = asset;
-            return new AssetRef_s<T>(path);
         }
 
         static GameState NewGame(out LevelState level)

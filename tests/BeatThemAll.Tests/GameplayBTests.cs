@@ -3,6 +3,7 @@ using System.Reflection;
 using BeatThemAll.Gameplay;
 using CommonLib;
 using Xunit;
+using static BeatThemAll.Tests.TestAssets;
 
 namespace BeatThemAll.Tests
 {
@@ -10,14 +11,6 @@ namespace BeatThemAll.Tests
     public class GameplayBTests
     {
         static readonly Vec3 Right = new Vec3(1, 0, 0);
-
-        // Puts an asset in the loader's cache, as if read from Assets/.
-        static AssetRef_s<T> Asset<T>(string path, T asset) where T : class
-        {
-            var cache = (Dictionary<string, object>)typeof(asset_list).GetField("assetByPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            cache[path] = asset;
-            return new AssetRef_s<T>(path);
-        }
 
         static LevelState NewLevel()
         {

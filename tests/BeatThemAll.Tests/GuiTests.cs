@@ -5,6 +5,7 @@ using CommonLib;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Xunit;
+using static BeatThemAll.Tests.TestAssets;
 
 namespace BeatThemAll.Tests
 {
@@ -20,14 +21,6 @@ namespace BeatThemAll.Tests
         sealed class GuiScreen : GameScreen
         {
             public GuiScreen(GuiNodeInstance gui) { guiInstance = gui; }
-        }
-
-        // Puts an asset in the loader's cache, as if read from Assets/.
-        static AssetRef_s<T> Asset<T>(string path, T asset) where T : class
-        {
-            var cache = (Dictionary<string, object>)typeof(asset_list).GetField("assetByPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            cache[path] = asset;
-            return new AssetRef_s<T>(path);
         }
 
         static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);

@@ -6,6 +6,7 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
+using static BeatThemAll.Tests.TestAssets;
 using Action = BeatThemAll.MetaGame.Action;
 
 namespace BeatThemAll.Tests
@@ -75,14 +76,6 @@ namespace BeatThemAll.Tests
         {
             for (float t = 0; t < seconds + 0.05f; t += 0.05f)
                 Action.update(0.05f);
-        }
-
-        // Puts an asset in the loader's cache, as if read from Assets/.
-        static AssetRef_s<T> Asset<T>(string path, T asset) where T : class
-        {
-            var cache = (Dictionary<string, object>)typeof(asset_list).GetField("assetByPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            cache[path] = asset;
-            return new AssetRef_s<T>(path);
         }
 
         static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.Reflection;
+using CommonLib;
+
+namespace BeatThemAll.Tests
+{
+    static class TestAssets
+    {
+        // Puts an asset in the loader's cache, as if read from Assets/.
+        public static AssetRef_s<T> Asset<T>(string path, T asset) where T : class
+        {
+            var cache = (Dictionary<string, object>)typeof(asset_list).GetField("assetByPath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            cache[path] = asset;
+            return new AssetRef_s<T>(path);
+        }
+    }
+}
