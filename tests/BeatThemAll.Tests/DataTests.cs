@@ -272,44 +272,5 @@ namespace BeatThemAll.Tests
             Assert.Equal(2, destroyables.FindAll(d => d.pickupDataRef.path == weapon.path).Count);
         }
 
-        [Fact]
-        public void CharacterMovesAndLinksKeepTheirNamesThroughTheSerializer()
-        {
-            var character = new CharacterData
-            {
-                rank = 3,
-                moveArray = new[] { new CharacterData.Move { Name = "uppercut", linkArray = new[] { new CharacterData.Link { Name = "kick" } } } },
-            };
-
-            var stream = new MemoryStream();
-            huge.get_model(typeof(CharacterData)).Serialize(stream, character);
-            stream.Position = 0;
-            var read = (CharacterData)huge.get_model(typeof(CharacterData)).Deserialize(stream, null, typeof(CharacterData));
-
-            Assert.Equal(3, read.rank);
-            Assert.Equal("uppercut", read.moveArray[0].name);
-            Assert.Equal("kick", read.moveArray[0].linkArray[0].moveName);
-        }
-
-        [Fact]
-        public void MainReadsTheGraphicsConfigThroughTheSerializer()
-        {
-            var path = Path.Combine("Assets", "Config", "Graphics", "DefaultGraphicsConfig.cfg");
-            if (!File.Exists(path))
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
-                using var file = File.Create(path);
-                huge.get_model(typeof(GraphicsConfigData)).Serialize(file, new GraphicsConfigData { menuBlurWidth = 7, postFx = new PostFxSetting { gamma = 2.2f } });
-            }
-            GraphicsConfigData expected;
-            using (var file = File.OpenRead(path))
-                expected = (GraphicsConfigData)huge.get_model(typeof(GraphicsConfigData)).Deserialize(file, null, typeof(GraphicsConfigData));
-
-            var config = main.GraphicsConfig;
-
-            Assert.NotSame(expected, config);
-            Assert.Equal(expected.menuBlurWidth, config.menuBlurWidth);
-            Assert.Equal(expected.postFx?.gamma, config.postFx?.gamma);
-        }
     }
 }

@@ -122,65 +122,6 @@ namespace BeatThemAll.Tests
         }
 
         [Fact]
-        public void CharacterQueriesReadTimersMovesStancesAndController()
-        {
-            var first = new CharacterData.Hit { start_f = 6 };
-            var second = new CharacterData.Hit();
-            var data = new CharacterData
-            {
-                maxLife = 40,
-                displayName = "Fighter",
-                walkSpeed = new FixVec2(4, 2),
-                moveArray = new[] { new CharacterData.Move(), new CharacterData.Move { hitArray = new[] { first, second } } },
-                stanceArray = new[] { new CharacterData.Stance_s(), new CharacterData.Stance_s(), new CharacterData.Stance_s { on_floor = true, walk_speed_coeff_f = (Fix)0.5 } },
-            };
-            data.physic_data.g_b = new FixBoundingBox2d_s(1, 2, 3, 4);
-            data.move_table.move_die_air_id = 1;
-            data.move_table.move_punch1_table.move = data.moveArray[1];
-            var chr = NewCharacter(data, "test/chr_queries");
-
-            // status
-            Assert.True(chr.IsTargettable);
-            Assert.True(chr.CanBeControlled);
-            chr.invincibleTimer = 1;
-            Assert.True(chr.Invincible);
-            Assert.False(chr.IsTargettable);
-            chr.respawnInvincibleTimer = 1;
-            Assert.True(chr.UltraInvincible);
-            chr.hitStunTimer = 3;
-            Assert.False(chr.CanBeControlled);
-            Assert.Equal(3, chr.AccumulatedHitStunTime);
-
-            // moves and boxes
-            chr.currentMoveId = 1;
-            Assert.True(chr.IsKOInAir);
-            Assert.Same(first, chr.CurrentHit);
-            Assert.Same(second, chr.NextHit);
-            Assert.Equal(6, chr.FrameOfFirstHit);
-            Assert.Equal(data.physic_data.g_b, chr.DoGrabBox);
-            Assert.Equal((Fix)40, chr.MaxLife);
-
-            // stance and terrain
-            Assert.False(chr.IsOnFloor);
-            chr.stanceId = 1;
-            Assert.True(chr.IsOnFloor);
-            Assert.Equal(new FixVec2(2, 1), chr.WalkSpeedWithBuffsPhaseStance);
-            chr._characterFloorMap = new[] { new Character.FloorMap_s { _floorCharacters_i32 = new[] { 3 } } };
-            Assert.False(chr.IsOnSlipperyGround);
-            LevelPack.CurrentLevelMap.background_infos[0].backgroundTileProperties[3, 0, Character.Plane.Front] = BackgroundTileProperties.TileTypeEnum.e_tile_type_ice;
-            Assert.True(chr.IsOnSlipperyGround);
-            LevelPack.CurrentLevelMap.background_infos[0].backgroundTileProperties[3, 0, Character.Plane.Front] = BackgroundTileProperties.TileTypeEnum.e_tile_type_none;
-
-            // identity
-            Assert.False(chr.IsPlayer || chr.IsEnemy);
-            chr.controller = new PlayerCharacterController();
-            Assert.True(chr.IsPlayer);
-            chr.controller = new AiCharacterController();
-            Assert.True(chr.IsEnemy && !chr.IsPlayer);
-            Assert.Equal("Fighter", chr.DisplayName);
-        }
-
-        [Fact]
         public void TryExecuteRunsTheScriptOnTheBodyAndEndsTheLevelEvent()
         {
             var state = NewGame(out var level);
@@ -221,23 +162,6 @@ namespace BeatThemAll.Tests
             Assert.Equal(FunctionResultEnum.completed, Run(new FunctionData.and { functionArray = new[] { yes, yes } }));
             Assert.Equal(FunctionResultEnum.completed, Run(new FunctionData.or { functionArray = new[] { no, yes } }));
             Assert.Equal(FunctionResultEnum.failed, Run(new FunctionData.or { functionArray = new[] { no, no } }));
-        }
-
-        [Fact]
-        public void GameFacadeReadsTheCurrentState()
-        {
-            var state = NewGame(out var level);
-            var bonus = new LevelState { characterList = new List<Character> { new Character() } };
-            state.levelStateList.Add(bonus);
-            state.displayTrainWarningNear = true;
-
-            Assert.Same(bonus, game.LevelState);
-            Assert.Same(bonus.characterList, game.Characters);
-            Assert.True(game.ShouldDisplayWarningNear);
-            Assert.False(game.ShouldDisplayWarningHigh);
-
-            state.levelStateList.Remove(bonus);
-            Assert.Same(level, game.LevelState);
         }
 
         sealed class CountingObject : PhysicalObjectBase

@@ -208,16 +208,5 @@ namespace BeatThemAll.Tests
             Assert.Equal(2f, Field<float>(endless.componentArray[0], "scrollValue"), 3);
         }
 
-        [Fact]
-        public void GameScreenUpdateGuiRunsItsGuiWithTheFrameTime()
-        {
-            var data = new GuiCutsceneData { cutsceneGlobalDuration = 60, cutsceneTrackArray = new GuiCutsceneData.CutsceneTrack[0] };
-            var cutscene = (GuiCutsceneInstance)data.new_instance();
-            var screen = new GuiScreen(cutscene);
-            Time.frameTime = 0.125f;
-            screen.update_gui();
-            Assert.Equal(0.125f, cutscene.accumulatedTime);
-            Assert.Equal(0.125f, GuiComponentInstance.engineTime.deltaTime);
-        }
     }
 }

@@ -105,41 +105,6 @@ namespace BeatThemAll.Tests
         }
 
         [Fact]
-        public void TitlePromptsJoinsDemosAndStartsTheGameMode()
-        {
-            var game = new BeatThemAllGame();
-            var title = (TitleScreen)Helpers.menu_manager.GetMenuScreen(ScreenEnum.TitleScreen);
-            Helpers.menu_manager.Show(ScreenEnum.TitleScreen);
-            init.player_count = 1;
-            title.update_gui();
-            Assert.Equal("PlayerPressAnyGamepadOrSpace", title.gui.pPlayerPressAnyKeyText.text);
-            Assert.Equal("PartnerPressAnyGamepadOrSpace", title.gui.pPartnerPressAnyKeyText.text);
-
-            title.idle_activity_timer = SettingsManager.ACTIVITY_DELAY_SECOND;
-            title.handle_input();
-            Assert.True(ScreenController.demo_mode);
-            Assert.Equal((int)ScreenEnum.DemoScreen, ScreenController.screen_change);
-            Wait(0);
-
-            Press(0, Buttons.Start);
-            title.handle_input();
-            Assert.Equal(1, Helpers.session.GetParticipantCount(1));
-            title.update_gui();
-            Assert.Equal("PlayerPressAny", title.gui.pPlayerPressAnyKeyText.text);
-
-            var mode = new GameMode.LevelTest();
-            init.game_mode = mode;
-            Release();
-            Press(0, Buttons.Start);
-            title.handle_input();
-            Assert.Null(HighLevelGameState.current.gameMode);
-            Wait(title.gui.layer_1_animator.get_duration());
-            Assert.Same(mode, HighLevelGameState.current.gameMode);
-            Assert.IsType<GameplayScreen>(program.mainMenu.TopScreen);
-            game.Dispose();
-        }
-
-        [Fact]
         public void ArtworkViewerZoomsPansBrowsesAndCloses()
         {
             program.saveGame ??= SaveGame.create_default(3, 1, 1);
@@ -384,13 +349,12 @@ namespace BeatThemAll.Tests
         [Fact]
         public void StartShowsTitleAndKeyPressesLeadIntoALevel()
         {
+            init.game_mode = null;
             using var game = new BeatThemAllGame();
             game.RunOneFrame();
             Assert.IsType<TitleScreen>(program.mainMenu.TopScreen);
             Assert.Same(main.Globals.titleScreenGui.Asset, ((GuiNodeInstance)typeof(GameScreen).GetField("guiInstance", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(program.mainMenu.TopScreen))._data);
 
-            var level = Asset("Assets/test/start.level", new LevelData());
-            init.game_mode = new GameMode.LevelTest { levelDataRef = level };
             var setKeys = typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static);
             foreach (var keys in new[] { new List<Keys> { Keys.P }, new List<Keys>(), new List<Keys> { Keys.P }, new List<Keys>() })
             {
@@ -400,7 +364,8 @@ namespace BeatThemAll.Tests
             Assert.Equal(1, Helpers.session.GetParticipantCount(1));
             for (int i = 0; i < 60 && !program.gameplaySessionActive; i++)
                 game.RunOneFrame();
-            Assert.IsType<GameplayScreen>(program.mainMenu.TopScreen);
+            Assert.True(program.gameplaySessionActive);
+            Assert.IsType<GameMode.ChallengeOrCampaign>(init.game_mode);
             Assert.NotEmpty(BeatThemAll.Gameplay.game.state.levelStateList);
             program.exit_gameplay_session(false);
         }

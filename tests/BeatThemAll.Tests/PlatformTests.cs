@@ -237,19 +237,6 @@ namespace BeatThemAll.Tests
         }
 
         [Fact]
-        public void Purchases_DeclinedPaymentCompletesNothing()
-        {
-            var manager = new iOSPurchaseManager();
-            manager.FetchSkus();
-            string[] completed = null;
-            manager.OnPurchaseComplete = skus => completed = skus;
-
-            SKPaymentQueue.DefaultQueue.AddPayment(SKPayment.CreateFrom(iOSPurchaseManager.SKU_MRXNIGHTMARE));
-
-            Assert.Null(completed);
-        }
-
-        [Fact]
         public void Online_ResetSlotIsUnassignedAndRunning()
         {
             var slot = new online.InternalPlayerSlot

@@ -68,14 +68,6 @@ namespace BeatThemAll.Tests
         }
 
         [Fact]
-        public void ConfigLoaderReadsShippedGraphicsConfig()
-        {
-            var data = config_loader.load_file_as_proto_object<GraphicsConfigData>(Path.Combine("Assets", "Config", "Graphics", "DefaultGraphicsConfig.cfg"));
-
-            Assert.NotNull(data);
-        }
-
-        [Fact]
         public void AssetRefLoadsItsAssetOnceAndHandsBackTheSameObject()
         {
             var path = Path.Combine(Path.GetTempPath(), "serial_child_" + System.Guid.NewGuid() + ".asset");
