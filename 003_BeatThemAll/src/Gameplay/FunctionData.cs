@@ -1168,6 +1168,8 @@ namespace BeatThemAll.Gameplay
         {
             public override sealed void execute(ref FunctionContext_s c)
             {
+                game.state.ask_transition_to_next_level();
+                c.set_result(true);
             }
         }
         

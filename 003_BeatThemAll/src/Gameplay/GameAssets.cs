@@ -145,7 +145,11 @@ public int FramesElapsed{[System.Runtime.CompilerServices.MethodImpl(System.Runt
  _didGotoNextSceneThisFrame = false;
  ActiveLevelState.update();
 }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void ask_transition_to_next_level() {}
+[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void ask_transition_to_next_level()
+{
+ // The session ends with success: the meta-game moves on to what follows the level.
+ endSession = com_to_meta_game.EndSessionEnum.success;
+}
 /// <summary>
 /// The last level state of levelStateList: a level spawned on top of another (bonus) runs until it
 /// is popped.
@@ -311,7 +315,36 @@ List<CommonLib.FixVec2> _tempPosList;
    flag = true;
   }
  }
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_scripting() {}
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_scripting()
+ {
+  // A character trigger that is active runs its action once, when a player character stands in it.
+  var triggers = new List<LevelObject.CharacterTrigger>();
+  find_level_objects(levelDataRef.Get()?.groupArray, triggers);
+  if (characterTriggerInstanceArray == null)
+  {
+   characterTriggerInstanceArray = new TriggerInstance_s[triggers.Count];
+   for (var i = 0; i < triggers.Count; i++)
+    characterTriggerInstanceArray[i].active = triggers[i].startActive;
+  }
+  for (var i = 0; i < triggers.Count; i++)
+  {
+   var bounds = triggers[i].Bounds;
+   var character = characterList.Find(c => c.IsPlayerLinked && bounds.contains(c.Position.xy));
+   if (!characterTriggerInstanceArray[i].active || character == null)
+    continue;
+   characterTriggerInstanceArray[i].active = false;
+   var context = new FunctionContext_s(triggers[i]) { character = character };
+   triggers[i].action?.execute(ref context);
+  }
+ }
+ private static void find_level_objects<T>(LevelObject[] array, List<T> list) where T : LevelObject
+ {
+  foreach (var levelObject in array ?? Array.Empty<LevelObject>())
+   if (levelObject is T found)
+    list.Add(found);
+   else if (levelObject is LevelObject.Group g)
+    find_level_objects(g.childArray, list);
+ }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void goto_next_scene()
  {
   sceneId++;
@@ -334,7 +367,16 @@ List<CommonLib.FixVec2> _tempPosList;
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void characters_update_hits() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void objects_update_collisions_with_background_and_set_previous_position() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_players_last_position() {}
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void respawn_player_characters_and_game_over() {}
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void respawn_player_characters_and_game_over()
+ {
+  // Once every player character is dead, the game is over.
+  var heroes = characterList.FindAll(c => c.IsPlayerLinked);
+  if (!game.state.isGameOver && heroes.Count > 0 && heroes.TrueForAll(c => c.Dead))
+  {
+   game.state.isGameOver = true;
+   game.state.endSession = com_to_meta_game.EndSessionEnum.gameOver;
+  }
+ }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_physical_objects_and_remove_destroyed()
  {
   for (var i = 0; i < physicalObjectList.Count; i++)
@@ -377,6 +419,8 @@ List<CommonLib.FixVec2> _tempPosList;
   characters_update_state_and_remove_destroyed();
   update_physical_objects_and_remove_destroyed();
   update_ground_pickups();
+  update_level_scripting();
+  respawn_player_characters_and_game_over();
   var heroes = characterList.FindAll(c => c.IsPlayerLinked);
   foreach (var camera in cameraList)
   {

@@ -6,6 +6,8 @@ namespace BeatThemAll.Gameplay
 	public struct TriggerInstance_s
 	{
 		public PhysicalObjectBase Base;
+		/// <summary>The trigger still runs its action when set off.</summary>
+		public bool active;
 	}
 
 	/// <summary>

@@ -86,6 +86,7 @@ namespace BeatThemAll.MetaGame
         {
             campaignEnded = true;
             State.StateMachine.instance.transition_to(State.Hub.instance);
+            Helpers.menu_manager.Show(ScreenEnum.TitleScreen);
         }
 
         /// <summary>
@@ -115,15 +116,61 @@ namespace BeatThemAll.MetaGame
         public sealed partial class ChallengeOrCampaign
         {
             /// <summary>
-            /// The flow moves to state after delay seconds, with the music trigger applied then.
+            /// The flow moves to state after delay seconds, with the music trigger applied then. The
+            /// level's screen leaves (its session ends) for what the new state shows: the summary,
+            /// the retry offer after a game over (a retry chosen there plays the level again), or the
+            /// level.
             /// </summary>
             void transition_to(StateEnum target, float delay, PlayMusicTrigger trigger = null)
             {
                 Action.delay_fixed(delay, () =>
                 {
+                    var previous = state;
                     state = target;
                     trigger?.apply();
+                    screenManager ??= program.ScreenManager;
+                    screenManager.screenList.FindAll(s => s is GameplayScreen).ForEach(screenManager.remove_screen);
+                    switch (target)
+                    {
+                        case StateEnum.summary:
+                            push_screen(new StageSummaryScreen());
+                            break;
+                        case StateEnum.retry:
+                            if (previous == StateEnum.retry)
+                                next();
+                            else
+                                push_screen(new StoryRetryScreen(true));
+                            break;
+                        case StateEnum.gameplay:
+                            transition_to_gameplay();
+                            break;
+                    }
                 });
+            }
+
+            /// <summary>
+            /// Leaving the summary: the next level of the stage, else the stage ends and the next
+            /// stage starts. After the last stage the campaign ends and a new one starts from the
+            /// first stage.
+            /// </summary>
+            public void summary_end_transition()
+            {
+                if (levelId + 1 < CurrentStage.levelRefArray.Length)
+                {
+                    levelId++;
+                    stage_start_transition();
+                    return;
+                }
+                stage_end_transition();
+                levelId = 0;
+                if (stageId + 1 < CurrentStageArray.Length)
+                {
+                    stageId++;
+                    stage_start_transition();
+                    return;
+                }
+                stageId = 0;
+                demo_end_campaign();
             }
 
             protected override bool internal_equal_to(GameMode other)

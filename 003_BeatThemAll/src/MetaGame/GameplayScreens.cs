@@ -216,11 +216,14 @@ namespace BeatThemAll.MetaGame
             public LevelIntroData data;
             public int[] kirbySetup;
 
+            /// <summary>
+            /// A cutscene of none has nothing to show: it ends on its first update.
+            /// </summary>
             public CutsceneScreen(CutsceneConfiguration.Id config, bool skippable, int usable_duration, LevelIntroData data)
             {
                 id = config;
                 this.skippable = skippable;
-                duration = usable_duration;
+                duration = config == CutsceneConfiguration.Id.none ? 0 : usable_duration;
                 this.data = data;
             }
 

@@ -57,17 +57,17 @@ namespace BeatThemAll.MetaGame
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void update()
     {
-      // Flagged screens get exit during the pass but leave the list only afterwards, because
-      // removing inside foreach would throw. Screens pushed during the pass update from the next
-      // frame on.
+      // Flagged screens get exit after the pass (also those flagged by a screen updated after
+      // them) and leave the list then, because removing inside foreach would throw. Screens
+      // pushed during the pass update from the next frame on.
       foreach (GameScreen screen in screenList.ToArray())
       {
         gui_context.gameScreen = screen;
         screen.update();
-        if (screen.to_be_removed)
-          screen.exit();
       }
 
+      foreach (GameScreen screen in screenList.FindAll((screen) => screen.to_be_removed))
+        screen.exit();
       screenList.RemoveAll((screen) => screen.to_be_removed);
     }
 

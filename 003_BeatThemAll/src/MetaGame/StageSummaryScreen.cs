@@ -108,6 +108,14 @@ namespace BeatThemAll.MetaGame
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StageSummaryScreen()
         {
+            // The results as the HUD holds them now, one per player. The displayed total counts up
+            // from zero.
+            var gameMode = HighLevelGameState.current.gameMode;
+            isArcadeNotLastStage = gameMode != null && gameMode.IsArcade && !gameMode.IsArcadeLastStage;
+            payload = new Payload { totalScore = GameHud.total_score, scoreMultiplier = 1, playerResultList = new List<Payload.PlayerResult>() };
+            foreach (var player in Logic.GameEngine.current().get_player_list())
+                payload.playerResultList.Add(new Payload.PlayerResult { baseScore = player.get_player_data().score, score = player.get_player_data().score });
+            displayedPayload = new Payload { scoreMultiplier = 1, playerResultList = payload.playerResultList };
         }
 
         /// <summary>
@@ -117,16 +125,40 @@ namespace BeatThemAll.MetaGame
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void animate_score(ref float current, float target)
         {
+            // A tenth of the target (at least 1) per call, never past it.
+            current = System.Math.Min(target, current + System.Math.Max(1f, target / 10f));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void handle_input()
         {
+            // Start or A first skips the count; once finished, it leaves the summary for what
+            // follows it in the game mode.
+            if (!Helpers.input.ButtonPressed(Buttons.Start) && !Helpers.input.ButtonPressed(Buttons.A))
+                return;
+            if (currentStep != StepEnum.finished)
+            {
+                displayedPayload.totalScore = payload.totalScore;
+                currentStep = StepEnum.finished;
+                return;
+            }
+            remove_self();
+            (HighLevelGameState.current.gameMode as GameMode.ChallengeOrCampaign)?.summary_end_transition();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void update_gui()
         {
+            // Each step lasts 30 frames while the total counts up, until finished.
+            base.update_gui();
+            if (currentStep == StepEnum.finished)
+                return;
+            animate_score(ref displayedPayload.totalScore, payload.totalScore);
+            if (++timer >= 30)
+            {
+                timer = 0;
+                currentStep++;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -295,6 +295,8 @@ public static partial class program
 			return;
 		gameplaySessionActive = false;
 		com_to_meta_game.end_session();
+		// The session's play time (60 frames a second) counts in the save.
+		saveGame?.increase_seconds_played((BeatThemAll.Gameplay.game.state?.framesElapsed ?? 0) / 60);
 		BeatThemAll.Gameplay.game.state = null;
 		if (a)
 			save_save_game();
