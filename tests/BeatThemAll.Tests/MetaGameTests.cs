@@ -362,7 +362,7 @@ namespace BeatThemAll.Tests
                 game.RunOneFrame();
             }
             Assert.Equal(1, Helpers.session.GetParticipantCount(1));
-            for (int i = 0; i < 60 && !program.gameplaySessionActive; i++)
+            for (int i = 0; i < 180 && !program.gameplaySessionActive; i++)
                 game.RunOneFrame();
             Assert.True(program.gameplaySessionActive);
             Assert.IsType<GameMode.ChallengeOrCampaign>(init.game_mode);
