@@ -180,8 +180,8 @@ public WeaponData()
 		[TagAttribute(12, null, true)]
 		public bool voluntaryDrop;
 		/// <summary>
-		/// Get-only auto-property: it can be assigned only in a constructor or an initializer. The
-		/// same holds for RollOnGround, CanBeCaught and HitBox.
+		/// The pickup that the thrown weapon was. RollOnGround, CanBeCaught and HitBox are get-only
+		/// auto-properties: they can be assigned only in a constructor or an initializer.
 		/// </summary>
 		public BeatThemAll.Gameplay.PickupInstance Pickup
 		{ [System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
