@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace BeatThemAll.MetaGame
 {
     /// <summary>
@@ -104,10 +106,17 @@ namespace BeatThemAll.MetaGame
         public sealed partial class SurvivalRequiresDLCCondition
         {
             /// <summary>
-            /// Met only once the DLC is bought. Nothing in the game records a purchase (the store
-            /// answers unpaid here), and no setting stands in for one, so it stays locked.
+            /// The SKUs the purchase manager reported purchased or restored (its OnPurchaseComplete).
             /// </summary>
-            public override bool internal_evaluate() => false;
+            public static readonly HashSet<string> purchasedSkuSet = new HashSet<string>();
+
+            public static void on_purchase_complete(string[] skus) => purchasedSkuSet.UnionWith(skus);
+
+            /// <summary>
+            /// Met only once the purchase manager has reported the survival SKU bought. No setting
+            /// stands in for it.
+            /// </summary>
+            public override bool internal_evaluate() => purchasedSkuSet.Contains(iOSPurchaseManager.SKU_MRXNIGHTMARE);
 
             public override string get_locked_reason() => LanguageManager.GetText("Locked", "SurvivalRequiresDLC");
         }

@@ -15,7 +15,7 @@ namespace BeatThemAll.MetaGame
     }
 
     /// <summary>
-    /// An error box: shows the message and closes on its button.
+    /// An error box: shows the message and closes on its button, or on Back.
     /// </summary>
     public sealed class ErrorMessageBoxScreen : MessageBoxScreen
     {
@@ -51,7 +51,7 @@ namespace BeatThemAll.MetaGame
 
         public override void handle_input()
         {
-            if (Helpers.input.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.A) || Helpers.input.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.Start))
+            if (Helpers.input.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.A) || Helpers.input.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.Start) || Helpers.input.ButtonPressed(Microsoft.Xna.Framework.Input.Buttons.Back))
                 release();
         }
     }

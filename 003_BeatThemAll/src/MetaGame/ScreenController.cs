@@ -29,7 +29,9 @@ namespace BeatThemAll.MetaGame
         {
             switch (screen)
             {
+                case ScreenEnum.WelcomeScreen: return new WelcomeScreen();
                 case ScreenEnum.TitleScreen: return SettingsManager.MyTitleScreen = new TitleScreen();
+                case ScreenEnum.DemoScreen: return new DemoScreen();
                 case ScreenEnum.SurvivalIntroScreen: return new SurvivalIntroScreen();
                 case ScreenEnum.SurvivalCustomScreen: return new SurvivalCustomScreen();
                 case ScreenEnum.SurvivalUnlocksScreen: return new SurvivalUnlocksScreen();
@@ -46,6 +48,14 @@ namespace BeatThemAll.MetaGame
         /// </summary>
         public void Show(ScreenEnum screen)
         {
+            // A survival screen opens only once survival is bought; until then the top screen
+            // shows why in a message box.
+            var survivalDLC = new GameCondition.SurvivalRequiresDLCCondition();
+            if (screen is ScreenEnum.SurvivalIntroScreen or ScreenEnum.SurvivalCustomScreen or ScreenEnum.SurvivalUnlocksScreen && !survivalDLC.internal_evaluate())
+            {
+                ScreenManager.S?.currentScreen?.add_message_box_screen(survivalDLC.get_locked_reason());
+                return;
+            }
             CurrentScreenEnum = screen;
             var menuScreen = GetMenuScreen(screen);
             var manager = ScreenManager.S;
@@ -56,11 +66,16 @@ namespace BeatThemAll.MetaGame
             {
                 menuScreen.to_be_removed = false;
                 if (index < 0)
+                {
                     manager.add_screen(menuScreen);
+                    menuScreen.first_refresh = true;
+                }
             }
             for (int i = index + 1; index >= 0 && i < manager.screenList.Count; i++)
                 manager.remove_screen(manager.screenList[i]);
-            menuScreen.on_regain_focus();
+            // Only a screen that was on the stack comes back to the front.
+            if (index >= 0)
+                menuScreen.on_regain_focus();
         }
 
         public void FreezeScreenLayout(ScreenEnum screen)

@@ -38,6 +38,8 @@ namespace BeatThemAll.MetaGame
         {
             EOSManager.Boot();
             iOSServices.Init();
+            // Survival unlocks once the store reports its SKU purchased or restored.
+            iOSServices.PurchaseManager.OnPurchaseComplete = GameCondition.SurvivalRequiresDLCCondition.on_purchase_complete;
             // An accepted Game Center invite carries the lobby to join.
             iOSServices.acceptedJoinLobby = lobbyId => EOSManager.JoinLobby(lobbyId);
             initialize_helpshift();

@@ -120,7 +120,44 @@ public static partial class program
 		init.game_mode ??= new GameMode.ChallengeOrCampaign();
 		// Platform services (sign-in, store, achievements) start here.
 		initialize_platform_services();
+		// The sound engine (InitStepEnum.wwise).
+		audio.initialize();
 		initStep = InitStepEnum.overAndOut;
+		Helpers.menu_manager.Show(ScreenEnum.TitleScreen);
+		if (startScreen != ScreenEnum.None)
+			open_start_screen(startScreen);
+	}
+	/// <summary>
+	/// The screen named on the command line (Program.Main), opened over the title.
+	/// </summary>
+	public static ScreenEnum startScreen;
+	/// <summary>
+	/// Opens the screen over the title with the game mode it runs in init.game_mode.
+	/// </summary>
+	private static void open_start_screen(ScreenEnum screen) {
+		switch (screen) {
+			case ScreenEnum.SurvivalIntroScreen:
+			case ScreenEnum.SurvivalCustomScreen:
+			case ScreenEnum.SurvivalUnlocksScreen:
+				init.game_mode = new GameMode.Survival();
+				break;
+			case ScreenEnum.TrainingSelectScreen:
+				init.game_mode = new GameMode.Training();
+				break;
+			case ScreenEnum.VersusConfigScreen:
+				init.game_mode = new GameMode.Versus();
+				break;
+		}
+		Helpers.menu_manager.Show(screen);
+	}
+	/// <summary>
+	/// The attract demo is over (Start, or its time is up): the title comes back, and a game
+	/// started from it is not cut short.
+	/// </summary>
+	public static void end_demo() {
+		ScreenController.demo_mode = false;
+		Helpers.is_demo = false;
+		demoConfig.demoResetTimer = demoConfig.demoResetDuration;
 		Helpers.menu_manager.Show(ScreenEnum.TitleScreen);
 	}
 	/// <summary>
@@ -344,11 +381,8 @@ public static partial class program
 			com_to_meta_game.ForFriends_MainGameDrawer.feedbackParticlesManager.update(dt);
 		}
 		// The attract demo goes back to the title once its time is up.
-		if (ScreenController.demo_mode && --demoConfig.demoResetTimer <= 0) {
-			ScreenController.demo_mode = false;
-			demoConfig.demoResetTimer = demoConfig.demoResetDuration;
-			Helpers.menu_manager.Show(ScreenEnum.TitleScreen);
-		}
+		if (ScreenController.demo_mode && --demoConfig.demoResetTimer <= 0)
+			end_demo();
 	}
 }
 
