@@ -161,6 +161,7 @@ namespace BeatThemAll.Tests
             Assert.NotEmpty(program.survivalCampaign.survivalLevelList);
             Assert.True(program.gameplaySessionActive);
             program.exit_gameplay_session(false);
+            GameCondition.SurvivalRequiresDLCCondition.purchasedSkuSet.Clear();
         }
     }
 }
