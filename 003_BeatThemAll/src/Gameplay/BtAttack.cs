@@ -40,6 +40,35 @@ public BtAttack()
 					{
 			this.step = 0; this.timer = 0; this.randomTimer = 0;
 							}
+
+		/// <summary>
+		/// Picks the character's first attack move, waits its aiWaitBeforeAttackDuration, starts it,
+		/// then runs until the move is over.
+		/// </summary>
+		protected sealed override ResultEnum internal_update(BeatThemAll.Gameplay.BtAttack data)
+		{
+			var moveArray = this.Character.Data.moveArray ?? new CharacterData.Move[0];
+			if (this.step == 0)
+			{
+				this.selectedMoveId = System.Array.FindIndex(moveArray, m => m.command == MoveCommandEnum.Attack);
+				if (this.selectedMoveId < 0)
+				{
+					return ResultEnum.failed;
+				}
+				this.step = 1;
+			}
+			if (this.step == 1)
+			{
+				if (this.timer++ < moveArray[this.selectedMoveId].aiWaitBeforeAttackDuration)
+				{
+					return ResultEnum.running;
+				}
+				this.Character.state.start_move(moveArray[this.selectedMoveId]);
+				this.step = 2;
+				return ResultEnum.running;
+			}
+			return this.Character.state is StandMove ? ResultEnum.running : ResultEnum.succeeded;
+		}
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoInlining)]
 public BtAttackInstance()
 		{}

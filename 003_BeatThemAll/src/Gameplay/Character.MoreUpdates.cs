@@ -120,6 +120,8 @@ namespace BeatThemAll.Gameplay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void update_hurt_box()
         {
+            // The sprite's hurt box around the character, HurtBoxHalfDepth deep on each side.
+            hurtBox = sprite.Data != null ? new FixBoundingBox3d_s(sprite.Data.MainHurtBox, -HurtBoxHalfDepth, HurtBoxHalfDepth) : FixBoundingBox3d_s.zero;
         }
 
         public bool IsKOInAir
@@ -147,6 +149,27 @@ namespace BeatThemAll.Gameplay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void pre_update_move_hit()
         {
+            // On the move's active frames, the hit box of the animation's current frame, turned
+            // to the side the character faces; none otherwise.
+            _hitBox = FixBoundingBox3d_s.zero;
+            _hitId = 0;
+            if (state is not StandMove || sprite.Data == null)
+            {
+                return;
+            }
+            foreach (var box in sprite.Data.animationArray[sprite.animationId].boxArray ?? System.Array.Empty<AnimatedSpriteData.Box_s>())
+            {
+                var frame = sprite.DisplayedFrame;
+                if (box.type == CollisionBoxEnum.hit && frame >= box.time && frame <= box.time + box.duration)
+                {
+                    var b = box.box * Fix.One;
+                    if (Direction < 0)
+                    {
+                        b = new FixBoundingBox2d_s(-b.max.x, b.min.y, -b.min.x, b.max.y);
+                    }
+                    _hitBox = new FixBoundingBox3d_s(b, -HurtBoxHalfDepth, HurtBoxHalfDepth);
+                }
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -162,6 +185,31 @@ namespace BeatThemAll.Gameplay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void update_move_hit()
         {
+            // The hit box hits, once per move, each other enabled body in the character's plane
+            // whose hurt box it touches: objects, and characters of other teams.
+            if (_hitBox.IsZero)
+            {
+                return;
+            }
+            for (var i = 0; i < level.body_count; i++)
+            {
+                var body = level.body_at(i);
+                if (body == this || !body.enabled || !body.alive || body.CurrentPlane != CurrentPlane || hitObjectUidList.Contains(body.uid)
+                    || (body is Character && body.teamId == teamId) || (body is DestroyableObjectInstance && !CurrentHit.canHitDestroyables))
+                {
+                    continue;
+                }
+                FixVec3 pa = Position, pb = body.Position;
+                var b = body.HurtBox;
+                if (pa.x + _hitBox.min.x <= pb.x + b.max.x && pb.x + b.min.x <= pa.x + _hitBox.max.x
+                    && pa.y + _hitBox.min.y <= pb.y + b.max.y && pb.y + b.min.y <= pa.y + _hitBox.max.y
+                    && pa.z + _hitBox.min.z <= pb.z + b.max.z && pb.z + b.min.z <= pa.z + _hitBox.max.z)
+                {
+                    hitObjectUidList.Add(body.uid);
+                    moveHasHit = true;
+                    body.receive_hit(this, CurrentHit, new Vec3(Direction.FloatValue, 0, 0));
+                }
+            }
         }
         
 
@@ -217,6 +265,11 @@ namespace BeatThemAll.Gameplay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void clear_hit_info(bool a = true)
         {
+            // Nothing is hit yet by the move.
+            (hitObjectUidList ??= new List<uint>()).Clear();
+            moveHasHit = false;
+            moveHasHitNotBlocked = false;
+            _hitId = 0;
         }
 
         public FixBoundingBox2d_s BeGrabbedBox
@@ -398,16 +451,30 @@ namespace BeatThemAll.Gameplay
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void play_die_feedback()
         {
+            feedback_data.play_on_physical_object(ref Data.dieFeedbackRef, this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected sealed override void on_die()
         {
+            // The character is out of play: its die feedback plays, and the level removes it.
+            play_die_feedback();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public sealed override void receive_hit(PhysicalObjectBase a, CharacterData.Hit b, Vec3 c)
         {
+            // A dead or invincible character takes nothing; otherwise the damage, the stun and
+            // the reaction of its state.
+            if (Dead || Invincible)
+            {
+                return;
+            }
+            lastHitReceivedSourceUid = a.uid;
+            playerIdThatHitMeLast = a.playerId;
+            base.receive_hit(a, b, c);
+            hitStunTimer = b.hitStun;
+            state?.receive_hit(a, b, c);
         }
 
         public LevelObject.CharacterSpawner SpawnerData

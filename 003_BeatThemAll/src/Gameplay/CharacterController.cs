@@ -29,11 +29,35 @@ namespace BeatThemAll.Gameplay
 	public sealed class PlayerCharacterController : CharacterController
 	{
 		/// <summary>
-		/// The movement the player's stick asks for this frame.
+		/// The movement the player's stick asks for this frame. In control and standing, the attack
+		/// button starts the character's first attack move, and the pickup button takes the ground
+		/// pickup the character stands on.
 		/// </summary>
 		public void update()
 		{
-			this.Character.wantedMovement.move(game.inputsByPlayerId[this.Character.playerId].StickDirection);
+			var inputs = game.inputsByPlayerId[this.Character.playerId];
+			this.Character.wantedMovement.move(inputs.StickDirection);
+			if (!this.Character.CanBeControlled || this.Character.state is not StandWalk)
+			{
+				return;
+			}
+
+			var move = System.Array.Find(this.Character.Data.moveArray ?? new CharacterData.Move[0], m => m.command == MoveCommandEnum.Attack);
+			if (inputs.AttackX && move != null)
+			{
+				this.Character.state.start_move(move);
+			}
+			else if (inputs.PickupThrow)
+			{
+				var box = this.Character.HurtBox;
+				var pickup = game.LevelState.pickupList.Find(p => p.Position.x - this.Character.X >= box.min.x && p.Position.x - this.Character.X <= box.max.x
+					&& p.Position.y - this.Character.Position.y >= box.min.y && p.Position.y - this.Character.Position.y <= box.max.y);
+				if (pickup != null)
+				{
+					pickup.apply_effects(this.Character);
+					game.LevelState.pickupList.Remove(pickup);
+				}
+			}
 		}
 	}
 
@@ -107,14 +131,31 @@ namespace BeatThemAll.Gameplay
 		}
 
 		/// <summary>
-		/// One AI frame: the permanent pass over every node, then the tick of the root.
+		/// One AI frame: the permanent pass over every node, then the tick of the root. The target is
+		/// the nearest living character of another team; the character stands still unless the tree
+		/// walks it, and the tree waits while the character is out of control.
 		/// </summary>
 		public BtNodeInstance.ResultEnum update()
 		{
 			var data = this.BtRootData;
-			if (data == null)
+			this.Character.wantedMovement.move(FixVec2.zero);
+			if (data == null || !this.Character.CanBeControlled)
 			{
 				return BtNodeInstance.ResultEnum.inactive;
+			}
+
+			this.Brain.Target = null;
+			foreach (var other in game.Characters)
+			{
+				if (other.teamId != this.Character.teamId && !other.Dead && (this.Brain.Target == null || (other.Position.xy - this.Character.Position.xy).Length < (this.Brain.Target.Position.xy - this.Character.Position.xy).Length))
+				{
+					this.Brain.Target = other;
+				}
+			}
+
+			if (this.Brain.Target != null)
+			{
+				this.Brain.directionTowardTarget = this.Brain.Target.X < this.Character.X ? -Fix.One : Fix.One;
 			}
 
 			if (this.btRootInstance == null)

@@ -11,7 +11,7 @@ namespace BeatThemAll.Gameplay
 	/// </summary>
 	public abstract class CharacterState
 	{
-		public Character Character { get; init; }
+		public Character Character { get; set; }
 		
 		/// <summary>
 		/// ThreadStatic fields have one copy per thread and start at null, false or zero on each
@@ -71,6 +71,12 @@ namespace BeatThemAll.Gameplay
 		/// </summary>
 		public void ChangeState(Type stateType, ChangeStateMessageEnum message = ChangeStateMessageEnum.none)
 		{
+			// This state ends, then a new state of stateType begins as the character's state.
+			EndState(stateType, message);
+			var next = (CharacterState)Activator.CreateInstance(stateType);
+			next.Character = Character;
+			Character.state = next;
+			next.BeginState(GetType(), message);
 		}
 
 		public AnimatedSprite Sprite { get; }
@@ -240,7 +246,14 @@ namespace BeatThemAll.Gameplay
 
 		public void receive_hit(PhysicalObjectBase source, CharacterData.Hit hit, Vec3 impactPos)
 		{
-			
+			// The hit's context, then the stun: a hit character stops what it does until its stun ends.
+			contextSource = source;
+			contextHitData = hit;
+			contextImpactPos = impactPos;
+			if (!Character.Dead)
+			{
+				ChangeState(typeof(StandHit));
+			}
 		}
 
 		/// <summary>
@@ -270,7 +283,11 @@ namespace BeatThemAll.Gameplay
 			CharacterData.Link link = null, bool linkThrow = false,
 			bool probeOnlyMode = false, bool clawCollisionMode = false, Fix liftXDiff = default(Fix), CharacterData.Move counterMove = null, bool assistedAttack = false)
 		{
-		
+			// The move's animation plays from its first frame, and its hits start over.
+			Character.currentMoveId = Array.IndexOf(Character.Data.moveArray, move);
+			Character.clear_hit_info();
+			Character.sprite.play_animation_ex(move.overrideAnimationName ?? move.Name);
+			ChangeState(typeof(StandMove));
 		}
 
 		protected void BeginMove()
@@ -280,12 +297,20 @@ namespace BeatThemAll.Gameplay
 
 		protected void UpdateMove()
 		{
-		
+			// One animation frame per update; the move ends with its animation or at its end frame.
+			Character.update_animation();
+			var move = Character.Data.moveArray[Character.currentMoveId];
+			if (Character.sprite.finished || (move.endOfMoveFrame > 0 && Character.sprite.frame >= move.endOfMoveFrame))
+			{
+				change_state_to_stand_or_jump();
+			}
 		}
 
 		public void change_state_to_stand_or_jump()
 		{
-
+			// Back in control, standing, on the first animation.
+			Character.sprite.set_animation(0);
+			ChangeState(typeof(StandWalk));
 		}
 
 		protected void updateMoveHitBox()

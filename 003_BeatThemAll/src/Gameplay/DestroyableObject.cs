@@ -272,6 +272,9 @@ public sealed partial class DestroyableObjectInstance : PhysicalObjectBase
         {
             level.Gameplay.spawn_projectile(this, dataRef.Asset.projectileToSpawnWhenDestroyed, KeyAttribute.kEmpty, 0, Position + new FixVec3(0, 0, dataRef.Asset.projectileToSpawnHeight));
         }
+        feedback_data.play_on_physical_object(ref dataRef.Asset.destroyedFeedbackRef, this);
+        // The destroyed object leaves play: it is no longer updated, drawn or hit.
+        enabled = false;
         interactingBody = a;
     }
 

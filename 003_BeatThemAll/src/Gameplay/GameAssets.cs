@@ -310,6 +310,18 @@ List<CommonLib.FixVec2> _tempPosList;
    LevelInstance.level.add_object(destroyable);
    flag = true;
   }
+  else if (lO is LevelObject.CharacterSpawner characterSpawner && characterSpawner.type == LevelObject.SpawnerTypeEnum.sceneStart)
+  {
+   // An enemy (team 1, no player) at the spawner, with the spawner's life when it sets one.
+   var dataRef = characterSpawner.characterDataRef;
+   var character = new Character(ref dataRef, 1, new FixVec3(characterSpawner.position.x, characterSpawner.position.y, characterSpawner.spawnHeight), Constants.noPlayerId) { spawnerId = characterSpawner.id };
+   character.uid = ++game.state.physicalObjectUidCounter;
+   character.Direction = characterSpawner.facingRight ? Fix.One : -Fix.One;
+   if (characterSpawner.overrideMaxLife > 0)
+    character.life_init(characterSpawner.overrideMaxLife);
+   characterList.Add(character);
+   flag = true;
+  }
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_scripting() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void goto_next_scene()
@@ -327,11 +339,23 @@ List<CommonLib.FixVec2> _tempPosList;
   }
   game.character = null;
   game.isUpdating = false;
+  // Dead characters without a player leave the level.
+  characterList.RemoveAll(c => c.Dead && !c.IsPlayerLinked);
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void characters_update_replacement() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void characters_detect_grabs() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void characters_move_according_to_grab_constraints() {}
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void characters_update_hits() {}
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void characters_update_hits()
+ {
+  // Every hurt box and active hit box first, then the hits between them.
+  foreach (var character in characterList)
+  {
+   character.update_hurt_box();
+   character.pre_update_move_hit();
+  }
+  foreach (var character in characterList.ToArray())
+   character.update_move_hit();
+ }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void objects_update_collisions_with_background_and_set_previous_position() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_players_last_position() {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void respawn_player_characters_and_game_over() {}
@@ -375,6 +399,7 @@ List<CommonLib.FixVec2> _tempPosList;
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void update()
  {
   characters_update_state_and_remove_destroyed();
+  characters_update_hits();
   update_physical_objects_and_remove_destroyed();
   update_ground_pickups();
   var heroes = characterList.FindAll(c => c.IsPlayerLinked);

@@ -47,8 +47,6 @@ public abstract partial class LevelObject
 
    public LevelObject parent => _parentGroup;
 
-   public Type type => GetType();
-
    public CategoryEnum category => this is Group g ? (g.IsScene ? CategoryEnum._scene : CategoryEnum._group) : CategoryEnum._object;
 
    /// <summary>
@@ -98,6 +96,15 @@ public abstract partial class LevelObject
 public static class LevelDataTreeExtensions
 {
    static readonly ConditionalWeakTable<LevelData, string> _names = new ConditionalWeakTable<LevelData, string>();
+
+   /// <summary>
+   /// The object's class. An extension, so that the spawner's and timeline's own tagged type
+   /// fields stay the only members of that name the serializer sees.
+   /// </summary>
+   extension(LevelObject levelObject)
+   {
+      public Type type => levelObject.GetType();
+   }
 
    extension(LevelData data)
    {

@@ -370,15 +370,15 @@ namespace BeatThemAll.Gameplay
         }
 
         /// <summary>
-        /// The box size is the sprite's hitbox minus the plane offset, placed at the gameplay plane
-        /// position.
+        /// The box size is the sprite's hitbox minus the plane offset, centred on the object's
+        /// position (hurt boxes are relative to it, as Overlaps reads them).
         /// </summary>
         public virtual FixBoundingBox3d_s HurtBox
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return new FixBoundingBox3d_s(sprite.FixHitBox.X - sprite.GameplayPlaneOffset.X, sprite.FixHitBox.Y - sprite.GameplayPlaneOffset.Y, sprite.GameplayPlanePosition.X, sprite.GameplayPlanePosition.Y, sprite.GameplayPlanePosition.Z);
+                return new FixBoundingBox3d_s(sprite.FixHitBox.X - sprite.GameplayPlaneOffset.X, sprite.FixHitBox.Y - sprite.GameplayPlaneOffset.Y, -sprite.FixHitBox.X / 2, -sprite.FixHitBox.Y / 2, 0);
             }
         }
 

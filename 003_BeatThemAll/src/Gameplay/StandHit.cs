@@ -31,6 +31,7 @@ namespace BeatThemAll.Gameplay
 		/// </summary>
 		private void exit(bool playFeedbacks = true)
 		{
+			change_state_to_stand_or_jump();
 		}
 
 
@@ -47,6 +48,11 @@ namespace BeatThemAll.Gameplay
 
 		public sealed override void Update()
 		{
+			// The stun runs out, then the character is back in control.
+			if (Character.hitStunTimer <= 0)
+			{
+				exit();
+			}
 		}
 
 		public sealed override void EndState(Type stateType, ChangeStateMessageEnum message)

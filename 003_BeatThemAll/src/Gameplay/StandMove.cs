@@ -8,6 +8,10 @@ namespace BeatThemAll.Gameplay
 	[Tag(1)]
 	public sealed class StandMove : CharacterState
 	{
+		public override void Update()
+		{
+			UpdateMove();
+		}
 	}
 
 	/// <summary>
@@ -19,6 +23,9 @@ namespace BeatThemAll.Gameplay
 		public override void Update()
 		{
 			walk_modify_character_position(Character.wantedMovement.direction * Character.Data.walkSpeed);
+			// The character faces the way it walks.
+			if (Character.wantedMovement.direction.x != 0)
+				Character.Direction = Character.wantedMovement.direction.x < 0 ? -Fix.One : Fix.One;
 		}
 	}
 

@@ -34,28 +34,33 @@ public static partial class com_to_meta_game
 		}
 		public bool Jump
 		{
+			get => (encodedButtons & 1) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { encodedButtons = (byte)(value ? encodedButtons | 1 : encodedButtons & ~1); }
 		}
 		public bool AttackX
 		{
+			get => (encodedButtons & 2) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { encodedButtons = (byte)(value ? encodedButtons | 2 : encodedButtons & ~2); }
 		}
 		public bool AttackY
 		{
+			get => (encodedButtons & 4) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { encodedButtons = (byte)(value ? encodedButtons | 4 : encodedButtons & ~4); }
 		}
 		public bool PickupThrow
 		{
+			get => (encodedButtons & 8) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { encodedButtons = (byte)(value ? encodedButtons | 8 : encodedButtons & ~8); }
 		}
 		public bool BackAttack
 		{
+			get => (encodedButtons & 16) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { encodedButtons = (byte)(value ? encodedButtons | 16 : encodedButtons & ~16); }
 		}
 		public bool StickPushed
 		{
@@ -65,18 +70,21 @@ public static partial class com_to_meta_game
 		}
 		public bool StickButt
 		{
+			get => (encodedButtons & 32) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { encodedButtons = (byte)(value ? encodedButtons | 32 : encodedButtons & ~32); }
 		}
 		public bool StarMove
 		{
+			get => (encodedButtons & 64) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { encodedButtons = (byte)(value ? encodedButtons | 64 : encodedButtons & ~64); }
 		}
 		public bool UsesTouch
 		{
+			get => (flags & 2) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { }
+			set { flags = (byte)(value ? flags | 2 : flags & ~2); }
 		}
 	}
 
