@@ -9,21 +9,31 @@ namespace BeatThemAll.Tests
     [Collection("game state")]
     public class LevelPlayTests
     {
-        readonly Gameplay.com_to_meta_game.PlayerFrameInputs_s[] inputs;
-        readonly LevelState level;
-        readonly Character player;
+        Gameplay.com_to_meta_game.PlayerFrameInputs_s[] inputs;
+        LevelState level;
+        Character player;
 
-        // The shipped start level as the program starts it, with player 1 joined.
-        public LevelPlayTests()
+        public LevelPlayTests() => Start("Assets/Levels/lvl_start.asset");
+
+        // A shipped level as the program starts it, with player 1 joined.
+        void Start(string levelPath)
         {
+            program.exit_gameplay_session(false);
             MetaGameConfigData.instance = null;
             Helpers.session = new GameSession();
             Helpers.session.JoinSession(0);
-            HighLevelGameState.current.gameMode = new GameMode.LevelTest { levelDataRef = new AssetRef_s<LevelData>("Assets/Levels/lvl_start.asset") };
+            HighLevelGameState.current.gameMode = new GameMode.LevelTest { levelDataRef = new AssetRef_s<LevelData>(levelPath) };
             program.start_gameplay_session();
             inputs = game.inputsByPlayerId;
             level = game.LevelState;
             player = level.characterList.Single(c => c.IsPlayer);
+        }
+
+        void BreakTheBox(DestroyableObjectInstance box)
+        {
+            player.init_position(box.Position - new FixVec3(40, 0, 0));
+            for (int i = 0; i < 40 && box.alive; i++)
+                Frame(attack: true);
         }
 
         void Frame(bool attack = false, bool pickup = false)
@@ -79,6 +89,58 @@ namespace BeatThemAll.Tests
             Assert.True(enemy.Dead);
             Assert.DoesNotContain(enemy, level.characterList);
             Assert.True(player.alive);
+            program.exit_gameplay_session(false);
+        }
+
+        [Fact]
+        public void BreakingTheBoxSendsOutItsProjectileAndItsDamageArea()
+        {
+            var box = level.physicalObjectList.OfType<DestroyableObjectInstance>().Single();
+            BreakTheBox(box);
+            var shard = level.physicalObjectList.OfType<ProjectileInstance>().Single();
+            var area = level.physicalObjectList.OfType<DamageAreaInstance>().Single();
+            var x = shard.Position.x;
+
+            for (int i = 0; i < 15; i++)
+                Frame();
+            Assert.True(shard.Position.x > x + 30);
+            Assert.True(area.radius.x > 4);
+            for (int i = 0; i < 90; i++)
+                Frame();
+            Assert.DoesNotContain(shard, level.physicalObjectList);
+            Assert.DoesNotContain(area, level.physicalObjectList);
+            program.exit_gameplay_session(false);
+        }
+
+        [Fact]
+        public void TheBallMovesWhenTheBoxsProjectileHitsIt()
+        {
+            var ball = level.physicalObjectList.OfType<BallInstance>().Single();
+            var x = ball.Position.x;
+            BreakTheBox(level.physicalObjectList.OfType<DestroyableObjectInstance>().Single());
+            for (int i = 0; i < 30; i++)
+                Frame();
+            Assert.True(ball.Position.x > x + 5);
+            program.exit_gameplay_session(false);
+        }
+
+        [Fact]
+        public void TheRobotLevelStartsWithTheRobotWhosePartsAnimateAndTakeHits()
+        {
+            Start("Assets/Levels/lvl_robot.asset");
+            var robot = Assert.Single(level.robotList);
+            var parts = level.physicalObjectList.OfType<RobotPartInstance>().ToList();
+            Assert.Equal(3, parts.Count);
+            var body = parts[0];
+            var legX = parts[1].Position.x;
+            for (int i = 0; i < 20; i++)
+                Frame();
+            Assert.NotEqual(legX, parts[1].Position.x);
+
+            player.init_position(parts[1].Position - new FixVec3(40, 0, 0));
+            for (int i = 0; i < 13; i++)
+                Frame(attack: i == 0);
+            Assert.True(body.life < 40);
             program.exit_gameplay_session(false);
         }
     }

@@ -127,6 +127,8 @@ public sealed partial class DamageAreaInstance : PhysicalObjectBase, ISortedDraw
             else
             {
                 dataRef = AssetRef_s<DamageAreaData>.Null;
+                // The area is over and leaves play.
+                enabled = false;
             }
 
             // Once the data is cleared the area has ended and has nothing left to animate or hit.

@@ -272,6 +272,18 @@ public sealed partial class DestroyableObjectInstance : PhysicalObjectBase
         {
             level.Gameplay.spawn_projectile(this, dataRef.Asset.projectileToSpawnWhenDestroyed, KeyAttribute.kEmpty, 0, Position + new FixVec3(0, 0, dataRef.Asset.projectileToSpawnHeight));
         }
+        if(dataRef.Asset.damageAreaToSpawnWhenDestroyed.Exists)
+        {
+            // The area starts at its minimum radius, grows, then idles until its time is over.
+            var areaData = dataRef.Asset.damageAreaToSpawnWhenDestroyed.Asset;
+            var area = new DamageAreaInstance { dataRef = dataRef.Asset.damageAreaToSpawnWhenDestroyed, timer = areaData.growDuration + areaData.idleDuration, teamId = teamId, spriteList = new System.Collections.Generic.List<AnimatedSprite>() };
+            area.init_position(Position);
+            if(areaData.spriteRef.Exists)
+            {
+                area.spriteList.Add(new AnimatedSprite { dataRef = areaData.spriteRef, position = Position });
+            }
+            level.add_object(area);
+        }
         feedback_data.play_on_physical_object(ref dataRef.Asset.destroyedFeedbackRef, this);
         // The destroyed object leaves play: it is no longer updated, drawn or hit.
         enabled = false;

@@ -848,6 +848,9 @@ namespace BeatThemAll.Gameplay
             
             public override sealed void execute(ref FunctionContext_s c)
             {
+                // The robot and its parts join the level at the given position.
+                game.LevelState.robotList.Add(new RobotInstance(dataRef.path, new FixVec3(position.x, position.y, 0), Constants.noPlayerId));
+                c.set_result(true);
             }
         }
 

@@ -262,6 +262,8 @@ List<CommonLib.FixVec2> _tempPosList;
   decorTagValueByName = new Dictionary<string,string>();
   spawn_player_characters_and_allies_for_level_start();
   update_instance_arrays();
+  // The level's start action (a script such as spawn_robot) runs once it is in place.
+  levelDataRef.Get().startAction?.try_execute();
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void play_survival_event(int eventId) {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_player_character(int playerId, bool allowStoryModeSpawn)
@@ -308,6 +310,15 @@ List<CommonLib.FixVec2> _tempPosList;
    destroyable.init_position(new FixVec3(objectSpawner.position.x, objectSpawner.position.y, 0));
    destroyable.life_init(destroyable.MaxLife);
    LevelInstance.level.add_object(destroyable);
+   flag = true;
+  }
+  else if (lO is LevelObject.BallSpawner ballSpawner)
+  {
+   // The ball rolls from the spawner at its start velocity.
+   var ball = new BallInstance { dataRef = ballSpawner.ballDataRef, velocity = ballSpawner.velocityAtStart, hitObjectList = new List<ProjectileInstance.UidTimer_s>() };
+   ball.sprite.dataRef = ball.Data.sprite;
+   ball.init_position(new FixVec3(ballSpawner.position.x, ballSpawner.position.y, 0));
+   LevelInstance.level.add_object(ball);
    flag = true;
   }
   else if (lO is LevelObject.CharacterSpawner characterSpawner && characterSpawner.type == LevelObject.SpawnerTypeEnum.sceneStart)
@@ -363,13 +374,16 @@ List<CommonLib.FixVec2> _tempPosList;
  {
   for (var i = 0; i < physicalObjectList.Count; i++)
   {
-   if (physicalObjectList[i].enabled)
+   // Robot parts are updated by their robot.
+   if (physicalObjectList[i].enabled && physicalObjectList[i] is not RobotPartInstance)
    {
     game.currentBody = physicalObjectList[i];
     physicalObjectList[i].update();
    }
   }
   game.currentBody = null;
+  // Objects out of play (destroyed, ended) leave the level.
+  physicalObjectList.RemoveAll(o => !o.enabled);
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_ground_pickups()
  {
@@ -402,6 +416,7 @@ List<CommonLib.FixVec2> _tempPosList;
   characters_update_hits();
   update_physical_objects_and_remove_destroyed();
   update_ground_pickups();
+  robotList?.ForEach(robot => robot.update());
   var heroes = characterList.FindAll(c => c.IsPlayerLinked);
   foreach (var camera in cameraList)
   {

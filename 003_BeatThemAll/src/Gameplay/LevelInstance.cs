@@ -192,6 +192,8 @@ namespace BeatThemAll.Gameplay
 				projectile.sprite.dataRef = dataRef.Asset.spriteRef;
 				projectile.init_position(position);
 				projectile.Direction = source.Direction;
+				// It flies straight ahead, at its start speed.
+				projectile.velocity = new FixVec3(dataRef.Asset.startSeekMinSpeedX * source.Direction, 0, 0);
 				projectile.Source = source as Character;
 				LevelInstance.level.add_object(projectile);
 				return projectile;

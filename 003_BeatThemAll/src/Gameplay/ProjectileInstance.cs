@@ -194,6 +194,11 @@ namespace BeatThemAll.Gameplay
 
             // Counts only unfrozen updates.
             timer++;
+            // Its duration over, the projectile leaves play.
+            if (dataRef.Asset.duration > 0 && timer >= dataRef.Asset.duration)
+            {
+                enabled = false;
+            }
         }
 
         //-------------------------------------------------------
