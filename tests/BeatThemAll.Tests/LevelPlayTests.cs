@@ -125,6 +125,21 @@ namespace BeatThemAll.Tests
         }
 
         [Fact]
+        public void TheLevelsDecorIsBuiltAtItsStartAndDrawnBehindTheLevel()
+        {
+            var decor = game.DecorInstance;
+            Assert.Same(level.levelDataRef.Get().decorDataRef.Get(), decor._data);
+            var backdrop = decor._data.AllObjects.OfType<DecorObject.Sprite>().Single(s => s.Name == "backdrop");
+            Frame();
+
+            game.View.begin(level.cameraList[0]);
+            game.View.add_objects();
+            var underlay = (System.Collections.Generic.List<ISortedDrawable>)typeof(GameDrawer).GetField("underlayRenderableList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(game.View);
+            Assert.Contains(backdrop, underlay);
+            program.exit_gameplay_session(false);
+        }
+
+        [Fact]
         public void TheRobotLevelStartsWithTheRobotWhosePartsAnimateAndTakeHits()
         {
             Start("Assets/Levels/lvl_robot.asset");

@@ -197,6 +197,8 @@ public sealed class DecorData : IRootAssetEvents
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void initialize()
     {
+        // The groups come from the stored objects the first time.
+        _groupArray ??= objectArray?.OfType<Group>().ToArray() ?? new Group[0];
         // With no output list, only the name map is filled. A fresh dictionary drops names left
         // over from before.
         add_to_list(null, _groupArray?.ToList(), _zoneArray?.ToList(), _lightArray?.ToList(), _spriteArray?.ToList(),

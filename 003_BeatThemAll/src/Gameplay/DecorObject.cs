@@ -365,7 +365,16 @@ public abstract partial class DecorObject : INamed
         [MethodImpl( MethodImplOptions.NoInlining )]
         public virtual void draw(RenderStyleEnum a, bool b = false)
         {
-            os.error( "WRONG" );
+            // Its image at its draw position in the view, tinted by its groups.
+            var image = spriteDataRef.Get();
+            if (image == null)
+            {
+                os.error( "WRONG" );
+                return;
+            }
+            var pixelSize = new Vec2( (float)global.device.referenceWidth, (float)global.device.referenceHeight );
+            var p = DrawPosition;
+            image.gui_draw( global_content.spriteBatch, global.device.to_pixels( ( new Vec2( p.x, p.y ) - GameDrawer.ViewTopLeft ) / pixelSize, 0 ), global.device.pixel_scale_factor(), DrawColor );
         }
 
         public enum ReflectionStyleEnum

@@ -262,6 +262,10 @@ List<CommonLib.FixVec2> _tempPosList;
   decorTagValueByName = new Dictionary<string,string>();
   spawn_player_characters_and_allies_for_level_start();
   update_instance_arrays();
+  // The level's decor, built at its start.
+  var decorData = levelDataRef.Get().decorDataRef.Exists ? levelDataRef.Get().decorDataRef.Get() : null;
+  decorData?.initialize();
+  game.DecorInstance = decorData != null ? new DecorInstance(decorData) : null;
   // The level's start action (a script such as spawn_robot) runs once it is in place.
   levelDataRef.Get().startAction?.try_execute();
  }
@@ -417,6 +421,7 @@ List<CommonLib.FixVec2> _tempPosList;
   update_physical_objects_and_remove_destroyed();
   update_ground_pickups();
   robotList?.ForEach(robot => robot.update());
+  game.DecorInstance?.update(1f / Game.FPS);
   var heroes = characterList.FindAll(c => c.IsPlayerLinked);
   foreach (var camera in cameraList)
   {

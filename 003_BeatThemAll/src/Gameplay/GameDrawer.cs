@@ -244,6 +244,8 @@ namespace BeatThemAll.Gameplay
 			if (levelState.robotList != null)
 				foreach (var robot in levelState.robotList)
 					robot.add_children_to_list(ref gameplayPlaneRenderableList);
+			// The decor's sprites, behind the level.
+			game.DecorInstance?.add_sprites_to_drawing_context();
 		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]

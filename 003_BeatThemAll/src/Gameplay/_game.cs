@@ -216,7 +216,7 @@ namespace BeatThemAll.Gameplay
         public static bool OnboardingTutorialsEnabled { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
 
-        public static DecorInstance DecorInstance { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+        public static DecorInstance DecorInstance { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; set; }
 
         public static BeatThemAll.MetaGame.GameMode GameMode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => BeatThemAll.MetaGame.HighLevelGameState.current.gameMode; }
 
