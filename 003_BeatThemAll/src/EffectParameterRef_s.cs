@@ -5,6 +5,5 @@ namespace BeatThemAll
 	/// </summary>
 	public struct EffectParameterRef_s
 	{
-		public Microsoft.Xna.Framework.Graphics.EffectParameter parameter;
 	}
 }

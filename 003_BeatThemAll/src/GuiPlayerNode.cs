@@ -29,7 +29,6 @@ namespace BeatThemAll
         /// </summary>
         protected sealed override void intern_update_or_touch(GuiPlayerNodeData data, UpdateOrTouchDelegate updateOrTouch)
         {
-            spread_on_children(ref instanceArray, data.guiNodeRef, data.count, updateOrTouch, i => { var previous = gui_context.playerId; gui_context.playerId = i; return previous; });
         }
 
         protected sealed override void internal_draw(GuiPlayerNodeData data, GuiNodeInstance.DrawingContext_s drawingContext_S)

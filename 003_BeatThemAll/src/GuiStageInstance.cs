@@ -29,7 +29,6 @@ namespace BeatThemAll
     [Tag(13)] 
     public sealed class GuiStageInstance : GuiTextInstance
     {
-        public new GuiStageData         Data => (GuiStageData)_data;
 
         #region Visual
         /// <summary>

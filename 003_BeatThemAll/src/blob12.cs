@@ -61,55 +61,11 @@ namespace BeatThemAll
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected sealed override void intern_update_or_touch(GuiOneChildByMenuEntryData data, UpdateOrTouchDelegate updateOrTouch)
 		{
-			// One child per menu entry of the sub-menu, run with the entry's id.
-			var entryIds = sub_menu_entry_ids(data);
-			var previous = gui_context.menuEntryId;
-			spread_on_children(ref instanceArray, data.guiNodeRef, entryIds.Count, updateOrTouch, i => { var id = gui_context.menuEntryId; gui_context.menuEntryId = entryIds[i]; return id; });
-			gui_context.menuEntryId = previous;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected sealed override void internal_draw(GuiOneChildByMenuEntryData data, GuiNodeInstance.DrawingContext_s context)
 		{
-			if (instanceArray == null)
-				return;
-			var entryIds = sub_menu_entry_ids(data);
-			float step = 1.0f + data.extraSpacing;
-			int gridWidth = System.Math.Max(1, gridWidthOverride > 0 ? gridWidthOverride : data.gridSize.x);
-			var previous = gui_context.menuEntryId;
-			int slot = 0;
-			for (int i = 0; i < instanceArray.Length && i < entryIds.Count; ++i)
-			{
-				// Grid slots listed in emptySlotArray stay empty.
-				while (data.layout == GuiOneChildByMenuEntryData.LayoutEnum.grid && data.emptySlotArray != null && System.Array.IndexOf(data.emptySlotArray, slot) >= 0)
-					++slot;
-				Vec2 offset = data.layout switch
-				{
-					GuiOneChildByMenuEntryData.LayoutEnum.horizontal => new Vec2(slot * step, 0),
-					GuiOneChildByMenuEntryData.LayoutEnum.grid => new Vec2(slot % gridWidth * step, slot / gridWidth * step),
-					_ => new Vec2(0, slot * step),
-				};
-				++slot;
-				gui_context.menuEntryId = entryIds[i];
-				context.addPos(offset);
-				instanceArray[i]?.draw(context, false);
-				context.addPos(-offset);
-			}
-			gui_context.menuEntryId = previous;
-		}
-
-		/// <summary>
-		/// Ids of the screen's menu entries in the sub-menu (subMenuOverride, else the data's).
-		/// </summary>
-		System.Collections.Generic.List<int> sub_menu_entry_ids(GuiOneChildByMenuEntryData data)
-		{
-			var ids = new System.Collections.Generic.List<int>();
-			var entries = gui_context.gameScreen?.menu.entryList;
-			int subMenuId = subMenuOverride != 0 ? subMenuOverride : data.subMenuId;
-			for (int i = 0; entries != null && i < entries.Count; ++i)
-				if (entries[i].subMenuId == subMenuId)
-					ids.Add(i);
-			return ids;
 		}
 	}
 }

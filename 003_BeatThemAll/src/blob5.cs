@@ -30,12 +30,6 @@ public sealed class GuiSetTextToValueInstance : GuiComponentInstanceBase<GuiSetT
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected sealed override void internal_update(GuiSetTextToValueData data)
 	{
-		// The text changes only when the value does.
-		int value = manager != null ? manager.get_value(data.value) : GuiValues.get(data.value);
-		if (value == previousValueForChangeCheck && text != null)
-			return;
-		previousValueForChangeCheck = value;
-		text = value.ToString();
 	}
 }
 
@@ -54,11 +48,6 @@ public sealed class GuiSetLockedTextInstance : GuiComponentInstanceBase<GuiSetLo
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected sealed override void internal_update(GuiSetLockedTextData data)
 	{
-		if (gui_context.MenuEntry.IsLocked)
-		{
-			text = data.lockedText;
-			color = data.colorize;
-		}
 	}
 }
 
@@ -83,21 +72,15 @@ public sealed class GuiForceTextLanguageInstance : GuiComponentInstanceBase<GuiF
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected sealed override void internal_update(GuiForceTextLanguageData data)
 	{
-		forcedLanguage = gui_context.MenuEntry.userData as string;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected sealed override void internal_predraw(GuiForceTextLanguageData data, GuiNodeInstance.DrawingContext_s context)
 	{
-		lastUsedLanguage = translator.language;
-		if (!string.IsNullOrEmpty(forcedLanguage))
-			translator.language = forcedLanguage;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected sealed override void internal_postdraw(GuiForceTextLanguageData data, GuiNodeInstance.DrawingContext_s context)
 	{
-		if (lastUsedLanguage != null)
-			translator.language = lastUsedLanguage;
 	}
 }

@@ -24,25 +24,10 @@ public sealed class GuiMultiTextInstance : GuiComponentInstanceBaseWithChildren<
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected sealed override void intern_update_or_touch(GuiMultiTextData data, UpdateOrTouchDelegate updateOrTouch)
 	{
-		if (instanceArray == null)
-			return;
-		for (int i = 0; i < instanceArray.Length; ++i)
-			if (instanceArray[i] != null)
-				updateOrTouch(instanceArray[i]._data, ref instanceArray[i]);
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected sealed override void internal_draw(GuiMultiTextData data, GuiNodeInstance.DrawingContext_s context)
 	{
-		if (instanceArray == null)
-			return;
-		// Each text at its own position; the offset is undone after its draw.
-		for (int i = 0; i < instanceArray.Length; ++i)
-		{
-			var position = instancePosArray != null && i < instancePosArray.Length ? instancePosArray[i] : Vec2.zero;
-			context.addPos(position);
-			instanceArray[i]?.draw(context, false);
-			context.addPos(-position);
-		}
 	}
 }

@@ -47,27 +47,10 @@ public sealed class GuiOneChildByPlayerInstance : GuiComponentInstanceBaseWithCh
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected sealed override void intern_update_or_touch(GuiOneChildByPlayerData data, UpdateOrTouchDelegate updateOrTouch)
 	{
-		// One child per player slot, run with its player id; each child places itself by it.
-		int count = game.PlayerStateArray?.Length ?? 0;
-		spread_on_children(ref childArray, data.guiNodeRef, count, updateOrTouch, i => { var previous = gui_context.playerId; gui_context.playerId = i; return previous; });
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	protected sealed override void internal_draw(GuiOneChildByPlayerData data, GuiNodeInstance.DrawingContext_s context)
 	{
-		if (childArray == null)
-			return;
-		var previous = gui_context.playerId;
-		for (int i = 0; i < childArray.Length; ++i)
-		{
-			// Slots without a player are not drawn; with hideIfDead, neither are dead players.
-			if (childArray[i] == null || !game.PlayerStateArray[i].IsPlaying)
-				continue;
-			if (data.hideIfDead && game.Characters?.Find(c => c.playerId == i) is { } character && character.life <= 0)
-				continue;
-			gui_context.playerId = i;
-			childArray[i].draw(context, false);
-		}
-		gui_context.playerId = previous;
 	}
 }

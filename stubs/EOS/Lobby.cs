@@ -130,8 +130,6 @@ namespace Epic.OnlineServices.Lobby
 
     public struct LobbyMemberUpdateReceivedCallbackInfo
     {
-        public object ClientData { get; set; }
-        public string LobbyId { get; set; }
         public ProductUserId TargetUserId { get; set; }
     }
 

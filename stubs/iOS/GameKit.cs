@@ -172,7 +172,6 @@ namespace GameKit
 
     public interface IGKGameCenterControllerDelegate
     {
-        void Finished(GKGameCenterViewController controller);
     }
 
     public class GKGameCenterViewController : UIViewController
@@ -197,9 +196,5 @@ namespace GameKit
 
     public interface IGKMatchmakerViewControllerDelegate
     {
-        void DidFailWithError(GKMatchmakerViewController viewController, NSError error);
-        void DidFindMatch(GKMatchmakerViewController viewController, GKMatch match);
-        void DidFindHostedPlayers(GKMatchmakerViewController viewController, GKPlayer[] playerIDs);
-        void WasCancelled(GKMatchmakerViewController viewController);
     }
 }

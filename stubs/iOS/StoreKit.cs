@@ -61,13 +61,6 @@ namespace StoreKit
 
         public void AddTransactionObserver(SKPaymentTransactionObserver observer) => observers.Add(observer);
 
-        /// <summary>The payment is declined: billing answers unpaid.</summary>
-        public void AddPayment(SKPayment payment)
-        {
-            var failed = new[] { new SKPaymentTransaction(payment, SKPaymentTransactionState.Failed) };
-            foreach (var observer in observers.ToArray()) observer.UpdatedTransactions(this, failed);
-        }
-
         /// <summary>Sends a Restored transaction for each product the account owns, then says it has finished.</summary>
         public void RestoreCompletedTransactions()
         {

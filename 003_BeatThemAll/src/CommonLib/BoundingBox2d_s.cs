@@ -26,14 +26,11 @@ public struct BoundingBox2d_s
         this.max = max;
     }
 
-
     public Vec2 origin => min;
     public Vec2 Vec2Min => min;
     public Vec2 Vec2Max => max;
     public float min_x => min.x;
     public float max_x => max.x;
-    public float Left => min.x;
-    public float Right => max.x;
     public float Bottom => min.y;
     public float Top => max.y;
     public float Width => max.x - min.x;
@@ -62,9 +59,6 @@ public struct BoundingBox2d_s
     /// <summary>Scales the box and converts it to fixed point.</summary>
     public static FixBoundingBox2d_s operator *(BoundingBox2d_s box, Fix scale) => box.ToFix() * scale;
 
-    public static BoundingBox2d_s operator *(BoundingBox2d_s box, Vec2 scale) => new BoundingBox2d_s(box.min * scale, box.max * scale);
-    public static BoundingBox2d_s operator *(BoundingBox2d_s box, float scale) => new BoundingBox2d_s(box.min * scale, box.max * scale);
-    public static BoundingBox2d_s operator +(BoundingBox2d_s box, Vec2 offset) => new BoundingBox2d_s(box.min + offset, box.max + offset);
 }
 
 /// <summary>
@@ -100,9 +94,7 @@ public struct FixBoundingBox2d_s
     public BoundingBox2d_s ToFloat() => new BoundingBox2d_s(min.ToVec2(), max.ToVec2());
 
     public static FixBoundingBox2d_s operator -(FixBoundingBox2d_s a, FixBoundingBox2d_s b) => new FixBoundingBox2d_s(a.min - b.min, a.max - b.max);
-    public static FixBoundingBox2d_s operator +(FixBoundingBox2d_s a, FixBoundingBox2d_s b) => new FixBoundingBox2d_s(a.min + b.min, a.max + b.max);
     public static FixBoundingBox2d_s operator +(FixBoundingBox2d_s box, FixVec2 offset) => new FixBoundingBox2d_s(box.min + offset, box.max + offset);
-    public static FixBoundingBox2d_s operator -(FixBoundingBox2d_s box, FixVec2 offset) => new FixBoundingBox2d_s(box.min - offset, box.max - offset);
     public static FixBoundingBox2d_s operator *(FixBoundingBox2d_s box, FixVec2 scale) => new FixBoundingBox2d_s(box.min * scale, box.max * scale);
     public static FixBoundingBox2d_s operator *(FixBoundingBox2d_s box, Vec2 scale) => box * (FixVec2)scale;
     public static FixBoundingBox2d_s operator *(FixBoundingBox2d_s box, Fix scale) => new FixBoundingBox2d_s(box.min * scale, box.max * scale);

@@ -50,7 +50,6 @@ namespace CommonLib {
         private uint version;
 
         public static AssetRef_s<T> Null;
-        public static AssetRef_s<T> invalid;
         public static AssetRef_s<T> g_empty;
 
         [Tag(1)]

@@ -9,19 +9,6 @@ public struct DynamicArray_s<T>
 
     public int count;
 
-    public void ensure_capacity(int capacity)
-    {
-        if (array == null)
-            array = new T[System.Math.Max(capacity, 4)];
-        else if (array.Length < capacity)
-            Array.Resize(ref array, System.Math.Max(capacity, array.Length * 2));
-    }
-
-    public void add(ref T item)
-    {
-        ensure_capacity(count + 1);
-        array[count++] = item;
-    }
 }
 
 /// <summary>

@@ -8,12 +8,6 @@ public struct FixBFloat2 : IEquatable<FixBFloat2>
 
     public Fix Y;
 
-    public FixBFloat2(Fix x, Fix y)
-    {
-        X = x;
-        Y = y;
-    }
-
     public static bool operator ==(FixBFloat2 a, FixBFloat2 b) => a.X == b.X && a.Y == b.Y;
     public static bool operator !=(FixBFloat2 a, FixBFloat2 b) => !(a == b);
 

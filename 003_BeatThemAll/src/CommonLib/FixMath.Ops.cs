@@ -45,19 +45,11 @@ public partial struct FixVec3
 
     public Vec3 ToVec3() => new Vec3(x.FloatValue, y.FloatValue, z.FloatValue);
 
-    public Vec3 to_vec3() => ToVec3();
-
     public static implicit operator FixVec3(Vec3 v) => new FixVec3(v);
 
     public static FixVec3 operator +(FixVec3 a, FixVec3 b) => new FixVec3(a.x + b.x, a.y + b.y, a.z + b.z);
     public static FixVec3 operator -(FixVec3 a, FixVec3 b) => new FixVec3(a.x - b.x, a.y - b.y, a.z - b.z);
-    public static FixVec3 operator -(FixVec3 a) => new FixVec3(-a.x, -a.y, -a.z);
-    public static FixVec3 operator *(FixVec3 a, FixVec3 b) => new FixVec3(a.x * b.x, a.y * b.y, a.z * b.z);
     public static FixVec3 operator *(FixVec3 a, Fix b) => new FixVec3(a.x * b, a.y * b, a.z * b);
-    public static FixVec3 operator *(Fix a, FixVec3 b) => b * a;
-    public static FixVec3 operator *(FixVec3 a, int b) => new FixVec3(a.x * b, a.y * b, a.z * b);
-    public static FixVec3 operator *(int a, FixVec3 b) => b * a;
-    public static FixVec3 operator *(FixVec3 a, float b) => a * (Fix)b;
     public static FixVec3 operator /(FixVec3 a, Fix b) => new FixVec3(a.x / b, a.y / b, a.z / b);
     public static FixVec3 operator /(FixVec3 a, int b) => new FixVec3(a.x / b, a.y / b, a.z / b);
     public static bool operator ==(FixVec3 a, FixVec3 b) => a.x == b.x && a.y == b.y && a.z == b.z;
@@ -81,8 +73,6 @@ public partial struct IntVec2
 
     public static implicit operator Vec2(IntVec2 v) => new Vec2(v.x, v.y);
 
-    public static IntVec2 operator +(IntVec2 a, IntVec2 b) => new IntVec2(a.x + b.x, a.y + b.y);
-    public static IntVec2 operator -(IntVec2 a, IntVec2 b) => new IntVec2(a.x - b.x, a.y - b.y);
     public static bool operator ==(IntVec2 a, IntVec2 b) => a.x == b.x && a.y == b.y;
     public static bool operator !=(IntVec2 a, IntVec2 b) => !(a == b);
 
@@ -139,11 +129,8 @@ public partial struct Vec3
 
     public static implicit operator Vec3(float value) => new Vec3(value, value, value);
 
-    public static Vec3 operator +(Vec3 a, Vec3 b) => new Vec3(a.x + b.x, a.y + b.y, a.z + b.z);
-    public static Vec3 operator -(Vec3 a, Vec3 b) => new Vec3(a.x - b.x, a.y - b.y, a.z - b.z);
     public static Vec3 operator -(Vec3 a) => new Vec3(-a.x, -a.y, -a.z);
     public static Vec3 operator *(Vec3 a, float b) => new Vec3(a.x * b, a.y * b, a.z * b);
-    public static Vec3 operator *(float a, Vec3 b) => b * a;
     public override string ToString() => $"({x}, {y}, {z})";
 }
 

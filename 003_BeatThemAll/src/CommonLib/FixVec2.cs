@@ -61,13 +61,9 @@ public struct FixVec2 : IEquatable<FixVec2>
 
     public static FixVec2 operator +(FixVec2 a, FixVec2 b) => new FixVec2(a.x + b.x, a.y + b.y);
     public static FixVec2 operator -(FixVec2 a, FixVec2 b) => new FixVec2(a.x - b.x, a.y - b.y);
-    public static FixVec2 operator -(FixVec2 a) => new FixVec2(-a.x, -a.y);
     public static FixVec2 operator *(FixVec2 a, FixVec2 b) => new FixVec2(a.x * b.x, a.y * b.y);
     public static FixVec2 operator *(FixVec2 a, Fix b) => new FixVec2(a.x * b, a.y * b);
-    public static FixVec2 operator *(Fix a, FixVec2 b) => new FixVec2(a * b.x, a * b.y);
-    public static FixVec2 operator *(FixVec2 a, int b) => new FixVec2(a.x * b, a.y * b);
     public static FixVec2 operator *(int a, FixVec2 b) => new FixVec2(a * b.x, a * b.y);
-    public static FixVec2 operator *(FixVec2 a, float b) => a * (Fix)b;
     public static FixVec2 operator /(FixVec2 a, Fix b) => new FixVec2(a.x / b, a.y / b);
     public static FixVec2 operator /(FixVec2 a, int b) => new FixVec2(a.x / b, a.y / b);
     public static bool operator ==(FixVec2 a, FixVec2 b) => a.x == b.x && a.y == b.y;

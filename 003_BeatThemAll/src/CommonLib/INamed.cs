@@ -3,7 +3,6 @@ namespace CommonLib;
 /// <summary>An item shown and looked up by name.</summary>
 public interface INamed
 {
-    string Name { get; }
 }
 
 /// <summary>An entry picked at random with a weight.</summary>

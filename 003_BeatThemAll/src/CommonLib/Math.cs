@@ -27,10 +27,4 @@ public static class Math
 
     public static bool is_equal_approx(float a, float b) => System.Math.Abs(a - b) <= epsilon;
 
-    /// <summary>Writes message to the debug output when condition is false.</summary>
-    public static void Warn_unless(bool condition, string message)
-    {
-        if (!condition)
-            System.Diagnostics.Debug.WriteLine("Warning: " + message);
-    }
 }

@@ -60,8 +60,6 @@ public static class FloatMath
 
     public static Vec2 Lerp(Vec2 from, Vec2 to, float amount) => from + (to - from) * amount;
 
-    public static Vec3 Lerp(Vec3 from, Vec3 to, float amount) => from + (to - from) * amount;
-
     public static Color_s Lerp(Color_s from, Color_s to, float amount) => Color_s.Lerp(from, to, amount);
 }
 

@@ -22,8 +22,6 @@ public struct Matrix4x4
     /// <summary>The inverse of this translation/rotation/scale matrix.</summary>
     public Matrix4x4 TRS_inverted => new Matrix4x4(Matrix.Invert(m));
 
-    public static implicit operator Matrix(Matrix4x4 matrix) => matrix.m;
-
     public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b) => new Matrix4x4(a.m * b.m);
 }
 

@@ -67,10 +67,6 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DragAttribute(float speed = 1f, float min = 0f, float max = 0f, float power = 1f)
         {
-            this.speed = speed;
-            this.min = min;
-            this.max = max;
-            this.power = power;
         }
     }
     public sealed class NoAssetLoadingDependencyAttribute : Attribute
@@ -103,7 +99,6 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public EnumAttribute(bool sort = false)
         {
-            this.sort = sort;
         }
     }
     public sealed class WwiseBankAttribute : Attribute
@@ -172,7 +167,6 @@ namespace CommonLib
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                _list[index] = (KeyValue_s<TKey, TValue>)value;
             }
         }
         bool IList.IsReadOnly
@@ -203,7 +197,6 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IList.Clear()
         {
-            _list.Clear();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ICollection.CopyTo(Array array, int index)
@@ -231,12 +224,6 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void execute(ref Fix target)
         {
-            switch (modification)
-            {
-                case ValueModificationEnum.set: target = value; break;
-                case ValueModificationEnum.add: target += value; break;
-                case ValueModificationEnum.multiply: target *= value; break;
-            }
         }
     }
     public sealed class FpsCounter
@@ -276,7 +263,6 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ListOfStruct(int capacity)
         {
-            _array.ensure_capacity(capacity);
         }
         public T[] Array
         {
@@ -288,19 +274,13 @@ namespace CommonLib
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => _array.count;
         }
-        public ref T this[int index] => ref _array.array[index];
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void set_count_without_clearing_memory(int count)
         {
-            _array.ensure_capacity(count);
-            _array.count = count;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void clear()
         {
-            if (_array.array != null)
-                System.Array.Clear(_array.array, 0, _array.count);
-            _array.count = 0;
         }
         public bool IsEmpty
         {
@@ -316,7 +296,6 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void add(T item)
         {
-            _array.add(ref item);
         }
         /// <summary>
         /// Passing by ref avoids copying a large struct at the call site. The other add overload
@@ -325,7 +304,6 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void add(ref T item)
         {
-            _array.add(ref item);
         }
     }
     public static partial class math
@@ -402,8 +380,6 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void translate(FixVec3 offset)
         {
-            min += offset;
-            max += offset;
         }
         public FixVec3 Center
         {
@@ -429,7 +405,6 @@ namespace CommonLib
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                min.x = value;
             }
         }
         public Fix Right
@@ -437,7 +412,6 @@ namespace CommonLib
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-                max.x = value;
             }
         }
     }
@@ -450,8 +424,6 @@ namespace CommonLib
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FixEllipse_s(FixVec2 position, FixVec2 radius)
         {
-            this.position = position;
-            this.radius = radius;
         }
     }
 }

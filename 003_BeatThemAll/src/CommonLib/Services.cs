@@ -14,9 +14,6 @@ public static class Debug
 
     public static void LogError(string message) => Console.Error.WriteLine(message);
 
-    public static void Assert(bool condition) => System.Diagnostics.Debug.Assert(condition);
-
-    public static void Assert(bool condition, string message) => System.Diagnostics.Debug.Assert(condition, message);
 }
 
 public static class enum_ext

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using System.Runtime.CompilerServices;
 namespace CommonLib;
@@ -37,21 +36,6 @@ public sealed class SpriteFontProxy : IDisposable
     [MethodImpl(MethodImplOptions.NoInlining)]
     public SpriteFontProxy(string name, Stream stream)
     {
-        // The stream holds a compiled (.xnb) sprite font, read through a content manager.
-        using var content = new StreamContentManager(BeatThemAll.global_content.content.ServiceProvider, stream);
-        spriteFont = content.Load<SpriteFont>(name);
-    }
 
-    /// <summary>A content manager whose every asset comes from one stream.</summary>
-    sealed class StreamContentManager : ContentManager
-    {
-        readonly Stream stream;
-
-        public StreamContentManager(IServiceProvider services, Stream stream) : base(services)
-        {
-            this.stream = stream;
-        }
-
-        protected override Stream OpenStream(string assetName) => stream;
     }
 }

@@ -56,8 +56,6 @@ public struct Vec2 : IEquatable<Vec2>
 
     public static implicit operator Vector2(Vec2 v) => new Vector2(v.x, v.y);
 
-    public static implicit operator Vec2(Vector2 v) => new Vec2(v.X, v.Y);
-
     public static Vec2 operator +(Vec2 a, Vec2 b) => new Vec2(a.x + b.x, a.y + b.y);
     public static Vec2 operator -(Vec2 a, Vec2 b) => new Vec2(a.x - b.x, a.y - b.y);
     public static Vec2 operator -(Vec2 a) => new Vec2(-a.x, -a.y);
