@@ -56,15 +56,14 @@ public partial struct FixVec3 : IEquatable<FixVec3>
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
-            x = value.x;
-            y = value.y;
+
         }
     }
 
     public bool IsZero
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => x == 0 && y == 0 && z == 0;
+        get;
     }
 
     /// <summary>
@@ -74,16 +73,13 @@ public partial struct FixVec3 : IEquatable<FixVec3>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void lerp(FixVec3 target, Fix amount)
     {
-        this += (target - this) * amount;
+
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void lerp(FixVec3 target, Fix amount, Fix secondAmount)
     {
-        // The first amount moves x and y, the second z.
-        x += (target.x - x) * amount;
-        y += (target.y - y) * amount;
-        z += (target.z - z) * secondAmount;
+
     }
 }
 
@@ -299,7 +295,7 @@ public partial struct Rect_s
     public Vec2 Position
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => new Vec2(x, y);
+        get;
     }
 }
 
@@ -329,9 +325,7 @@ public partial struct Vec3
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Vec3(float x, float y)
     {
-        this.x = x;
-        this.y = y;
-        z = 0f;
+
     }
 
     public Vec2 Xy
@@ -339,15 +333,14 @@ public partial struct Vec3
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
-            x = value.x;
-            y = value.y;
+
         }
     }
 
     public Vec2 Xz
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => new Vec2(x, z);
+        get;
     }
 }
 

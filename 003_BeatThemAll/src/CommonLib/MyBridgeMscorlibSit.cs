@@ -26,7 +26,7 @@ namespace CommonLib
         public string[] PreviousNameArray
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => _previousNameArray;
+            get => default;
         }
     }
     public sealed class CanBeNullAttribute : Attribute
@@ -138,7 +138,7 @@ namespace CommonLib
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => key?.ToString();
+            get => default;
         }
         public bool Equals(KeyValue_s<TKey, TValue> other) => EqualityComparer<TKey>.Default.Equals(key, other.key) && EqualityComparer<TValue>.Default.Equals(value, other.value);
     }
@@ -182,7 +182,7 @@ namespace CommonLib
         int ICollection.Count
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => _list.Count;
+            get => default;
         }
         object ICollection.SyncRoot
         {
@@ -267,12 +267,12 @@ namespace CommonLib
         public T[] Array
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => _array.array;
+            get => default;
         }
         public int Count
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => _array.count;
+            get => default;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void set_count_without_clearing_memory(int count)
@@ -360,7 +360,7 @@ namespace CommonLib
         public Fix Width
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => max.x - min.x;
+            get => default;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FixBoundingBox3d_s(FixVec3 min, FixVec3 max)
@@ -384,17 +384,17 @@ namespace CommonLib
         public FixVec3 Center
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => (min + max) / 2;
+            get => default;
         }
         public FixVec3 Size
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => max - min;
+            get => default;
         }
         public bool IsZero
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => min.IsZero && max.IsZero;
+            get => default;
         }
         /// <summary>
         /// Left and Right declare only setters, so neither can be read back through these

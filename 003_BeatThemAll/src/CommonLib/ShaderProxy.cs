@@ -13,14 +13,13 @@ public sealed class ShaderProxy : IDisposable
     public Effect Effect
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => effect;
+        get;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Dispose()
     {
-        effect?.Dispose();
-        effect = null;
+
     }
 
     /// <summary>
@@ -32,14 +31,14 @@ public sealed class ShaderProxy : IDisposable
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
-            effect.CurrentTechnique = value;
+
         }
     }
 
     public EffectTechniqueCollection Techniques
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => effect?.Techniques;
+        get;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -51,10 +50,6 @@ public sealed class ShaderProxy : IDisposable
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ShaderProxy(string name, Stream stream)
     {
-        // The stream holds the compiled (MGFX) effect.
-        using var bytes = new MemoryStream();
-        stream.CopyTo(bytes);
-        effect = new Effect(BeatThemAll.global_content.graphicsDevice, bytes.ToArray());
-        effect.Name = name;
+
     }
 }

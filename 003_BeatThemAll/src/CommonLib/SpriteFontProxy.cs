@@ -17,14 +17,13 @@ public sealed class SpriteFontProxy : IDisposable
     public SpriteFont SpriteFont
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get => spriteFont;
+        get;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Dispose()
     {
-        spriteFont?.Texture.Dispose();
-        spriteFont = null;
+
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
