@@ -41,7 +41,7 @@ public sealed class GuiOneChildByPlayerInstance : GuiComponentInstanceBaseWithCh
 	public sealed override GuiNodeInstance[] DynamicChildArray
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		get;
+		get => childArray;
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]

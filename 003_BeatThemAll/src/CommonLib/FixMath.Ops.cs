@@ -51,6 +51,7 @@ public partial struct FixVec3
     public static FixVec3 operator -(FixVec3 a, FixVec3 b) => new FixVec3(a.x - b.x, a.y - b.y, a.z - b.z);
     public static FixVec3 operator *(FixVec3 a, Fix b) => new FixVec3(a.x * b, a.y * b, a.z * b);
     public static FixVec3 operator /(FixVec3 a, Fix b) => new FixVec3(a.x / b, a.y / b, a.z / b);
+    public static FixVec3 operator /(FixVec3 a, int b) => new FixVec3(a.x / b, a.y / b, a.z / b);
     public static bool operator ==(FixVec3 a, FixVec3 b) => a.x == b.x && a.y == b.y && a.z == b.z;
     public static bool operator !=(FixVec3 a, FixVec3 b) => !(a == b);
 

@@ -56,14 +56,15 @@ public partial struct FixVec3 : IEquatable<FixVec3>
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
-
+            x = value.x;
+            y = value.y;
         }
     }
 
     public bool IsZero
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => x == 0 && y == 0 && z == 0;
     }
 
     /// <summary>
@@ -73,13 +74,16 @@ public partial struct FixVec3 : IEquatable<FixVec3>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void lerp(FixVec3 target, Fix amount)
     {
-
+        this += (target - this) * amount;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void lerp(FixVec3 target, Fix amount, Fix secondAmount)
     {
-
+        // The first amount moves x and y, the second z.
+        x += (target.x - x) * amount;
+        y += (target.y - y) * amount;
+        z += (target.z - z) * secondAmount;
     }
 }
 
@@ -295,7 +299,7 @@ public partial struct Rect_s
     public Vec2 Position
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => new Vec2(x, y);
     }
 }
 
@@ -325,7 +329,9 @@ public partial struct Vec3
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Vec3(float x, float y)
     {
-
+        this.x = x;
+        this.y = y;
+        z = 0f;
     }
 
     public Vec2 Xy
@@ -333,14 +339,15 @@ public partial struct Vec3
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
-
+            x = value.x;
+            y = value.y;
         }
     }
 
     public Vec2 Xz
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => new Vec2(x, z);
     }
 }
 

@@ -26,7 +26,7 @@ namespace CommonLib
         public string[] PreviousNameArray
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => _previousNameArray;
         }
     }
     public sealed class CanBeNullAttribute : Attribute
@@ -138,7 +138,7 @@ namespace CommonLib
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => key?.ToString();
         }
         public bool Equals(KeyValue_s<TKey, TValue> other) => EqualityComparer<TKey>.Default.Equals(key, other.key) && EqualityComparer<TValue>.Default.Equals(value, other.value);
     }
@@ -182,7 +182,7 @@ namespace CommonLib
         int ICollection.Count
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => _list.Count;
         }
         object ICollection.SyncRoot
         {
@@ -267,12 +267,12 @@ namespace CommonLib
         public T[] Array
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => _array.array;
         }
         public int Count
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => _array.count;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void set_count_without_clearing_memory(int count)
@@ -360,7 +360,7 @@ namespace CommonLib
         public Fix Width
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => max.x - min.x;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FixBoundingBox3d_s(FixVec3 min, FixVec3 max)
@@ -384,17 +384,17 @@ namespace CommonLib
         public FixVec3 Center
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => (min + max) / 2;
         }
         public FixVec3 Size
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => max - min;
         }
         public bool IsZero
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => default;
+            get => min.IsZero && max.IsZero;
         }
         /// <summary>
         /// Left and Right declare only setters, so neither can be read back through these

@@ -13,13 +13,14 @@ public sealed class ShaderProxy : IDisposable
     public Effect Effect
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => effect;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Dispose()
     {
-
+        effect?.Dispose();
+        effect = null;
     }
 
     /// <summary>
@@ -31,14 +32,14 @@ public sealed class ShaderProxy : IDisposable
         [MethodImpl(MethodImplOptions.NoInlining)]
         set
         {
-
+            effect.CurrentTechnique = value;
         }
     }
 
     public EffectTechniqueCollection Techniques
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => effect?.Techniques;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -50,6 +51,10 @@ public sealed class ShaderProxy : IDisposable
     [MethodImpl(MethodImplOptions.NoInlining)]
     public ShaderProxy(string name, Stream stream)
     {
-
+        // The stream holds the compiled (MGFX) effect.
+        using var bytes = new MemoryStream();
+        stream.CopyTo(bytes);
+        effect = new Effect(BeatThemAll.global_content.graphicsDevice, bytes.ToArray());
+        effect.Name = name;
     }
 }

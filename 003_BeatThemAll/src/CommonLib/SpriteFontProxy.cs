@@ -17,13 +17,14 @@ public sealed class SpriteFontProxy : IDisposable
     public SpriteFont SpriteFont
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => spriteFont;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Dispose()
     {
-
+        spriteFont?.Texture.Dispose();
+        spriteFont = null;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -16,7 +16,7 @@ public sealed class TextureProxy : IDisposable
     public Texture2D Texture
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        get;
+        get => texture;
     }
 
     public int Width
@@ -34,7 +34,8 @@ public sealed class TextureProxy : IDisposable
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void Dispose()
     {
-
+        texture?.Dispose();
+        texture = null;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -46,7 +47,8 @@ public sealed class TextureProxy : IDisposable
     [MethodImpl(MethodImplOptions.NoInlining)]
     public TextureProxy(string name, Stream stream)
     {
-
+        texture = Texture2D.FromStream(BeatThemAll.global_content.graphicsDevice, stream);
+        texture.Name = name;
     }
 
     public static implicit operator Texture2D(TextureProxy proxy) => proxy?.texture;
