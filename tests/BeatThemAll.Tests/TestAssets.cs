@@ -2,6 +2,10 @@ using System.Collections.Generic;
 using System.Reflection;
 using CommonLib;
 
+// The tests share the game's static state (the asset cache, the program, the graphics device), so
+// they run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace BeatThemAll.Tests
 {
     static class TestAssets
