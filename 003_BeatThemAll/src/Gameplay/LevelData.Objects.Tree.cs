@@ -30,9 +30,6 @@ public abstract partial class LevelObject
 
    protected virtual string ExtraInfoForLevelTree => "";
 
-   /// <summary>Label of this object in the level tree, e.g. "Pickup: pickup_food".</summary>
-   public string LevelTreeLabel => TypeNameForLevelTree + ExtraInfoForLevelTree;
-
    protected static string If(bool condition, Func<string> text) => condition ? text() : "";
 
    public bool is_a<T>(out T result) where T : class

@@ -121,7 +121,7 @@ namespace BeatThemAll.Gameplay
 
         public static PlayerCharactersEnumerator_s PlayerCharacters { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static int PlayerCharacterCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => Characters.FindAll(c => c.IsPlayer).Count; }
+        public static int PlayerCharacterCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
         public static RandomGenerator Random { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.random; }
 
@@ -138,9 +138,9 @@ namespace BeatThemAll.Gameplay
 
         public static DifficultySettings DifficultySettings { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => ChallengeDirector?.overrideDifficultySettings ?? GameMode?.get_difficulty_settings(); }
 
-        public static bool PlayersHaveControl { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.mode == GameSessionModeEnum.normal; }
+        public static bool PlayersHaveControl { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static bool AiHaveControl { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.mode == GameSessionModeEnum.normal; }
+        public static bool AiHaveControl { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
         public static bool IsChallengeMode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
@@ -150,7 +150,7 @@ namespace BeatThemAll.Gameplay
 
         public static BeatThemAll.MetaGame.GameMode.Versus VersusMode { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static SurvivalCampaign SurvivalCampaign { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => BeatThemAll.MetaGame.program.survivalCampaign; }
+        public static SurvivalCampaign SurvivalCampaign { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
         public static SurvivalCampaign LastSurvivalCampaignForGameDump { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
@@ -162,7 +162,7 @@ namespace BeatThemAll.Gameplay
 
         public static bool IsSurvival { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static LevelData MainLevelData { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.levelStateList[0].levelDataRef.Get(); }
+        public static LevelData MainLevelData { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
         public static LevelData LevelData { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => LevelState.levelDataRef.Get(); }
 
@@ -174,27 +174,27 @@ namespace BeatThemAll.Gameplay
 
         public static BoundingBox2d_s FloatCamerasBounds { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static FixVec3 CameraPosition { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => LevelState.cameraList[0].position; }
+        public static FixVec3 CameraPosition { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
         public static LevelObject.GameplayArena GameplayArena { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
         public static Fix RightWallX { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static Fix LeftWallX { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => LevelState.leftWallX; }
+        public static Fix LeftWallX { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static bool ShouldDisplayGoRight { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.displayGoTimer > 0; }
+        public static bool ShouldDisplayGoRight { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static bool ShouldDisplayWarningNear { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.displayTrainWarningNear; }
+        public static bool ShouldDisplayWarningNear { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
         public static bool ShouldDisplayWarningFar { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.displayTrainWarningFar; }
 
-        public static bool ShouldDisplayWarningHigh { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.displayTrainWarningHigh; }
+        public static bool ShouldDisplayWarningHigh { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static bool IsFreeze { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => state.freezeEffectEnabled; }
+        public static bool IsFreeze { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static int LivingEnemyCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => Characters.FindAll(c => c.IsEnemy && !c.Dead).Count; }
+        public static int LivingEnemyCount { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
-        public static Fix Gravity { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get => Config.gravity * state.gravityMultiplier; }
+        public static Fix Gravity { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 
         public static int MaxEnemiesForReinforcements { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
 

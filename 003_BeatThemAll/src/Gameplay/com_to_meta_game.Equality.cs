@@ -11,9 +11,5 @@ public static partial class com_to_meta_game
 		{
 			return encodedStickAngle == other.encodedStickAngle && encodedButtons == other.encodedButtons && flags == other.flags;
 		}
-
-		public override bool Equals(object obj) => obj is PlayerFrameInputs_s other && Equals(other);
-
-		public override int GetHashCode() => encodedStickAngle | (encodedButtons << 8) | (flags << 16);
 	}
 }

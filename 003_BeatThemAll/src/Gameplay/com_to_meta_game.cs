@@ -34,7 +34,6 @@ public static partial class com_to_meta_game
 		}
 		public bool Jump
 		{
-			get => (encodedButtons & 1) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { encodedButtons = (byte)(value ? encodedButtons | 1 : encodedButtons & ~1); }
 		}
@@ -46,7 +45,6 @@ public static partial class com_to_meta_game
 		}
 		public bool AttackY
 		{
-			get => (encodedButtons & 4) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { encodedButtons = (byte)(value ? encodedButtons | 4 : encodedButtons & ~4); }
 		}
@@ -58,7 +56,6 @@ public static partial class com_to_meta_game
 		}
 		public bool BackAttack
 		{
-			get => (encodedButtons & 16) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			set { encodedButtons = (byte)(value ? encodedButtons | 16 : encodedButtons & ~16); }
 		}
@@ -70,21 +67,18 @@ public static partial class com_to_meta_game
 		}
 		public bool StickButt
 		{
-			get => (encodedButtons & 32) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { encodedButtons = (byte)(value ? encodedButtons | 32 : encodedButtons & ~32); }
+			set { }
 		}
 		public bool StarMove
 		{
-			get => (encodedButtons & 64) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { encodedButtons = (byte)(value ? encodedButtons | 64 : encodedButtons & ~64); }
+			set { }
 		}
 		public bool UsesTouch
 		{
-			get => (flags & 2) != 0;
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			set { flags = (byte)(value ? flags | 2 : flags & ~2); }
+			set { }
 		}
 	}
 

@@ -39,8 +39,6 @@ namespace BeatThemAll.MetaGame
 
         public void request_next() => next();
 
-        public bool is_equal_to(GameMode other) => other != null && other.GetType() == GetType() && internal_equal_to(other);
-
         public CommonLib.AssetRef_s<LevelData> level_ref() => LevelRef;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -52,10 +52,5 @@ namespace BeatThemAll
             lastSoundEffect = id;
             audio.post_event("sfx_" + id);
         }
-
-        public static void PlaySfx(string name, int? player)
-        {
-            audio.post_event(name);
-        }
     }
 }
