@@ -58,29 +58,10 @@ public sealed class DamageWallInstance : PhysicalObjectBase, ISortedDrawableGrou
     }
 
     /// <summary>
-    /// Every enabled body standing on the wall's area (size, centred on Position) takes the
-    /// toxic damage each frame, or the hit when the wall is not toxic. update calls this only while
-    /// enabled.
+    /// Nothing is done per frame. update calls this only while enabled.
     /// </summary>
     public sealed override void update_hits()
     {
-        var data = dataRef.Asset;
-        for(var i = 0; i < level.body_count; ++i)
-        {
-            var body = level.body_at(i);
-            if(body == this || !body.enabled || Fix.Abs(body.Position.x - Position.x) > size.x / 2 || Fix.Abs(body.Position.y - Position.y) > size.y / 2)
-            {
-                continue;
-            }
-            if(data.toxicDamagePerFrame > 0)
-            {
-                body.life_substract(data.toxicDamagePerFrame, UiEventTypeEnum.damage, this);
-            }
-            else if(data.hit != null)
-            {
-                body.receive_hit(this, data.hit, new Vec3(0, 0, 0));
-            }
-        }
     }
 
     public sealed override void draw(RenderStyleEnum a = RenderStyleEnum.normal, bool b = false)

@@ -548,10 +548,6 @@ namespace BeatThemAll.Gameplay
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public virtual void play_quake(Fix a_amplitude)
         {
-            // Same circular wobble as PickupInstance.apply_quake, phased by uid.
-            Fix seed = -Fix.frameOne * this.uid;
-            this.sprite.Position.X += a_amplitude * FixMath.sin(FixMath.quakeAnticipationAmplification * Game.frameNumber + seed);
-            this.sprite.Position.Y += a_amplitude * FixMath.sin(FixMath.quakeAnticipationAmplification * Game.frameNumber + seed + FixMath.tau / 4);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

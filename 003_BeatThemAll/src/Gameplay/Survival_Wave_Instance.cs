@@ -161,12 +161,5 @@ namespace BeatThemAll.Gameplay
         [Tag(6)] public int tickSpawned;
         /// <summary>Index in the level's destroyable list.</summary>
         [Tag(7)] public int indexOnLevel;
-
-        /// <summary>The pickup inside the destroyable.</summary>
-        public AssetRef_s<PickupData> item
-        {
-            get => pickupDataRef;
-            set => pickupDataRef = value;
-        }
     }
 }
