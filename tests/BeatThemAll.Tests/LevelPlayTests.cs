@@ -140,10 +140,12 @@ namespace BeatThemAll.Tests
         }
 
         [Fact]
-        public void TheRobotLevelStartsWithTheRobotWhosePartsAnimateAndTakeHits()
+        public void TheLastLevelsTriggerSpawnsTheRobotWhosePartsAnimateAndTakeHits()
         {
-            Start("Assets/Levels/lvl_robot.asset");
-            var robot = Assert.Single(level.robotList);
+            Start("Assets/Levels/lvl_stage2.asset");
+            Assert.Empty(level.robotList);
+            Frame();
+            Assert.Single(level.robotList);
             var parts = level.physicalObjectList.OfType<RobotPartInstance>().ToList();
             Assert.Equal(3, parts.Count);
             var body = parts[0];

@@ -270,8 +270,6 @@ List<CommonLib.FixVec2> _tempPosList;
   var decorData = levelDataRef.Get().decorDataRef.Exists ? levelDataRef.Get().decorDataRef.Get() : null;
   decorData?.initialize();
   game.DecorInstance = decorData != null ? new DecorInstance(decorData) : null;
-  // The level's start action (a script such as spawn_robot) runs once it is in place.
-  levelDataRef.Get().startAction?.try_execute();
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void play_survival_event(int eventId) {}
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_player_character(int playerId, bool allowStoryModeSpawn)
