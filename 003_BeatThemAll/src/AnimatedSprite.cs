@@ -569,14 +569,14 @@ namespace BeatThemAll {
 
 			var mirrorX = flipX;
 			// one draw per sprite
-			var scalePlayerDrawing = Vec2.one * FloatDirection;
+			var scalePlayerDrawing = new Vec2(FloatDirection, 1.0f);
 
 			draw_inner(
 					new Vec3(position.x, position.y, heightOffset),
 					RenderStyleEnum.WONT_EXPLODE,
 					mirrorX ? new Vec2(0.0f, 0.0f) : Vec2.zero,
 					mirrorX,
-					Fix.CrossFade(scalePlayerDrawing, scalePlayerDrawing.mirrored(), (Fix)Math.ToFloat(rotation) / (Fix)Global.PI2).to_selectable_float(),
+					Fix.CrossFade(scalePlayerDrawing, scalePlayerDrawing.mirrored(), (Fix)Math.ToFloat(rotation) / (Fix)Global.PI2),
 					null,
 					_color,
 					_color.a / 255.0f
