@@ -8,6 +8,9 @@ namespace BeatThemAll {
 		/// </summary>
 		public DetailEnum IsDetail => DetailEnum.all;
 
+		/// <summary>The path this data was loaded from.</summary>
+		public string assetPath;
+
 		/// <summary>
 		/// Index of the animation with this name. An unknown name gives the first animation.
 		/// </summary>

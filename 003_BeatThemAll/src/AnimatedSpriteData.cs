@@ -206,6 +206,7 @@ namespace BeatThemAll {
 
 		public void on_root_asset_modified(string path) {
 			_mainHurtBox = default;
+			assetPath = path;
 		}
 	}
 }

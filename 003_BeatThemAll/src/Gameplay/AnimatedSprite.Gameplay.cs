@@ -30,6 +30,11 @@ namespace BeatThemAll.Gameplay
 
 		static GameplayState State(AnimatedSprite s) => _states.GetValue(s, _ => new GameplayState());
 
+		static readonly ConditionalWeakTable<AnimatedSpriteData, AnimatedSprite> _players = new ConditionalWeakTable<AnimatedSpriteData, AnimatedSprite>();
+
+		/// <summary>The sprite that plays this data, on its first animation.</summary>
+		static AnimatedSprite Player(AnimatedSpriteData data) => _players.GetValue(data, d => new AnimatedSprite { dataRef = new AssetRef_s<AnimatedSpriteData>(d.assetPath) });
+
 		extension(AnimatedSprite s)
 		{
 			public ref FixVec3 Position => ref s.position;
@@ -387,17 +392,25 @@ namespace BeatThemAll.Gameplay
 
 			public float drawXOffset => 0f;
 
-			// The data has no placement of its own; an object draws its frames through the
-			// AnimatedSprite that plays them.
-			public void update(Fix dt, FixVec3 position, Fix direction) { }
+			// The data is drawn through the AnimatedSprite that plays it (one per data), placed
+			// where its object says, as the characters' sprites are.
+			public void update(Fix dt, FixVec3 position, Fix direction) => Player(data).update(dt, position, direction);
 
-			public void draw() { }
+			public void draw() => Player(data).draw(RenderStyleEnum.normal);
 
-			public void draw(int frame, Vec3 position, RenderStyleEnum style, FacingDirectionEnum direction, float drawOrder, bool gameplay = false, int layer = 0, float slope = 0f) { }
+			/// <summary>Frame frame of the first animation at position, facing direction.</summary>
+			public void draw(int frame, Vec3 position, RenderStyleEnum style, FacingDirectionEnum direction, float drawOrder, bool gameplay = false, int layer = 0, float slope = 0f)
+			{
+				var sprite = Player(data);
+				sprite.position = position;
+				sprite.FacingDirectionEnum = direction;
+				sprite.frame = frame;
+				sprite.draw(style);
+			}
 
-			public void draw(int frame, Vec3 position, RenderStyleEnum style, FacingDirectionEnum direction, float drawOrder, bool gameplay, int layer, ColorRGBA color) { }
+			public void draw(int frame, Vec3 position, RenderStyleEnum style, FacingDirectionEnum direction, float drawOrder, bool gameplay, int layer, ColorRGBA color) => data.draw(frame, position, style, direction, drawOrder, gameplay, layer);
 
-			public void draw(int frame, FixVec3 position, FixVec3 sortPosition, RenderStyleEnum style, FacingDirectionEnum direction, float drawOrder, SGroup.Switch visibility, bool drawBox) { }
+			public void draw(int frame, FixVec3 position, FixVec3 sortPosition, RenderStyleEnum style, FacingDirectionEnum direction, float drawOrder, SGroup.Switch visibility, bool drawBox) => data.draw(frame, position.ToVec3(), style, direction, drawOrder);
 
 			/// <summary>Frames of the first animation.</summary>
 			public AnimatedSpriteData.RuntimeFrame_s[] frameArray => data.animationArray.Length > 0 ? data.animationArray[0].runtimeFrameArray : new AnimatedSpriteData.RuntimeFrame_s[0];
