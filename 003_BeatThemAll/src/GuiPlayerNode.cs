@@ -24,9 +24,6 @@ namespace BeatThemAll
         [Tag(1, null, true)]
         public GuiNodeInstance[] instanceArray;
 
-        /// <summary>
-        /// One child per player, each run with its player id in the GUI context.
-        /// </summary>
         protected sealed override void intern_update_or_touch(GuiPlayerNodeData data, UpdateOrTouchDelegate updateOrTouch)
         {
         }

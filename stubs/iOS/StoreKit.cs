@@ -1,7 +1,7 @@
 // Stand-in for Apple's StoreKit (in-app purchases) as bound for .NET on iOS (namespace StoreKit).
-// Billing answers unpaid: the store lists the products asked for, a payment is declined (Failed),
-// and a restore finds nothing owned, unless a test's own call (RecordPurchase) says the account
-// owns a product. Observers are called back at once, on the calling thread.
+// Billing answers unpaid: the store lists the products asked for, and a restore finds nothing
+// owned, unless a test's own call (RecordPurchase) says the account owns a product. There is no
+// payment call. Observers are called back at once, on the calling thread.
 using System;
 using System.Collections.Generic;
 using System.Linq;

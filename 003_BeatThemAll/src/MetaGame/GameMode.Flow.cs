@@ -148,8 +148,7 @@ namespace BeatThemAll.MetaGame
 
             /// <summary>
             /// Leaving the summary: the next level of the stage, else the stage ends and the next
-            /// stage starts. After the last stage the campaign ends and a new one starts from the
-            /// first stage.
+            /// stage starts. After the last stage the campaign ends and the title comes back.
             /// </summary>
             public void summary_end_transition()
             {
