@@ -23,7 +23,7 @@ namespace BeatThemAll.Tests
             ScreenController.screen_change = 0;
             HighLevelGameState.current.gameMode = null;
             init.game_mode = null;
-            program.startScreen = ScreenEnum.None;
+            program.startScreen = null;
             GameCondition.SurvivalRequiresDLCCondition.purchasedSkuSet.Clear();
             Configuration.path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bta-menu-test-config.cfg");
             program.saveGamePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bta-menu-test-save.dat");
@@ -58,7 +58,7 @@ namespace BeatThemAll.Tests
         static GameScreen Top => program.mainMenu.TopScreen;
 
         // The start as it is after a first run: a save is there.
-        static BeatThemAllGame Start(ScreenEnum screen = ScreenEnum.None)
+        static BeatThemAllGame Start(string screen = null)
         {
             program.save_save_game();
             program.startScreen = screen;
@@ -113,16 +113,16 @@ namespace BeatThemAll.Tests
         [Fact]
         public void TheStartOptionOpensTheNamedScreenOverTheTitleWithItsGameMode()
         {
-            using (var game = Start(ScreenEnum.TouchpadConfigScreen))
+            using (var game = Start(nameof(TouchpadConfigScreen)))
                 Assert.IsType<TouchpadConfigScreen>(Top);
-            using (var game = Start(ScreenEnum.VersusConfigScreen))
+            using (var game = Start(nameof(VersusConfigScreen)))
             {
                 Assert.IsType<VersusConfigScreen>(Top);
                 Assert.IsType<GameMode.Versus>(init.game_mode);
                 Frame(game, Keys.P);
                 Assert.Equal(1, Helpers.session.GetHumanCount());
             }
-            using (var game = Start(ScreenEnum.TrainingSelectScreen))
+            using (var game = Start(nameof(TrainingSelectScreen)))
             {
                 Assert.IsType<TrainingSelectScreen>(Top);
                 Assert.IsType<GameMode.Training>(init.game_mode);
@@ -130,6 +130,49 @@ namespace BeatThemAll.Tests
                 Frame(game);
                 Assert.IsType<TitleScreen>(Top);
             }
+            using (var game = Start(nameof(WaitForHostInMenusScreen)))
+            {
+                Assert.IsType<WaitForHostInMenusScreen>(Top);
+                int done = SettingsManager.messageBoxActionDoneCount;
+                Frame(game, Keys.O);
+                Frame(game);
+                Assert.IsType<TitleScreen>(Top);
+                Assert.Equal(done + 1, SettingsManager.messageBoxActionDoneCount);
+            }
+        }
+
+        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        [Fact]
+        public void ArtworkViewerZoomsPansBrowsesAndCloses()
+        {
+            using var game = Start(nameof(ArtworkViewerScreen));
+            ((Microsoft.Xna.Framework.IGraphicsDeviceManager)game.graphics).CreateDevice();
+            global_content.graphicsDevice = game.GraphicsDevice;
+            var viewer = Assert.IsType<ArtworkViewerScreen>(Top);
+            Frame(game, Keys.Z);
+            Assert.True(Field<bool>(viewer, "zoom"));
+            Assert.Equal(0.333f, Field<float>(viewer, "minimalZoomFactor"));
+            Frame(game, Keys.Up);
+            Assert.Equal(1f / 60, Field<float>(viewer, "zoomFactor"));
+            for (int i = 0; i < 3; i++)
+                Frame(game, Keys.Left);
+            Assert.Equal(1280 * (1f / 60) / 1280 * 3, Field<Vec2>(viewer, "pan").x, 3);
+
+            Frame(game, Keys.X);
+            Assert.False(Field<bool>(viewer, "zoom"));
+            Frame(game, Keys.Left);
+            Assert.Equal(2, Field<int>(viewer, "artworkId"));
+
+            Frame(game, Keys.X);
+            int sent = Collection.static_instance.artworkDisplayEvent.sentList.Count;
+            Frame(game, Keys.O);
+            Assert.Equal(sent + 1, Collection.static_instance.artworkDisplayEvent.sentList.Count);
+            Assert.Equal(2, Collection.public_artwork_display.instance.collectibleId);
+            Assert.Same(viewer, Top);
+            Frames(game, 0.6f);
+            Assert.IsType<TitleScreen>(Top);
+            Assert.Equal(1, viewer.switchableStateChanges);
         }
 
         [Fact]
@@ -137,7 +180,7 @@ namespace BeatThemAll.Tests
         {
             foreach (var screen in new[] { ScreenEnum.SurvivalIntroScreen, ScreenEnum.SurvivalCustomScreen, ScreenEnum.SurvivalUnlocksScreen })
             {
-                using var game = Start(screen);
+                using var game = Start(screen.ToString());
                 Assert.IsType<GameMode.Survival>(init.game_mode);
                 var box = Assert.IsType<ErrorMessageBoxScreen>(Top);
                 Assert.Equal("SurvivalRequiresDLC", box.message);
@@ -150,7 +193,7 @@ namespace BeatThemAll.Tests
         [Fact]
         public void BoughtSurvivalRunsFromTheCustomScreenIntoItsGeneratedLevel()
         {
-            using var game = Start(ScreenEnum.SurvivalCustomScreen);
+            using var game = Start(nameof(SurvivalCustomScreen));
             Frame(game, Keys.O);
             iOSServices.PurchaseManager.OnPurchaseComplete(new[] { iOSPurchaseManager.SKU_MRXNIGHTMARE });
             Helpers.menu_manager.Show(ScreenEnum.SurvivalCustomScreen);

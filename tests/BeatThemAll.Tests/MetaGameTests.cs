@@ -3,7 +3,6 @@ using System.Reflection;
 using BeatThemAll.MetaGame;
 using CommonLib;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 using static BeatThemAll.Tests.TestAssets;
@@ -59,10 +58,7 @@ namespace BeatThemAll.Tests
                 case Buttons.Back: s.buttonBack = ButtonState.Pressed; break;
                 case Buttons.A: s.a = true; break;
                 case Buttons.B: s.b = true; break;
-                case Buttons.DPadLeft: s.left = true; break;
                 case Buttons.RightTrigger: s.analogRightTrigger = 1; break;
-                case Buttons.LeftThumbstickUp: s.analogLeftY = -1; break;
-                case Buttons.LeftThumbstickLeft: s.analogLeftX = -1; break;
             }
         }
 
@@ -77,8 +73,6 @@ namespace BeatThemAll.Tests
             for (float t = 0; t < seconds + 0.05f; t += 0.05f)
                 Action.update(0.05f);
         }
-
-        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         static T Show<T>(T screen) where T : GameScreen
         {
@@ -102,56 +96,6 @@ namespace BeatThemAll.Tests
             log.Clear();
             stack.draw();
             Assert.Equal(new[] { "draw main", "draw popup" }, log);
-        }
-
-        [Fact]
-        public void ArtworkViewerZoomsPansBrowsesAndCloses()
-        {
-            program.saveGame ??= SaveGame.create_default(3, 1, 1);
-            var game = new BeatThemAllGame();
-            ((IGraphicsDeviceManager)game.graphics).CreateDevice();
-            var texture = new TextureProxy();
-            typeof(TextureProxy).GetField("texture", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(texture, new Texture2D(game.GraphicsDevice, 2560, 1440));
-            var album = new ExtrasScreenData.ArtworkCollection { id = ExtrasScreenData.ArtworkCollectionId.Model };
-            for (int i = 0; i < 3; i++)
-                album.artworkArray.Add(new ExtrasScreenData.Artwork { textureRef = Asset("Assets/test/artwork.png", texture), hiResFactor = 4 });
-            var viewer = Show(new ArtworkViewerScreen { album = album });
-            Time.frameTime = 0.5f;
-
-            Press(0, Buttons.A);
-            viewer.handle_input();
-            Assert.True(Field<bool>(viewer, "zoom"));
-            Assert.Equal(0.1f, Field<float>(viewer, "minimalZoomFactor"));
-            Press(1, Buttons.LeftThumbstickUp);
-            viewer.handle_input();
-            Assert.Equal(0.5f, Field<float>(viewer, "zoomFactor"));
-            Release();
-            Press(1, Buttons.LeftThumbstickLeft);
-            for (int i = 0; i < 3; i++)
-                viewer.handle_input();
-            Assert.Equal(2560 * 0.5f / 1280 * 3, Field<Vec2>(viewer, "pan").x, 3);
-
-            Release();
-            Press(0, Buttons.B);
-            viewer.handle_input();
-            Assert.False(Field<bool>(viewer, "zoom"));
-            Release();
-            Press(0, Buttons.DPadLeft);
-            viewer.handle_input();
-            Assert.Equal(2, Field<int>(viewer, "artworkId"));
-
-            Release();
-            Press(0, Buttons.B);
-            viewer.handle_input();
-            Release();
-            Press(0, Buttons.Back);
-            viewer.handle_input();
-            Assert.False(viewer.to_be_removed);
-            Wait(0.5f);
-            Assert.True(viewer.to_be_removed);
-            Assert.Equal(1, viewer.switchableStateChanges);
-            Time.frameTime = 1f / 60f;
-            game.Dispose();
         }
 
         [Fact]
@@ -195,7 +139,7 @@ namespace BeatThemAll.Tests
         }
 
         [Fact]
-        public void TouchpadTrainingVersusAndWaitScreens()
+        public void TouchpadTrainingAndVersusScreens()
         {
             Helpers.session.SetHumanControllerConfiguration(0, 0, 1, "default");
             Helpers.session.JoinSession(0);
@@ -228,13 +172,6 @@ namespace BeatThemAll.Tests
             Press(2, Buttons.A);
             versus.handle_input();
             Assert.Equal(-2147483647, Helpers.session.GetController(0, 0));
-
-            var wait = Show(new WaitForHostInMenusScreen());
-            int done = SettingsManager.messageBoxActionDoneCount;
-            Press(0, Buttons.Back);
-            wait.handle_input();
-            Assert.True(wait.to_be_removed);
-            Assert.Equal(done + 1, SettingsManager.messageBoxActionDoneCount);
         }
 
         static MetaGameConfigData.Stage Stage(string name, int levels)

@@ -1,4 +1,6 @@
 using System.Runtime.CompilerServices;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using XInput;
 using InputAction = Input.ActionId;
 
@@ -292,6 +294,23 @@ namespace BeatThemAll.MetaGame
             Graphics.OffscreenRenderingMgr.destroy(offscreenRenderingTargetId);
         }
       }
+    }
+
+    /// <summary>
+    /// The artwork fits the screen, dimmed under the controls overlay. Zoomed, it grows by the
+    /// zoom factor from its top right corner, and the pan's bounds move it by all that passes the
+    /// screen.
+    /// </summary>
+    public sealed override void draw()
+    {
+      var texture = album.artworkArray[artworkId].textureRef.value;
+      float width = global.device.width, height = global.device.height;
+      float fit = System.Math.Min(width / texture.Width, height / texture.Height);
+      float scale = zoom ? fit * (1 + zoomFactor) : fit;
+      var position = zoom
+        ? new Vector2(width - texture.Width * scale + pan.x * fit * 1280 / 3, -pan.y * fit * 400)
+        : new Vector2((width - texture.Width * scale) / 2, (height - texture.Height * scale) / 2);
+      global_content.spriteBatch.Draw(texture, position, null, showControls ? Color.Gray : Color.White, 0, Vector2.Zero, scale, SpriteEffects.None, 0);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -81,11 +81,15 @@ namespace XInput
             return false;
         }
 
+        static readonly Buttons[] keyboardStick = { Buttons.DPadUp, Buttons.DPadDown, Buttons.DPadLeft, Buttons.DPadRight };
+
         /// <summary>
-        /// Held on any pad.
+        /// Held on any pad. The keyboard has no sticks: its arrows hold the left stick's actions.
         /// </summary>
         public bool IsActionState(Input.ActionId action)
         {
+            if (action >= Input.ActionId.LeftAnalogUp && action <= Input.ActionId.LeftAnalogRight && input.is_held(0, keyboardStick[action - Input.ActionId.LeftAnalogUp]))
+                return true;
             for (int pad = 0; pad < input.PadCount; pad++)
                 if (input.is_held(pad, button_of(action)))
                     return true;

@@ -124,17 +124,30 @@ public static partial class program
 		audio.initialize();
 		initStep = InitStepEnum.overAndOut;
 		Helpers.menu_manager.Show(ScreenEnum.TitleScreen);
-		if (startScreen != ScreenEnum.None)
+		if (startScreen != null)
 			open_start_screen(startScreen);
 	}
 	/// <summary>
 	/// The screen named on the command line (Program.Main), opened over the title.
 	/// </summary>
-	public static ScreenEnum startScreen;
+	public static string startScreen;
 	/// <summary>
-	/// Opens the screen over the title with the game mode it runs in init.game_mode.
+	/// Opens the screen over the title with the game mode it runs in init.game_mode. The artwork
+	/// viewer shows the album of the artworks in Assets/Artworks, in name order.
 	/// </summary>
-	private static void open_start_screen(ScreenEnum screen) {
+	private static void open_start_screen(string name) {
+		switch (name) {
+			case nameof(ArtworkViewerScreen):
+				var album = new ExtrasScreenData.ArtworkCollection();
+				foreach (var file in System.Linq.Enumerable.Order(System.IO.Directory.GetFiles("Assets/Artworks", "*.png")))
+					album.artworkArray.Add(new ExtrasScreenData.Artwork { textureRef = new AssetRef_s<TextureProxy>(file), collectible_id = album.artworkArray.Count });
+				mainMenu.add_screen(new ArtworkViewerScreen { album = album });
+				return;
+			case nameof(WaitForHostInMenusScreen):
+				mainMenu.add_screen(new WaitForHostInMenusScreen());
+				return;
+		}
+		var screen = Enum.Parse<ScreenEnum>(name);
 		switch (screen) {
 			case ScreenEnum.SurvivalIntroScreen:
 			case ScreenEnum.SurvivalCustomScreen:
