@@ -244,6 +244,8 @@ namespace BeatThemAll
 					sprite.life -= (int)( sprite.simSpeed * 3 );
 				else
 					sprite.life -= (int)sprite.simSpeed;
+				if ( sprite.life < 0 )
+					sprite.life = 0;
 				if ( !sprite.dimension.is_null () )
 					sprite.update_animation ( sprite.simSpeed );
 			}

@@ -211,6 +211,13 @@ namespace BeatThemAll.Tests
             pool.create_particle(AnimatedParticlesManager.FadeEnum.none, ref sprite, 9, 0, still, Vec2.one, 0, still, false, Color_s.White, AnimatedParticlesManager.BlendEnum.colorize, 0);
             Assert.Equal(9, pool.animatedSprites[0].life);
             Assert.Equal(0, pool.animatedSprites[0].DisplayedFrame);
+
+            // A fading life that its drain of 3 does not divide ends at 0 too, so its slot is free.
+            pool.create_particle(AnimatedParticlesManager.FadeEnum.fadeOut, ref sprite, 5, 0, still, Vec2.one, 0, still, false, Color_s.White, AnimatedParticlesManager.BlendEnum.colorize, 0);
+            pool.update(1 / 30f);
+            pool.update(1 / 30f);
+            pool.create_particle(AnimatedParticlesManager.FadeEnum.none, ref sprite, 4, 0, still, Vec2.one, 0, still, false, Color_s.White, AnimatedParticlesManager.BlendEnum.colorize, 0);
+            Assert.Equal(4, pool.animatedSprites[1].life);
         }
 
         [Fact]
