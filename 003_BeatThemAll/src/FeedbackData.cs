@@ -47,7 +47,7 @@ namespace BeatThemAll
         [Tag(12)]
         public float particleRandomRotation;
         [Tag(13)]
-        public Vec2 particleScale = Vec2.up;
+        public Vec2 particleScale = Vec2.one;
 
         [Tag(15)]
         public float particleRandomScale;
