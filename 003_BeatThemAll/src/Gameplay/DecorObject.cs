@@ -718,6 +718,7 @@ public abstract partial class DecorObject : INamed
         public bool onGameplayPlane;
 
             float _timer;
+            float _elapsed;
 
         [Tag( 5 )]
         public ParticleEmitterData emitterData;
@@ -728,14 +729,20 @@ public abstract partial class DecorObject : INamed
         public void update(float a)
         {
             _timer=Maths.ClampMin( _timer-a, 0 );
+            _elapsed+=a;
 
             // Nothing happens while the throttle timer runs, while IsCulled is true, or while the
             // emitter instance has no native pointer (zero).
-            if (_timer!=0||IsCulled||_emitterInstance.pointer==0) return;
+            if (_timer!=0||IsCulled||_emitterInstance.pointer==0)
+            {
+                if (_timer==0) _elapsed=0;
+                return;
+            }
 
             // When emitterData.speed is zero the emitter is stepped by a fixed 0.016 instead of
-            // the elapsed time a, so its particles still move.
-            _emitterInstance.update( emitterData.speed!=0 ? a : 0.016f, true, _emitterInstance.boundsCenter, _emitterInstance.boundsHalfSize );
+            // the time elapsed since the last step, so its particles still move.
+            _emitterInstance.update( emitterData.speed!=0 ? _elapsed : 0.016f, true, _emitterInstance.boundsCenter, _emitterInstance.boundsHalfSize );
+            _elapsed=0;
             // After a step the next one waits 1/15 s (about 0.067 s), so this emitter is stepped
             // at most 15 times per second however fast frames arrive.
             _timer=1/15.0f;
