@@ -251,19 +251,19 @@ namespace BeatThemAll.Gameplay
         public float FloatX
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return this.sprite.Position.X.IntValue; }
+            get { return this.sprite.Position.X.FloatValue; }
         }
 
         public float FloatY
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return this.sprite.Position.Y.IntValue; }
+            get { return this.sprite.Position.Y.FloatValue; }
         }
 
         public float FloatZ
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            get { return this.sprite.Position.Z.IntValue; }
+            get { return this.sprite.Position.Z.FloatValue; }
         }
 
         public Fix X
