@@ -95,11 +95,11 @@ namespace BeatThemAll.Gameplay
             }
 
             {
-                // Without reducePositionFromComponents the side is swapped: any facing other than
-                // left reads the left position.
+                // Without reducePositionFromComponents the position is read for the side the
+                // sprite faces.
                 var positionFromComponent = dataRef.Data.reducePositionFromComponents
                     ? component.PositionIf_s
-                    : ( sprite.FacingDirectionEnum != FacingDirectionEnum.Left ? component.LeftPositionIf_s : component.RightPositionIf_s );
+                    : ( sprite.FacingDirectionEnum == FacingDirectionEnum.Left ? component.LeftPositionIf_s : component.RightPositionIf_s );
 
                 // Falls back to the robot position with zero rotation when the component gives no
                 // position.
