@@ -66,7 +66,7 @@ namespace BeatThemAll
                 // and row 228, the first expected point is (626.85, 228) and the second is
                 // (764.85, 228).
                 foreach (var e in FingersToCheck2.totalTouchCheck)
-                    if(e.Compare(new Vec2() { x = 628f - (repeatAvoid * 1.15f) + rowPosX, y = rowPosY + (((i + 1) / 4) * 50) }))
+                    if(e.Compare(new Vec2() { x = 628f - (repeatAvoid * 1.15f) + rowPosX, y = rowPosY }))
                     {
                         
                         switch (i)
