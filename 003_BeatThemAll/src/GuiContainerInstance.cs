@@ -53,14 +53,14 @@ namespace BeatThemAll
         {
             var inst = this;
             var node = (GuiContainerData)data;
-            // A length mismatch marks the data as changed. touch_update still walks the children,
-            // but update returns before touching any child.
+            // A length mismatch marks the data as changed. touch_update still walks the children
+            // that both arrays hold, but update returns before touching any child.
             if(inst.childArray.Length != node.childArray.Length) _data.VariableChanged();
             // Dropping the cached matrix forces the local-to-parent transform to be recomputed
             // after edits.
             cachedLocalToParent = null;
             scanChildArray();
-            for (var i = 0; i < childArray.Length; i++)
+            for (var i = 0; i < childArray.Length && i < node.childArray.Length; i++)
             {
                 var child = inst.childArray[i];
                 var childAsset = node.childArray[i];
