@@ -65,9 +65,9 @@ namespace BeatThemAll
             }
             else
             {
-                // When inactive it steps back, and the absolute distance from 0.5 keeps it
-                // non-negative.
-                offsetAccum = math.abs(MathExt.fitTo01(data.offsetDuration, offsetAccum - engineTime.deltaTime) - .5f);
+                // When inactive it steps back to 0 over offsetDuration: the timer holds a 0..1
+                // ratio, so it is taken back to seconds before the step.
+                offsetAccum = MathExt.fitTo01(data.offsetDuration, offsetAccum * data.offsetDuration - engineTime.deltaTime);
             }
             // The validated style wins only for entry 0 on a SaveSlotBase manager with a validated
             // parent context. Otherwise selection picks selected or unselected.
