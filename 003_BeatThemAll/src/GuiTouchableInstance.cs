@@ -65,7 +65,7 @@ namespace BeatThemAll
             var area = scissorArea;
             // The result reuses the scissorArea field instead of building a new box on each draw.
             this.scissorArea.setVec2TopLeft(context.svgRenderer.viewportArea.shrinkToFit(context.Transform.beginPoint(pivot), context.Transform.endPoint(pivot + size)));
-            result = area;
+            result = this.scissorArea;
         }
         
         #endregion
