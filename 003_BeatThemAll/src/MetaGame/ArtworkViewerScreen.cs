@@ -35,12 +35,16 @@ namespace BeatThemAll.MetaGame
     [MethodImpl(MethodImplOptions.NoInlining)]
     public sealed override void update_gui()
     {
-      // Every GUI update destroys the offscreen targets of the artwork at previousArtworkId and
-      // empties its list.
-      foreach (var offscreenRenderingTargetId in album.artworkArray[previousArtworkId].offscreenRenderingTargetArray)
-        Graphics.OffscreenRenderingMgr.destroy(offscreenRenderingTargetId);
+      // When the artwork has changed, a GUI update destroys the offscreen targets of the artwork
+      // at previousArtworkId and empties its list.
+      if (previousArtworkId != artworkId)
+      {
+        foreach (var offscreenRenderingTargetId in album.artworkArray[previousArtworkId].offscreenRenderingTargetArray)
+          Graphics.OffscreenRenderingMgr.destroy(offscreenRenderingTargetId);
 
-      album.artworkArray[previousArtworkId].offscreenRenderingTargetArray.Clear();
+        album.artworkArray[previousArtworkId].offscreenRenderingTargetArray.Clear();
+        previousArtworkId = artworkId;
+      }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -273,8 +277,10 @@ namespace BeatThemAll.MetaGame
           else
             Sound.Manager.current().request_sound(sound_id: Sound.Id.MENU_SWITCH);
 
-          // Navigation empties the current artwork's target list, steps the id, and then destroys
-          // the new artwork's targets.
+          // Navigation destroys and empties the current artwork's targets, steps the id, and then
+          // destroys the new artwork's targets.
+          foreach (var offscreenRenderingTargetId in album.artworkArray[artworkId].offscreenRenderingTargetArray)
+            Graphics.OffscreenRenderingMgr.destroy(offscreenRenderingTargetId);
           album.artworkArray[artworkId].offscreenRenderingTargetArray.Clear();
           album.decrease_artwork_id(1, out artworkId);
           foreach (var offscreenRenderingTargetId in album.artworkArray[artworkId].offscreenRenderingTargetArray)
@@ -288,6 +294,8 @@ namespace BeatThemAll.MetaGame
           else
             Sound.Manager.current().request_sound(sound_id: Sound.Id.MENU_SWITCH);
 
+          foreach (var offscreenRenderingTargetId in album.artworkArray[artworkId].offscreenRenderingTargetArray)
+            Graphics.OffscreenRenderingMgr.destroy(offscreenRenderingTargetId);
           album.artworkArray[artworkId].offscreenRenderingTargetArray.Clear();
           album.increase_artwork_id(1, out artworkId);
           foreach (var offscreenRenderingTargetId in album.artworkArray[artworkId].offscreenRenderingTargetArray)
