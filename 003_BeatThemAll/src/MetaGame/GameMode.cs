@@ -294,8 +294,8 @@ namespace BeatThemAll.MetaGame
                 var playerCharacterData = Logic.GameEngine.current().get_player().get_character_data();
                 // The fourth character of the character id is read as a digit, and 1 selects the
                 // female pose. int.Parse throws FormatException on a non-digit, and ids shorter
-                // than four characters throw IndexOutOfRangeException.
-                bool isFemale = playerCharacterData != null && int.Parse(playerCharacterData.id[3].ToString()) == 1;
+                // than four characters count as not female.
+                bool isFemale = playerCharacterData != null && playerCharacterData.id.Length > 3 && int.Parse(playerCharacterData.id[3].ToString()) == 1;
                 LevelVictoryPoseData.Pose pose = null;
                 // pose stays null when the level has no victory pose data, and then the override
                 // below never applies.
@@ -316,7 +316,7 @@ namespace BeatThemAll.MetaGame
                     if (playerHumLogic.get_character_data() != null && pose != null && State.XboxRoll.OwnedByPlayer(player.get_player_number()) && (playerHumLogic.get_character_data().id =="pow" || playerHumLogic.get_character_data().id == "cas" || playerHumLogic.get_character_data().id == "iri"))
                       victoryPoseId = isFemale ? pose.female : pose.male;
 
-                    Logic.GameEngine.current().add_player_stage_victory_pose(playerCharacterData.id, player.get_player_data().playerNumber, playerHumLogic.get_level_victory_pose_xbox_roll_equipped(), victoryPoseId);
+                    Logic.GameEngine.current().add_player_stage_victory_pose(player.get_player_data().characterId, player.get_player_data().playerNumber, playerHumLogic.get_level_victory_pose_xbox_roll_equipped(), victoryPoseId);
                   }
                 }
               }
@@ -754,11 +754,11 @@ namespace BeatThemAll.MetaGame
                   {
                     var stageResults = Gameplay.GameHud.pop_stage_results(Logic.GameEngine.current().get_player().get_player_data().characterId);
                     var lastLevelResult = stageResults.levelResults[stageResults.levelResults.Count - 1];
-                    var currentResultIndex = Gameplay.Hub.get_save_data().storySaveSlotArray[tierId].get_best_level_result_index(Gameplay.Hub.get_cached_current_level_data(), Gameplay.Hub.get_save_data());
+                    var currentResultIndex = Gameplay.Hub.get_save_data().storySaveSlotArray[difficultyId].get_best_level_result_index(Gameplay.Hub.get_cached_current_level_data(), Gameplay.Hub.get_save_data());
                     if (currentResultIndex >= 0)
                     {
-                      lastLevelResult.score += Gameplay.Hub.get_save_data().storySaveSlotArray[tierId].stageArray[stageId].levelResultArray[currentResultIndex].score;
-                      lastLevelResult.time += Gameplay.Hub.get_save_data().storySaveSlotArray[tierId].stageArray[stageId].levelResultArray[currentResultIndex].time;
+                      lastLevelResult.score += Gameplay.Hub.get_save_data().storySaveSlotArray[difficultyId].stageArray[stageId].levelResultArray[currentResultIndex].score;
+                      lastLevelResult.time += Gameplay.Hub.get_save_data().storySaveSlotArray[difficultyId].stageArray[stageId].levelResultArray[currentResultIndex].time;
                     }
                   }
                 }
@@ -779,11 +779,11 @@ namespace BeatThemAll.MetaGame
                   {
                     var stageResults = Gameplay.GameHud.pop_stage_results(Logic.GameEngine.current().get_player().get_player_data().characterId);
                     var lastLevelResult = stageResults.levelResults[stageResults.levelResults.Count - 1];
-                    var currentResultIndex = Gameplay.Hub.get_save_data().storySaveSlotArray[tierId].get_best_level_result_index(Gameplay.Hub.get_cached_current_level_data(), Gameplay.Hub.get_save_data());
+                    var currentResultIndex = Gameplay.Hub.get_save_data().storySaveSlotArray[difficultyId].get_best_level_result_index(Gameplay.Hub.get_cached_current_level_data(), Gameplay.Hub.get_save_data());
                     if (currentResultIndex >= 0)
                     {
-                      lastLevelResult.score += Gameplay.Hub.get_save_data().storySaveSlotArray[tierId].stageArray[stageId].levelResultArray[currentResultIndex].score;
-                      lastLevelResult.time += Gameplay.Hub.get_save_data().storySaveSlotArray[tierId].stageArray[stageId].levelResultArray[currentResultIndex].time;
+                      lastLevelResult.score += Gameplay.Hub.get_save_data().storySaveSlotArray[difficultyId].stageArray[stageId].levelResultArray[currentResultIndex].score;
+                      lastLevelResult.time += Gameplay.Hub.get_save_data().storySaveSlotArray[difficultyId].stageArray[stageId].levelResultArray[currentResultIndex].time;
                     }
                   }
                 }
