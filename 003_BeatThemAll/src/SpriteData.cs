@@ -162,7 +162,7 @@ namespace BeatThemAll {
 				destination = new Rectangle(
 						position.x.integer,
 						position.y.integer,
-						(int)(tmpQuad.destinationRect.max.x * scale.x.dbl * height),
+						(int)(tmpQuad.destinationRect.max.x * scale.x.dbl),
 						(int)(tmpQuad.destinationRect.max.y * scale.y.dbl * height)
 					);
 				effect = SpriteEffects.None;
@@ -170,7 +170,7 @@ namespace BeatThemAll {
 				destination = new Rectangle(
 						position.x.integer,
 						position.y.integer + tmpQuad.destinationRect.min.y,
-						(int)(tmpQuad.destinationRect.max.x * scale.x.dbl * height),
+						(int)(tmpQuad.destinationRect.max.x * scale.x.dbl),
 						(int)(tmpQuad.destinationRect.max.y * scale.y.dbl * height)
 					);
 				effect = SpriteEffects.FlipVertically;
@@ -178,7 +178,7 @@ namespace BeatThemAll {
 
 			var transform = new Matrix(
 					 1, skew, 0, 0,
-					 0, height, 0, 0,
+					 0, 1, 0, 0,
 					 0, 0, 1, 0,
 					 0, 0, 0, 1
 				);
@@ -260,7 +260,7 @@ namespace BeatThemAll {
 				(desiredSliceRatio < 0.001f) ? 1 : -1, 0, 0, 0, //facing left or right?
 				 0, 1, 0, 0,
 				 0, 0, 1, 0,
-				 0, 0, 0, 1
+				 (desiredSliceRatio < 0.001f) ? 0 : 2 * destination.X + destination.Width, 0, 0, 1
 			);
 
 			device.Begin(
