@@ -132,7 +132,7 @@ namespace BeatThemAll
                             break;
                         }
                     }
-                    level.isAtLeastSecondLevelOfBiome = true;
+                    level.isAtLeastSecondLevelOfBiome = level.biomeLevelId > 0;
                     level.altMusic = false;
                     // Entries must ascend by startLevelId. Each started entry rolls on the run's
                     // generator and any success sets altMusic. With entries at 0 and 10, level 12
