@@ -62,7 +62,6 @@ namespace BeatThemAll
             var size = node.LocalSize;
 
             var pivot = node.LocalPivot;
-            var area = scissorArea;
             // The result reuses the scissorArea field instead of building a new box on each draw.
             this.scissorArea.setVec2TopLeft(context.svgRenderer.viewportArea.shrinkToFit(context.Transform.beginPoint(pivot), context.Transform.endPoint(pivot + size)));
             result = this.scissorArea;
