@@ -108,30 +108,30 @@ namespace BeatThemAll.MetaGame
         }
 
         // Left gives +1 and right -1, so left increases pan.x.
-        int zoomDir = 0;
+        int panDir = 0;
 
         if (inputMgr.IsActionState(InputAction.LeftAnalogLeft) ||
            inputMgr.IsActionState(InputAction.RightAnalogLeft))
         {
           Sound.Manager.current().request_sound(sound_id: Sound.Id.MENU_NAVIGATION, sound_volume: 5);
-          zoomDir = 1;
+          panDir = 1;
         }
         else if (inputMgr.IsActionState(InputAction.LeftAnalogRight) ||
                 inputMgr.IsActionState(InputAction.RightAnalogRight))
         {
           Sound.Manager.current().request_sound(sound_id: Sound.Id.MENU_NAVIGATION, sound_volume: 5);
-          zoomDir = -1;
+          panDir = -1;
         }
 
 
-        if (zoomDir != 0)
+        if (panDir != 0)
         {
           // The step is texture width times zoom, scaled to a 1280 reference width and tripled. A
           // 2560-wide texture at zoom 1 moves 2560 / 1280 * 3 = 6. The cap uses the same product
           // without direction, so pan.x stays between 0 and that value.
           pan.x += album.artworkArray[artworkId].textureRef.value.Width *
                    zoomFactor *
-                   zoomDir *
+                   panDir *
                    (1 / 1280.0f) *
                    3;
           if (pan.x < 0)
@@ -145,29 +145,29 @@ namespace BeatThemAll.MetaGame
             pan.x = maxPan;
         }
 
-        zoomDir = 0;
+        panDir = 0;
         if (inputMgr.IsActionState(InputAction.LeftAnalogUp) ||
            inputMgr.IsActionState(InputAction.RightAnalogUp))
         {
           Sound.Manager.current().request_sound(sound_id: Sound.Id.MENU_NAVIGATION, sound_volume: 5);
           // Up gives -1 and down +1, so down increases pan.y.
-          zoomDir = -1;
+          panDir = -1;
         }
         else if (inputMgr.IsActionState(InputAction.LeftAnalogDown) ||
                 inputMgr.IsActionState(InputAction.RightAnalogDown))
         {
           Sound.Manager.current().request_sound(sound_id: Sound.Id.MENU_NAVIGATION, sound_volume: 5);
-          zoomDir = 1;
+          panDir = 1;
         }
 
 
-        if (zoomDir != 0)
+        if (panDir != 0)
         {
           // The height is scaled by 3/5 against a 720 reference and tripled. A 1440-high texture
           // at zoom 1 moves 1440 * 0.6 / 720 * 3 = 3.6, clamped to 0 through the same product.
           pan.y += album.artworkArray[artworkId].textureRef.value.Height *
                    zoomFactor *
-                   zoomDir *
+                   panDir *
                    (3 / 5.0f) *
                    (1 / 720.0f) *
                    3;

@@ -187,8 +187,8 @@ namespace BeatThemAll.MetaGame
           // The chosen slot goes through s_tierRemap before it indexes tierArray. The result is
           // always level 0 of that tier's first stage.
           var tier = metaGameConfig.tierArray[s_tierRemap[index]];
-          var diff = tier.stageArray[0];
-          return diff.levelRefArray[0];
+          var firstStage = tier.stageArray[0];
+          return firstStage.levelRefArray[0];
         }
       }
 
@@ -350,24 +350,23 @@ namespace BeatThemAll.MetaGame
             // killedNoHit stops the search after the first.
             if (stageId >= 1)
             {
-              var difficulty = Gameplay.Hub.exp_rng(Gameplay.Hub.get_difficulty_data().difficultyConfigArray[difficultyId].isHard);
               if (Gameplay.Hub.get_difficulty_data().difficultyConfigArray[difficultyId].isHard)
               {
                 bool killedNoHit = false;
                 for (int i = 0; i < tierId; i++)
                 {
-                  var xd = Configuration.MetaGame.current_config().tierArray[i].stageArray;
+                  var tierStages = Configuration.MetaGame.current_config().tierArray[i].stageArray;
                   // Tier 0 skips its stage 0, while later tiers scan all their stages.
                   if (i == 0)
                   {
-                    for (int j = 1; j < xd.Length; j++)
+                    for (int j = 1; j < tierStages.Length; j++)
                     {
                       // A stage without level refs still reads saved level result 0, so its save
                       // entry must hold at least one result.
-                      if (xd[j].levelRefArray.Length > 0)
+                      if (tierStages[j].levelRefArray.Length > 0)
                       {
-                        var df = xd[j].levelRefArray;
-                        for (int p = 0; p < df.Length; p++)
+                        var levelRefs = tierStages[j].levelRefArray;
+                        for (int p = 0; p < levelRefs.Length; p++)
                         {
                           var levelStatuses = Gameplay.Hub.get_save_data().storySaveSlotArray[difficultyId].tierArray[i].stageArray[j].levelResultArray[p].kill_statuses;
                           foreach (var enemyStatus in levelStatuses)
@@ -402,12 +401,12 @@ namespace BeatThemAll.MetaGame
                   }
                   else
                   {
-                    for (int j = 0; j < xd.Length; j++)
+                    for (int j = 0; j < tierStages.Length; j++)
                     {
-                      if (xd[j].levelRefArray.Length > 0)
+                      if (tierStages[j].levelRefArray.Length > 0)
                       {
-                        var df = xd[j].levelRefArray;
-                        for (int p = 0; p < df.Length; p++)
+                        var levelRefs = tierStages[j].levelRefArray;
+                        for (int p = 0; p < levelRefs.Length; p++)
                         {
                           var levelStatuses = Gameplay.Hub.get_save_data().storySaveSlotArray[difficultyId].tierArray[i].stageArray[j].levelResultArray[p].kill_statuses;
                           foreach (var enemyStatus in levelStatuses)
@@ -455,8 +454,8 @@ namespace BeatThemAll.MetaGame
           case StateEnum.gameplay:
             Logic.GameEngine.current().clear_players_stage_victory_pose_list();
             Gameplay.GameHud.pop_stage_results(Logic.GameEngine.current().get_player().get_player_data().characterId);
-            var nextStage = NextLevelRef.value;
-            if (nextStage != null)
+            var nextLevel = NextLevelRef.value;
+            if (nextLevel != null)
             {
               bool hit = false;
               bool damageTaken = false;
@@ -513,7 +512,7 @@ namespace BeatThemAll.MetaGame
           stageTime = 5;
           levelId = 0;
         }
-        set_music_states(a: !ShouldAnimateLifeBarAtStart);
+        set_music_states(atStart: !ShouldAnimateLifeBarAtStart);
         if (ShouldAnimateLifeBarAtStart)
         {
           transition_to(StateEnum.loading, 0.5f, new PlayMusicTrigger(IsArcade ? Music.TrackId.STORY_FADE_OUT : Music.TrackId.NONE));
@@ -531,7 +530,7 @@ namespace BeatThemAll.MetaGame
       /// level 0, or when that level's next stage reports level 0, and is DEFAULT otherwise.
       /// </summary>
       [MethodImpl(MethodImplOptions.NoInlining)]
-      private void set_music_states(bool a)
+      private void set_music_states(bool atStart)
       {
         var stage = CurrentStage;
         int trackId = stage.levelRefArray[new_level_id].value.musicTrackId, state;
@@ -545,7 +544,7 @@ namespace BeatThemAll.MetaGame
           state = nextLevelId == 0 ? stage.musicStateId : Music.State.DEFAULT;
         }
 
-        set_music_states(trackId, state, trackId, a);
+        set_music_states(trackId, state, trackId, atStart);
       }
 
       /// <summary>
@@ -581,10 +580,9 @@ namespace BeatThemAll.MetaGame
           int p1Score, p2Score, p3Score, p4Score;
           p1Score = p2Score = p3Score = p4Score = 0;
           int counter = 0;
-          // A flat stage index at six stages per tier: tier 2 with frozen stage 3 gives 15. It
-          // shadows the stageId field within this block.
-          var stageId = tierId * 6 + Gameplay.GameHud.frozen_stage_id;
-          var lastLevelOfHub = Gameplay.Hub.get_save_data().storySaveSlotArray[Gameplay.Hub.get_save_data().difficultyId].stage_ever_enter_kirby(stageId) && Gameplay.Hub.get_save_data().storySaveSlotArray[Gameplay.Hub.get_save_data().difficultyId].stageArray[stageId].levelArray.Length - 1 ==  Gameplay.Hub.get_save_data().storySaveSlotArray[Gameplay.Hub.get_save_data().difficultyId].stageArray[stageId].levelArray.Last();
+          // A flat stage index at six stages per tier: tier 2 with frozen stage 3 gives 15.
+          var flatStageId = tierId * 6 + Gameplay.GameHud.frozen_stage_id;
+          var lastLevelOfHub = Gameplay.Hub.get_save_data().storySaveSlotArray[Gameplay.Hub.get_save_data().difficultyId].stage_ever_enter_kirby(flatStageId) && Gameplay.Hub.get_save_data().storySaveSlotArray[Gameplay.Hub.get_save_data().difficultyId].stageArray[flatStageId].levelArray.Length - 1 ==  Gameplay.Hub.get_save_data().storySaveSlotArray[Gameplay.Hub.get_save_data().difficultyId].stageArray[flatStageId].levelArray.Last();
           var difficultyIndex = Gameplay.Hub.get_save_data().difficultyId;
 
           // Scores fill p1 to p4 in list order, counting only Normal HUDs. Entries past the fourth
@@ -615,7 +613,7 @@ namespace BeatThemAll.MetaGame
               counter++;
             }
           }
-          cutsceneScreen.kirby_setup(lastLevelOfHub, difficultyIndex, stageId, stage: new_stage_id, p1Score, p2Score, p3Score, fourVsFour);
+          cutsceneScreen.kirby_setup(lastLevelOfHub, difficultyIndex, flatStageId, stage: new_stage_id, p1Score, p2Score, p3Score, fourVsFour);
         }
       }
 
@@ -713,7 +711,7 @@ namespace BeatThemAll.MetaGame
         {
           demo_capturer.set_folder(Logic.GameEngine.current().get_player(0).get_player_data().characterId);
           state = StateEnum.campaignEndVideo;
-          set_music_states(a: false);
+          set_music_states(atStart: false);
           var cutscene = new Cutscene.CutsceneScreen(CutsceneConfiguration.Id.campaign_end_video, section_id: 0, usable_duration: 15);
           // An input-less, non-blocking screen sits beneath the cutscene.
           push_screen(new GameScreen() { has_input = false, blocking = false });
@@ -903,7 +901,7 @@ namespace BeatThemAll.MetaGame
       {
         // Results are discarded first so the retry starts without them.
         Gameplay.GameHud.pop_stage_results(Logic.GameEngine.current().get_player().get_player_data().characterId);
-        set_music_states(a: false);
+        set_music_states(atStart: false);
         transition_to(StateEnum.retry, 0.5f, new PlayMusicTrigger(Music.TrackId.NONE));
       }
 

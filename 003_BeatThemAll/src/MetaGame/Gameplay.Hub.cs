@@ -49,11 +49,6 @@ namespace BeatThemAll.Gameplay
 
         public static DifficultySettings get_difficulty_settings_arcade(int stageId) => difficultyData.difficultyConfigArray[0].settings;
 
-        /// <summary>
-        /// The experience multiplier: doubled at a hard difficulty.
-        /// </summary>
-        public static int exp_rng(bool isHard) => isHard ? 2 : 1;
-
         public static bool survival_allowed() => survivalAllowed;
 
         public void unlocked_play_montage(int id) => unlockedMontageList.Add(id);

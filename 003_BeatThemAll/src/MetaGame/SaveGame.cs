@@ -79,35 +79,34 @@ namespace BeatThemAll.MetaGame
 
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void set_alternative_moves_progression(int a, int b)
+    public void set_alternative_moves_progression(int progression, int playableId)
     {
-      // a is the progression value and b the playable id. Indexing the array writes the element in
-      // place, not a copy.
-      this.playableInfoByPlayableId[b].alternativeMovesProgression = a;
+      // Indexing the array writes the element in place, not a copy.
+      this.playableInfoByPlayableId[playableId].alternativeMovesProgression = progression;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void increase_seconds_played(int a)
+    public void increase_seconds_played(int seconds)
     {
-      // Adds to every playable character, not only the active one. A negative a wraps in the uint
-      // cast: unchecked, -1 lowers each count by one, and a count of 0 wraps to uint.MaxValue.
+      // Adds to every playable character, not only the active one. A negative seconds value wraps
+      // in the uint cast: unchecked, -1 lowers each count by one, and a count of 0 wraps to
+      // uint.MaxValue.
       for (int i = 0; i < this.playableInfoByPlayableId.Length; i++)
       {
-        this.playableInfoByPlayableId[i].secondsPlayed += (uint)a;
+        this.playableInfoByPlayableId[i].secondsPlayed += (uint)seconds;
       }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void set_alternative_move_selection(int a, int b, AlternateMoveEnum c, bool e)
+    public void set_alternative_move_selection(int controllerId, int playableId, AlternateMoveEnum move, bool enabled)
     {
-      // a is the controller, b the playable id, c the move and e the new flag. Live players with
-      // that character and controller get the updated config at once.
-      this.playableInfoByPlayableId[b].altMoveConfigByController[a].altMoveByMoveId[(int)c] = e;
+      // Live players with that character and controller get the updated config at once.
+      this.playableInfoByPlayableId[playableId].altMoveConfigByController[controllerId].altMoveByMoveId[(int)move] = enabled;
       foreach (Player player in Logic.GameEngine.current().get_player_list())
       {
         var playerData = player.get_player_data();
-        if (playerData.characterId == Logic.PlayableCharacters.playable_name_by_id(b) && playerData.controllerId == a)
-          playerData.altMoveConfig = this.playableInfoByPlayableId[b].altMoveConfigByController[a];
+        if (playerData.characterId == Logic.PlayableCharacters.playable_name_by_id(playableId) && playerData.controllerId == controllerId)
+          playerData.altMoveConfig = this.playableInfoByPlayableId[playableId].altMoveConfigByController[controllerId];
       }
     }
 

@@ -121,23 +121,23 @@ namespace BeatThemAll.MetaGame
             this.loading = true;
             this.set_transition_progress(0.0f);
             this.has_focus = false;
-            LayerProperties layer_by_name = gui.my_layout.GetLayerByName("layer_1");
-            for (int local_id = 0; local_id < ((List<Gui.Element_s>) layer_by_name.element_list).Count; ++local_id)
-                Helpers.animated_widgets_manager.add_job(Animator.FadeManager.FadeIn, ((List<Gui.Element_s>) layer_by_name.element_list)[local_id].local_id, layer_by_name.local_id, 0.0f, 0.0f, 0.0f);
-            LayerProperties layer_by_name2 = gui.my_layout.GetLayerByName("layer_2");
-            for (int local_id = 0; local_id < ((List<Gui.Element_s>) layer_by_name2.element_list).Count; ++local_id)
-                Helpers.animated_widgets_manager.add_job(Animator.FadeManager.FadeOut, ((List<Gui.Element_s>) layer_by_name2.element_list)[local_id].local_id, layer_by_name2.local_id, 0.0f, 0.0f, 0.0f);
+            LayerProperties layer1 = gui.my_layout.GetLayerByName("layer_1");
+            for (int i = 0; i < layer1.element_list.Count; ++i)
+                Helpers.animated_widgets_manager.add_job(Animator.FadeManager.FadeIn, layer1.element_list[i].local_id, layer1.local_id, 0.0f, 0.0f, 0.0f);
+            LayerProperties layer2 = gui.my_layout.GetLayerByName("layer_2");
+            for (int i = 0; i < layer2.element_list.Count; ++i)
+                Helpers.animated_widgets_manager.add_job(Animator.FadeManager.FadeOut, layer2.element_list[i].local_id, layer2.local_id, 0.0f, 0.0f, 0.0f);
             this.post_transition_action = () => this.is_active = false;
             // The restart waits for the layer_1 animator duration so it fires after the fade. The
             // title screen is reset for its next showing before the game state restarts with
             // init.game_mode.
-            Action.delay_fixed(((Animator) gui.layer_1_animator).get_duration(), () =>
+            Action.delay_fixed(gui.layer_1_animator.get_duration(), () =>
             {
                 this.goto_next_screen(ScreenEnum.TitleScreen);
                 SettingsManager.MyTitleScreen.loading = false;
                 SettingsManager.MyTitleScreen.set_transition_progress(0.0f);
-                ((BeatThemAllGame) this.game).refresh_running_settings();
-                ((HighLevelGameState)((BeatThemAllGame) this.game).GetCurrentState()).Restart(init.game_mode);
+                this.game.refresh_running_settings();
+                this.game.GetCurrentState().Restart(init.game_mode);
             });
         }
 
@@ -146,11 +146,9 @@ namespace BeatThemAll.MetaGame
             if (this.loading)
                 return;
             int controller_id = Helpers.session.GetController(0, 0);
-            int controller2_id = Helpers.session.GetController(0, 1);
             int controller3_id = Helpers.session.GetController(1, 0);
-            int controller4_id = Helpers.session.GetController(1, 1);
-            int num1 = Helpers.session.CanJoinConfiguration(0, 0, controller_id) ? 1 : 0;
-            int num2 = Helpers.session.CanJoinConfiguration(1, 0, controller3_id) ? 1 : 0;
+            bool side1CanJoin = Helpers.session.CanJoinConfiguration(0, 0, controller_id);
+            bool side2CanJoin = Helpers.session.CanJoinConfiguration(1, 0, controller3_id);
             // The idle timer only advances while input is handled. After ACTIVITY_DELAY_SECOND it
             // resets, and the demo starts only with focus, no pending screen change, no online
             // versus and both sides empty.
@@ -183,9 +181,9 @@ namespace BeatThemAll.MetaGame
             int start_controller_id = Helpers.input.GetFirstControllerPressing(Buttons.Start);
             if (start_controller_id == -1)
                 return;
-            if (num1 != 0 && Helpers.session.SetHumanControllerConfiguration(0, 0, start_controller_id, "default"))
+            if (side1CanJoin && Helpers.session.SetHumanControllerConfiguration(0, 0, start_controller_id, "default"))
                 Helpers.session.JoinSession(0);
-            else if (num2 != 0 && start_controller_id != controller_id && Helpers.session.SetHumanControllerConfiguration(1, 0, start_controller_id, "default"))
+            else if (side2CanJoin && start_controller_id != controller_id && Helpers.session.SetHumanControllerConfiguration(1, 0, start_controller_id, "default"))
                 Helpers.session.JoinSession(1);
             else if (Helpers.session.GetParticipantCount(1) > 0)
                 this.start_game();

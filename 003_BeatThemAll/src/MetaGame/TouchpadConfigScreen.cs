@@ -60,10 +60,10 @@ namespace BeatThemAll.MetaGame
                     return;
                 if (Helpers.input.ControllerPressed(Buttons.Start, controller))
                     this.done();
-                bool flag = Helpers.input.ControllerPressed(Buttons.RightTrigger, controller);
-                if (Helpers.input.ControllerPressed(Buttons.LeftTrigger, controller) == flag)
+                bool rightTriggerPressed = Helpers.input.ControllerPressed(Buttons.RightTrigger, controller);
+                if (Helpers.input.ControllerPressed(Buttons.LeftTrigger, controller) == rightTriggerPressed)
                     return;
-                if (flag)
+                if (rightTriggerPressed)
                 {
                     gui.pJoystickIcon.set_focus(true);
                     this.joystickPicked = true;
@@ -81,10 +81,10 @@ namespace BeatThemAll.MetaGame
                 int master_controller_id = Helpers.session.GetMasterControllerId();
                 if (Helpers.input.ControllerPressed(Buttons.Start, master_controller_id))
                     this.done();
-                bool flag = Helpers.input.ControllerPressed(Buttons.RightTrigger, master_controller_id);
-                if (Helpers.input.ControllerPressed(Buttons.LeftTrigger, master_controller_id) == flag)
+                bool rightTriggerPressed = Helpers.input.ControllerPressed(Buttons.RightTrigger, master_controller_id);
+                if (Helpers.input.ControllerPressed(Buttons.LeftTrigger, master_controller_id) == rightTriggerPressed)
                     return;
-                if (flag)
+                if (rightTriggerPressed)
                 {
                     gui.pJoystickIcon.set_focus(true);
                     this.joystickPicked = true;

@@ -33,10 +33,10 @@ namespace BeatThemAll.MetaGame
             // when the screen was built.
             this.add_rich_text(gui.pTipText, this.tips[SurvivalManager.GetCurrentTipId()]);
             // game_type 4 shows the survival mode name. Any other type hides the challenge text.
-            bool flag = SettingsManager.game_type == 4;
+            bool isSurvivalGameType = SettingsManager.game_type == 4;
             ((ChallengeIcon)gui.pChallengeIcons1[3]).set_data(SurvivalManager.GetChallengeState(Helpers.player_dataset.GetAvatar(0), 1));
             this.add_widget(this.entities[0], gui.pChallengeIcons1[3]);
-            if (flag)
+            if (isSurvivalGameType)
                 this.add_rich_text(gui.pChallengeTexts[0], LanguageManager.GetText("SurvivalModeName", "1"));
             else
                 gui.pChallengeTexts[0].set_visible(false);
@@ -51,7 +51,7 @@ namespace BeatThemAll.MetaGame
             }
             else
             {
-                this.add_rich_text(gui.pPlayerReadyText, LanguageManager.GetText(!SurvivalManager.AcceptChallenge(Helpers.player_dataset.GetAvatar(0), 1) ? "Player" : (!flag ? "Player" : "Survival"), !SettingsManager.mouse_mode && !this.entities[0].controller.is_keyboard ? "PressS/E" : "PressS"));
+                this.add_rich_text(gui.pPlayerReadyText, LanguageManager.GetText(!SurvivalManager.AcceptChallenge(Helpers.player_dataset.GetAvatar(0), 1) ? "Player" : (!isSurvivalGameType ? "Player" : "Survival"), !SettingsManager.mouse_mode && !this.entities[0].controller.is_keyboard ? "PressS/E" : "PressS"));
                 this.add_question(gui.pPlayerReadyQuestion);
                 this.repeat_blink(gui.pPlayerReadyText, ((RichText) gui.pPlayerReadyText).get_text_size());
                 this.repeat_blink(gui.pPlayerReadyQuestion, ((RichText) gui.pPlayerReadyQuestion).get_text_size());

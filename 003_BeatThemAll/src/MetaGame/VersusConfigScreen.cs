@@ -7,15 +7,15 @@ namespace BeatThemAll.MetaGame
     sealed class VersusConfigScreen : MenuScreen
     {
         /// <summary>
-        /// Rebuilds the session with one human on participant 0 using cId. The character slot is
+        /// Rebuilds the session with one human on participant 0 using controllerId. The character slot is
         /// set before joining.
         /// </summary>
-        void reset_session(int cId)
+        void reset_session(int controllerId)
         {
             Helpers.session.Reset();
             Helpers.player_dataset.SetCurrentPlayer(0, Helpers.player_dataset.GetCurrentCharacterSlotId(0));
             Helpers.session.SetCurrentController(1, 0, -2147483647, 0);
-            Helpers.session.SetHumanControllerConfiguration(0, 0, cId, "default");
+            Helpers.session.SetHumanControllerConfiguration(0, 0, controllerId, "default");
             Helpers.session.JoinSession(0);
         }
 
@@ -36,23 +36,23 @@ namespace BeatThemAll.MetaGame
             this.add_widget(this.entities[0], gui.pConfigFrame2);
             this.add_widget(this.entities[0], gui.pVsIcon);
             int index1 = 0;
-            this.add_avatar_selection(gui.pSelectionList[0], ((List<Gui.Element_s>)gui.pConfigFrame1.children_list)[index1]);
-            this.add_avatar_cover(gui.pSelectionList[0], ((List<Gui.Element_s>)gui.pConfigFrame1.children_list)[index1]);
+            this.add_avatar_selection(gui.pSelectionList[0], gui.pConfigFrame1.children_list[index1]);
+            this.add_avatar_cover(gui.pSelectionList[0], gui.pConfigFrame1.children_list[index1]);
             this.add_qmark(gui.pConfigFrame1);
             int index2 = 1;
-            this.add_avatar_selection(gui.pSelectionList[1], ((List<Gui.Element_s>)gui.pConfigFrame2.children_list)[index1]);
-            this.add_avatar_cover(gui.pSelectionList[1], ((List<Gui.Element_s>)gui.pConfigFrame2.children_list)[index1]);
+            this.add_avatar_selection(gui.pSelectionList[1], gui.pConfigFrame2.children_list[index1]);
+            this.add_avatar_cover(gui.pSelectionList[1], gui.pConfigFrame2.children_list[index1]);
             this.add_qmark(gui.pConfigFrame2);
-            ((Widget) gui.pSelectionList[0]).name = "char_selection_1";
-            ((Widget) gui.pSelectionList[1]).name = "char_selection_2";
+            gui.pSelectionList[0].name = "char_selection_1";
+            gui.pSelectionList[1].name = "char_selection_2";
             // A failure while wiring ready icons or status colors is logged with both indices, and
             // the rest of the layout is still built.
             try
             {
                 this.add_widget(this.entities[index1], gui.pReadyIcon[index1]);
-                ((Widget)gui.pPlayerStatus[index1]).color = AvatarManager.GetControllerRichTextColor();
+                gui.pPlayerStatus[index1].color = AvatarManager.GetControllerRichTextColor();
                 this.add_widget(this.entities[index2], gui.pReadyIcon[index2]);
-                ((Widget)gui.pPlayerStatus[index2]).color = AvatarManager.GetControllerRichTextColor();
+                gui.pPlayerStatus[index2].color = AvatarManager.GetControllerRichTextColor();
             }
             catch (Exception)
             {
@@ -61,9 +61,9 @@ namespace BeatThemAll.MetaGame
             Helpers.animated_widgets_manager.add_job(Animator.BlinkManager.BlinkForeverSin, gui.pReadyIcon[0].local_id, gui.pLayerReadyTime.local_id, 0.0f, 0.0f, 0.0f);
             Helpers.animated_widgets_manager.add_job(Animator.BlinkManager.BlinkForeverSin, gui.pReadyIcon[1].local_id, gui.pLayerReadyTime.local_id, 0.0f, 0.0f, 0.0f);
             // Status texts depend on which selection panels report a controller id of -1.
-            if (((CharacterSelectionPanel)gui.pSelectionList[0]).GetControllerId() == -1)
+            if (gui.pSelectionList[0].GetControllerId() == -1)
             {
-                if (((CharacterSelectionPanel)gui.pSelectionList[1]).GetControllerId() == -1)
+                if (gui.pSelectionList[1].GetControllerId() == -1)
                 {
                     this.add_rich_text(gui.pPlayerStatus[index2], LanguageManager.GetText("Player", "PlayerReady"));
                     this.add_rich_text(gui.pPlayerStatus[index1], LanguageManager.GetText("Player", "PlayerReady"));
@@ -71,16 +71,16 @@ namespace BeatThemAll.MetaGame
                 else
                 {
                     this.add_rich_text(gui.pPlayerStatus[index2], LanguageManager.GetText("Player", "PlayerReady"));
-                    this.add_rich_text(gui.pPlayerStatus[index1], ControlsManager.GetMappingText(((MenuScreen.MenucontrollerEntity)this.entities[index1]).mappings, Mapping.ID.MENU_START, ((ControllerIconManager)Helpers.controller_icon_manager).IsActiveControllerSilenced()));
+                    this.add_rich_text(gui.pPlayerStatus[index1], ControlsManager.GetMappingText(this.entities[index1].mappings, Mapping.ID.MENU_START, Helpers.controller_icon_manager.IsActiveControllerSilenced()));
                 }
             }
             else
             {
-                if (((CharacterSelectionPanel)gui.pSelectionList[1]).GetControllerId() == -1)
-                    this.add_rich_text(gui.pPlayerStatus[index2], ControlsManager.GetMappingText(((MenuScreen.MenucontrollerEntity)this.entities[1]).mappings, Mapping.ID.MENU_START, ((ControllerIconManager)Helpers.controller_icon_manager).IsActiveControllerSilenced()));
+                if (gui.pSelectionList[1].GetControllerId() == -1)
+                    this.add_rich_text(gui.pPlayerStatus[index2], ControlsManager.GetMappingText(this.entities[1].mappings, Mapping.ID.MENU_START, Helpers.controller_icon_manager.IsActiveControllerSilenced()));
                 else
-                    this.add_rich_text(gui.pPlayerStatus[index2], ControlsManager.GetMappingText(((MenuScreen.MenucontrollerEntity)this.entities[1]).mappings, Mapping.ID.MENU_START, ((ControllerIconManager)Helpers.controller_icon_manager).IsActiveControllerSilenced()));
-                this.add_rich_text(gui.pPlayerStatus[index1], ControlsManager.GetMappingText(((MenuScreen.MenucontrollerEntity)this.entities[0]).mappings, Mapping.ID.MENU_START, ((ControllerIconManager)Helpers.controller_icon_manager).IsActiveControllerSilenced()));
+                    this.add_rich_text(gui.pPlayerStatus[index2], ControlsManager.GetMappingText(this.entities[1].mappings, Mapping.ID.MENU_START, Helpers.controller_icon_manager.IsActiveControllerSilenced()));
+                this.add_rich_text(gui.pPlayerStatus[index1], ControlsManager.GetMappingText(this.entities[0].mappings, Mapping.ID.MENU_START, Helpers.controller_icon_manager.IsActiveControllerSilenced()));
             }
             this.add_widget(this.entities[0], gui.pWarnIcon);
             this.add_widget(this.entities[0], gui.pWarning);
@@ -119,12 +119,12 @@ namespace BeatThemAll.MetaGame
             this.bypass_fade_animation();
             ProfileManager.AvatarApproveManager.ResetStates();
             int count = Helpers.session.GetMember(0).Count;
-            for (int index1 = 0; index1 < 2; ++index1)
+            for (int role = 0; role < GameSession.RoleCount; ++role)
             {
-                int controller_id = Helpers.session.GetController(0, index1);
+                int controller_id = Helpers.session.GetController(0, role);
                 // These names must match char_selection_1 and char_selection_2 as set in
                 // update_gui.
-                CharacterSelectionPanel characterSelectionPanel = ((CharacterSelectionPanel)Helpers.action_manager.GetWidget(string.Format("char_selection_{0}", 1 + index1)));
+                CharacterSelectionPanel characterSelectionPanel = ((CharacterSelectionPanel)Helpers.action_manager.GetWidget(string.Format("char_selection_{0}", 1 + role)));
                 if (controller_id == -1)
                 {
                     if (characterSelectionPanel.GetControllerId() != -1)
@@ -132,8 +132,8 @@ namespace BeatThemAll.MetaGame
                         characterSelectionPanel.controlling_id = -1;
                         characterSelectionPanel.SetAvailable(false);
                     }
-                    for (int index2 = 0; index2 < count; ++index2)
-                        ProfileManager.AvatarApproveManager.SetIgnoreCharSlot(Helpers.session.GetConfiguration(0, index2).char_slot_id, true);
+                    for (int memberRole = 0; memberRole < count; ++memberRole)
+                        ProfileManager.AvatarApproveManager.SetIgnoreCharSlot(Helpers.session.GetConfiguration(0, memberRole).char_slot_id, true);
                     if (characterSelectionPanel.GetControllerId() == -1)
                         characterSelectionPanel.SetAvailableWithoutUpdate(true);
                 }

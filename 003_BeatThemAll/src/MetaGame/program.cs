@@ -66,10 +66,10 @@ public static partial class program
 	public static ScreenManager ScreenManager {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get {
-			var a = MenuGameController2.menuGameController;
-			if(a != null) {
-				var b = a.screenManager;
-				if(b != null) return b;
+			var controller = MenuGameController2.menuGameController;
+			if(controller != null) {
+				var manager = controller.screenManager;
+				if(manager != null) return manager;
 			}
 			return program.mainMenu;
 		}
@@ -81,10 +81,10 @@ public static partial class program
 	public static StageSummaryScreen.Payload StageSummaryScreenPayload {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get {
-			var a = ScreenManager.currentScreen;
-			if(a != null) {
-				var b = a as StageSummaryScreen;
-				if(b != null) return b.payload;
+			var screen = ScreenManager.currentScreen;
+			if(screen != null) {
+				var summaryScreen = screen as StageSummaryScreen;
+				if(summaryScreen != null) return summaryScreen.payload;
 			}
 			return null;
 		}
@@ -95,10 +95,10 @@ public static partial class program
 	public static SurvivalResult SurvivalScreenResult {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get {
-			var a = program.ScreenManager.currentScreen;
-			if(a != null) {
-				var b = a as SurvivalScreen;
-				if(b != null) return b.GetResult();
+			var screen = program.ScreenManager.currentScreen;
+			if(screen != null) {
+				var survivalScreen = screen as SurvivalScreen;
+				if(survivalScreen != null) return survivalScreen.GetResult();
 			}
 			return null;
 		}
@@ -180,12 +180,12 @@ public static partial class program
 	public static bool IsPaused {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get {
-			var a = program.ScreenManager.currentScreen;
-			if(a != null) {
-				var b = a as GameplayScreen;
-				if(b != null) return b.isPaused;
-				var c = a as InGameMenuScreen;
-				if(c != null) return true;
+			var screen = program.ScreenManager.currentScreen;
+			if(screen != null) {
+				var gameplayScreen = screen as GameplayScreen;
+				if(gameplayScreen != null) return gameplayScreen.isPaused;
+				var inGameMenu = screen as InGameMenuScreen;
+				if(inGameMenu != null) return true;
 			}
 			return false;
 		}
@@ -193,9 +193,9 @@ public static partial class program
 	public static float CurrentMenuMainAnimationCursor {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		get {
-			var a = MenuGameController2.menuGameController;
+			var controller = MenuGameController2.menuGameController;
 			// Without a controller the cursor reads 0.
-			return (a == null ? 0.0f : a.current_menu_main_animation_cursor());
+			return (controller == null ? 0.0f : controller.current_menu_main_animation_cursor());
 		}
 	}
 	private static GuiNodeInstance loadingOverlay;
@@ -251,30 +251,29 @@ public static partial class program
 	}
 	
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public static void add_main_menu_screen(GameScreen a) {
-		program.mainMenu.add_screen(a);
+	public static void add_main_menu_screen(GameScreen screen) {
+		program.mainMenu.add_screen(screen);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void pop_screen() {
 		// Pops from the resolved manager, which can differ from the one add_main_menu_screen
 		// pushes to.
-		var a = program.ScreenManager;
-		a.pop_screen();
+		program.ScreenManager.pop_screen();
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public static void set_achievement_savegame(string a) {
-		program.saveGame.set_achievement(a);
+	public static void set_achievement_savegame(string achievementId) {
+		program.saveGame.set_achievement(achievementId);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void set_achievement_everyone(string a) {
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public static void set_achievement_for_player(string a, int b) {
-		program.internal_set_achievement_for_player(a, b);
+	public static void set_achievement_for_player(string achievementId, int player) {
+		program.internal_set_achievement_for_player(achievementId, player);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	private static void internal_set_achievement_for_player(string a, int b) {
-		iOSServices.UnlockAchievement(a);
+	private static void internal_set_achievement_for_player(string achievementId, int player) {
+		iOSServices.UnlockAchievement(achievementId);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void save_replay(bool a=false) {
@@ -340,7 +339,7 @@ public static partial class program
 		gameplaySessionActive = true;
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public static void exit_gameplay_session(bool a=true) {
+	public static void exit_gameplay_session(bool save=true) {
 		if (!gameplaySessionActive)
 			return;
 		gameplaySessionActive = false;
@@ -348,7 +347,7 @@ public static partial class program
 		// The session's play time (60 frames a second) counts in the save.
 		saveGame?.increase_seconds_played((BeatThemAll.Gameplay.game.state?.framesElapsed ?? 0) / 60);
 		BeatThemAll.Gameplay.game.state = null;
-		if (a)
+		if (save)
 			save_save_game();
 	}
 	 [MethodImpl(MethodImplOptions.NoInlining)]
@@ -362,12 +361,12 @@ public static partial class program
 	/// stacking. On an empty stack it is simply added.
 	/// </summary>
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	private static void set_client_main_menu_screen(GameScreen a) {
-		var screenToPush = ScreenManager;
+	private static void set_client_main_menu_screen(GameScreen screen) {
+		var screenManager = ScreenManager;
 
-		if(screenToPush.currentScreen is not null)
-			screenToPush.pop_screen();
-		screenToPush.add_screen(a);
+		if(screenManager.currentScreen is not null)
+			screenManager.pop_screen();
+		screenManager.add_screen(screen);
 	}
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	public static void update() {
