@@ -65,7 +65,7 @@ namespace BeatThemAll.MetaGame
         public static Configuration create_default()
         {
             var config = new Configuration();
-            config.gamePadConfigArray = new GamePadConfig[4];
+            config.gamePadConfigArray = new GamePadConfig[input.PadCount];
             for (int i = 0; i < config.gamePadConfigArray.Length; i++)
                 config.gamePadConfigArray[i] = new GamePadConfig { rumbleAmount = 100 };
             config.deviceControlerConfig = new TouchPadConfig();

@@ -15,7 +15,7 @@ namespace BeatThemAll.MetaGame
         public sealed override void update()
         {
             if (this.first_refresh)
-                ((BeatThemAllGame)Helpers.game).Run(init.game_mode, true);
+                Helpers.game.Run(init.game_mode, true);
             base.update();
             if (!this.to_be_removed && Helpers.input.ButtonPressed(Buttons.Start))
                 program.end_demo();

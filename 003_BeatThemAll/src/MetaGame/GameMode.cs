@@ -863,8 +863,7 @@ namespace BeatThemAll.MetaGame
                   {
                     var context = Challenge.get_current_context();
                     int consecutiveIndex = entr_boss_rush_consecutive_chall_index();
-                    var currentTime = Challenge.ChallengeInEventContext.get_time_for(consecutiveIndex, context.currentEventType, context.currentEventIndex);
-                    bestTime = currentTime;
+                    bestTime = Challenge.ChallengeInEventContext.get_time_for(consecutiveIndex, context.currentEventType, context.currentEventIndex);
                     score = Challenge.ChallengeInEventContext.get_score_for(consecutiveIndex, context.currentEventType, context.currentEventIndex);
                   }
 

@@ -123,8 +123,8 @@ namespace BeatThemAll.MetaGame
             save.playableInfoByPlayableId = new PlayableCharacterInfo_s[playableCount];
             for (int p = 0; p < playableCount; p++)
             {
-                save.playableInfoByPlayableId[p].altMoveConfigByController = new AltMoveConfig_s[4];
-                for (int c = 0; c < 4; c++)
+                save.playableInfoByPlayableId[p].altMoveConfigByController = new AltMoveConfig_s[input.PadCount];
+                for (int c = 0; c < input.PadCount; c++)
                     save.playableInfoByPlayableId[p].altMoveConfigByController[c].altMoveByMoveId = new bool[(int)AlternateMoveEnum.count];
             }
             return save;

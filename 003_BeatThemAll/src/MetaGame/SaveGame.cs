@@ -120,8 +120,7 @@ namespace BeatThemAll.MetaGame
       {
         var main_player = Logic.GameEngine.current().get_player();
 
-        var characterId1 = main_player.get_character_id();
-        int characterIndex1 = Common.Serialization.index_from_str(characterId1, Collection.stageResultToShare.character_id_array());
+        int characterIndex1 = Common.Serialization.index_from_str(main_player.get_character_id(), Collection.stageResultToShare.character_id_array());
 
         bool isKnuckles = main_player.get_character_id() == "kno";
         if (isKnuckles)
@@ -143,8 +142,7 @@ namespace BeatThemAll.MetaGame
       {
         var main_player = Logic.GameEngine.current().get_player();
 
-        var characterId1 = main_player.get_character_id();
-        int characterIndex1 = Common.Serialization.index_from_str(characterId1, Collection.stageResultToShare.character_id_array());
+        int characterIndex1 = Common.Serialization.index_from_str(main_player.get_character_id(), Collection.stageResultToShare.character_id_array());
 
         bool isKnuckles = main_player.get_character_id() == "kno";
         if (isKnuckles)

@@ -85,9 +85,9 @@ namespace BeatThemAll.MetaGame
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void add_screen(GameScreen a)
+    public void add_screen(GameScreen screen)
     {
-      screenList.Add(a);
+      screenList.Add(screen);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -103,9 +103,9 @@ namespace BeatThemAll.MetaGame
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void remove_screen(GameScreen a)
+    public void remove_screen(GameScreen screen)
     {
-      a.to_be_removed = true;
+      screen.to_be_removed = true;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -49,13 +49,12 @@ namespace BeatThemAll.MetaGame
                 {
                     if (ScreenController.screen_change == 0)
                         ScreenController.Back();
-                    int num = a;
-                    if (num != 0)
+                    if (a != 0)
                     {
-                        if (num == -1)
+                        if (a == -1)
                         {
                             // Player counts other than 1 and 2 leave the screen stack as it is.
-                            switch (((BeatThemAllGame)Helpers.game).GetPlayerCount())
+                            switch (Helpers.game.GetPlayerCount())
                             {
                                 case 1:
                                     this.OperateTransitionFrom(ScreenEnum.HelpScreen_Gamepad_Survival, ScreenEnum.SurvivalIntroScreen, false);
@@ -72,7 +71,7 @@ namespace BeatThemAll.MetaGame
                         }
                     }
                     else
-                        ((BeatThemAllGame)Helpers.game).Run(init.game_mode, false);
+                        Helpers.game.Run(init.game_mode, false);
                 });
             }
         }

@@ -31,8 +31,7 @@ namespace BeatThemAll.MetaGame
                 this.add_rich_text(gui.pWeaponRangeText, LanguageManager.GetText("Survival", "UnlocksWeaponRange"));
             // The resistant line is added only when this layout has the widget and the resistance
             // mask is empty. Otherwise the method returns here.
-            int num1 = gui.pWeaponTextResistant == null ? 0 : (SurvivalManager.Factors.WeaponResistanceMask.IsEmpty ? 1 : 0);
-            if (num1 == 0)
+            if (gui.pWeaponTextResistant == null || !SurvivalManager.Factors.WeaponResistanceMask.IsEmpty)
                 return;
             this.add_rich_text(gui.pWeaponTextResistant, LanguageManager.GetText("Survival", "UnlocksWeaponResistant"));
         }

@@ -41,23 +41,21 @@ namespace BeatThemAll.MetaGame
                 this.add_text(gui.pResolutionText, string.Format("{0}x{1}", current.horizontal, current.vertical));
                 if (!Helpers.session.VersusOnlineMode)
                 {
-                    int num;
                     // The side 1 prompt is chosen by the active controller type when side 1 is not
                     // full and no role 0 member exists. The block below overwrites it when side 1
                     // is full or a role 0 member exists.
                     if (Helpers.session.GetParticipantCount(1) != 2)
                     {
-                        num = Helpers.session.HasMemberOfRole(0) ? 1 : 0;
-                        if (num == 0)
+                        if (!Helpers.session.HasMemberOfRole(0))
                         {
-                            if (((ControllerIconManager)Helpers.controller_icon_manager).GetActiveControllerType() != 0)
+                            if (Helpers.controller_icon_manager.GetActiveControllerType() != 0)
                             {
-                                ((RichText)gui.pPlayerPressAnyKeyText).set_starting_line_versatile(!Helpers.session.VersusOnlineMode, Helpers.session.GetParticipantCount(1));
+                                gui.pPlayerPressAnyKeyText.set_starting_line_versatile(!Helpers.session.VersusOnlineMode, Helpers.session.GetParticipantCount(1));
                                 this.add_rich_text(gui.pPlayerPressAnyKeyText, LanguageManager.GetText("Player", "PlayerPressAnyGamepad"));
                             }
                             else if (init.player_count == 2)
                             {
-                                ((RichText)gui.pPlayerPressAnyKeyText).set_starting_line_versatile(!Helpers.session.VersusOnlineMode, Helpers.session.GetParticipantCount(1));
+                                gui.pPlayerPressAnyKeyText.set_starting_line_versatile(!Helpers.session.VersusOnlineMode, Helpers.session.GetParticipantCount(1));
                                 this.add_rich_text(gui.pPlayerPressAnyKeyText, LanguageManager.GetText("Player", "PressSpace"));
                             }
                             else
@@ -70,18 +68,16 @@ namespace BeatThemAll.MetaGame
                     }
                     else
                     {
-                        num = Helpers.session.HasMemberOfRole(0) ? 1 : 0;
-                        if (num != 0)
+                        if (Helpers.session.HasMemberOfRole(0))
                             this.add_rich_text(gui.pPlayerPressAnyKeyText, LanguageManager.GetText("Player", "PlayerPressAny"));
                     }
                     // The partner prompt follows the same rule. When side 2 is full, OnePlayerOnly
                     // replaces any partner prompt.
                     if (Helpers.session.GetParticipantCount(2) != 2)
                     {
-                        num = Helpers.session.HasMemberOfRole(0) ? 1 : 0;
-                        if (num == 0)
+                        if (!Helpers.session.HasMemberOfRole(0))
                         {
-                            if (((ControllerIconManager)Helpers.controller_icon_manager).GetActiveControllerType() == 0)
+                            if (Helpers.controller_icon_manager.GetActiveControllerType() == 0)
                             {
                                 if (init.player_count == 2 || this.is_multitouch)
                                     this.add_rich_text(gui.pPartnerPressAnyKeyText, LanguageManager.GetText("Player", "PartnerPressAny"));
@@ -101,7 +97,7 @@ namespace BeatThemAll.MetaGame
                     // 1 holds exactly one participant.
                     if (Helpers.session.GetParticipantCount(1) != 1)
                         return;
-                    if (((ControllerIconManager)Helpers.controller_icon_manager).GetActiveControllerType() == 0)
+                    if (Helpers.controller_icon_manager.GetActiveControllerType() == 0)
                     {
                         if (init.player_count == 2 || this.is_multitouch)
                             this.add_rich_text(gui.pPlayerPressAnyKeyText, LanguageManager.GetText("Player", "PlayerPressAny"));

@@ -34,7 +34,7 @@ namespace BeatThemAll.MetaGame
             this.add_rich_text(gui.pTipText, this.tips[SurvivalManager.GetCurrentTipId()]);
             // game_type 4 shows the survival mode name. Any other type hides the challenge text.
             bool isSurvivalGameType = SettingsManager.game_type == 4;
-            ((ChallengeIcon)gui.pChallengeIcons1[3]).set_data(SurvivalManager.GetChallengeState(Helpers.player_dataset.GetAvatar(0), 1));
+            gui.pChallengeIcons1[3].set_data(SurvivalManager.GetChallengeState(Helpers.player_dataset.GetAvatar(0), 1));
             this.add_widget(this.entities[0], gui.pChallengeIcons1[3]);
             if (isSurvivalGameType)
                 this.add_rich_text(gui.pChallengeTexts[0], LanguageManager.GetText("SurvivalModeName", "1"));
@@ -53,8 +53,8 @@ namespace BeatThemAll.MetaGame
             {
                 this.add_rich_text(gui.pPlayerReadyText, LanguageManager.GetText(!SurvivalManager.AcceptChallenge(Helpers.player_dataset.GetAvatar(0), 1) ? "Player" : (!isSurvivalGameType ? "Player" : "Survival"), !SettingsManager.mouse_mode && !this.entities[0].controller.is_keyboard ? "PressS/E" : "PressS"));
                 this.add_question(gui.pPlayerReadyQuestion);
-                this.repeat_blink(gui.pPlayerReadyText, ((RichText) gui.pPlayerReadyText).get_text_size());
-                this.repeat_blink(gui.pPlayerReadyQuestion, ((RichText) gui.pPlayerReadyQuestion).get_text_size());
+                this.repeat_blink(gui.pPlayerReadyText, gui.pPlayerReadyText.get_text_size());
+                this.repeat_blink(gui.pPlayerReadyQuestion, gui.pPlayerReadyQuestion.get_text_size());
                 // Price text in order of precedence: rookie day is free, no failures so far costs
                 // 10 tickets, otherwise the coin continue price applies.
                 if (SurvivalManager.IsRookieDay())
@@ -91,7 +91,7 @@ namespace BeatThemAll.MetaGame
                 Helpers.session.SetCurrentController(1, 0, controllerId, 0);
                 Helpers.player_dataset.SetCurrentPlayer(0, Helpers.player_dataset.GetCurrentCharacterSlotId(0));
                 Helpers.session.JoinSession(0);
-                Animation.Do(Helpers.action_manager.AssertCondition(() => ((ThemedRichText) gui.pChallengeTexts[index]).get_edit_progress() == 1.0f), () =>
+                Animation.Do(Helpers.action_manager.AssertCondition(() => gui.pChallengeTexts[index].get_edit_progress() == 1.0f), () =>
                 {
                     gui.pChallengeTexts[index].set_edit_progress(0.0f);
                     this.add_text(gui.pChallengeTexts[index], string.Format(LanguageManager.GetText("Survival", "ChallengedPlayerY"), Helpers.player_profile.GetOnlineName()));

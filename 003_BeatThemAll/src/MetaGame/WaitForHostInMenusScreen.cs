@@ -40,7 +40,7 @@ namespace BeatThemAll.MetaGame
 
         public sealed override void update_gui()
         {
-            string sessionMessage = ((BeatThemAllGame) this.game).getSessionMessage();
+            string sessionMessage = this.game.getSessionMessage();
             this.add_caption(gui.pQuitCaption, LanguageManager.GetText("Player", "PleaseWait"), gui.KeyboardMode);
             this.add_rich_text(gui.pQuitText, sessionMessage, gui.KeyboardMode);
             // -1 means participant 0,0 has no controller. The receipt text and icon are then added
@@ -56,7 +56,7 @@ namespace BeatThemAll.MetaGame
                 this.add_rich_text(gui.pQuitReceiptText, LanguageManager.GetText("Generic", "BackReception"), controller_id);
                 this.add_widget_low(gui.pQuitIconReceipt, controller_id);
             }
-            this.add_rich_text(gui.pBackRichText, ControlsManager.GetMappingText(((Screen)this).entities[0].mappings, Mapping.ID.MENU_BACK, ((ControllerIconManager) Helpers.controller_icon_manager).IsActiveControllerSilenced()));
+            this.add_rich_text(gui.pBackRichText, ControlsManager.GetMappingText(this.entities[0].mappings, Mapping.ID.MENU_BACK, Helpers.controller_icon_manager.IsActiveControllerSilenced()));
             this.add_widget(gui.pBackIcon);
         }
     }

@@ -16,7 +16,7 @@ namespace BeatThemAll.MetaGame
         static GamePadState_s[] previousGamePadStateArray;
         static GamePadState_s[] currentGamePadStateArray;
 
-        static InputDeviceKind md;
+        static InputDeviceKind lastDeviceKind;
 
         public static bool gamePadCheatsEnabled;
 
@@ -63,7 +63,7 @@ namespace BeatThemAll.MetaGame
             currentGamePadStateArray = swappedStateArray;
 
             // The loop reads four pads, cast to MonoGame's PlayerIndex One to Four.
-            for (int playerIndex = 0; playerIndex < 4; playerIndex++)
+            for (int playerIndex = 0; playerIndex < PadCount; playerIndex++)
             {
                 var gamePadState = Microsoft.Xna.Framework.Input.GamePad.GetState((Microsoft.Xna.Framework.PlayerIndex)playerIndex);
                 currentGamePadStateArray[playerIndex].buttonStart = gamePadState.Buttons.Start;
@@ -183,12 +183,12 @@ namespace BeatThemAll.MetaGame
         /// </summary>
         public static InputDeviceKind lastPressInputDeviceKind
         {
-            get { return md; }
+            get { return lastDeviceKind; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
-                md = value;
-                switch (md)
+                lastDeviceKind = value;
+                switch (lastDeviceKind)
                 {
                     case InputDeviceKind.gamepad:
                         Mouse.instance.isVisible = false;
@@ -209,13 +209,13 @@ namespace BeatThemAll.MetaGame
         public static bool lastPressWasKeyboard
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return md == InputDeviceKind.keyboard; }
+            get { return lastDeviceKind == InputDeviceKind.keyboard; }
         }
 
         public static bool lastPressWasTouch
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return md == InputDeviceKind.touch; }
+            get { return lastDeviceKind == InputDeviceKind.touch; }
         }
     }
 }

@@ -345,7 +345,7 @@ public static partial class program
 		gameplaySessionActive = false;
 		com_to_meta_game.end_session();
 		// The session's play time (60 frames a second) counts in the save.
-		saveGame?.increase_seconds_played((BeatThemAll.Gameplay.game.state?.framesElapsed ?? 0) / 60);
+		saveGame?.increase_seconds_played((BeatThemAll.Gameplay.game.state?.framesElapsed ?? 0) / BeatThemAll.Gameplay.Game.FPS);
 		BeatThemAll.Gameplay.game.state = null;
 		if (save)
 			save_save_game();
