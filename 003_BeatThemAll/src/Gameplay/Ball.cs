@@ -115,14 +115,15 @@ public sealed class BallInstance : PhysicalObjectBase
     /// once until its slot timer runs out, so one projectile can't hit again on every frame it
     /// overlaps.
     /// </summary>
-    public sealed override void receive_hit(PhysicalObjectBase a, CharacterData.Hit b, Vec3 c)
+    public sealed override void receive_hit(PhysicalObjectBase attacker, CharacterData.Hit hit, Vec3 hitDirection)
     {
         if(enabled)
         {
-            // Would be simpler to compute force from b.contactSpeed2d and use b.contactSpeed as a "weak point multiplier".
-            if(a is ProjectileInstance && !a.CannotHurt)
+            // Would be simpler to compute force from hit.contactSpeed2d and use hit.contactSpeed as
+            // a "weak point multiplier".
+            if(attacker is ProjectileInstance && !attacker.CannotHurt)
             {
-                if(!hitObjectList.Exists(p => p.uid == a.UID.Value))
+                if(!hitObjectList.Exists(p => p.uid == attacker.UID.Value))
                 {
                     // A freed slot (uid 0) is reused before the list grows, so the list only gets
                     // as long as the most projectiles tracked at once.
@@ -132,13 +133,13 @@ public sealed class BallInstance : PhysicalObjectBase
                         i = hitObjectList.Count;
                         hitObjectList.Add(new ProjectileInstance.UidTimer_s());
                     }
-                    hitObjectList[i].uid = a.UID.Value;
+                    hitObjectList[i].uid = attacker.UID.Value;
                     hitObjectList[i].timer = Data.timeBetweenHits;
 
                     var forceHit = Data.hitByForce[0];
                     foreach(var fh in Data.hitByForce)
                     {
-                        if(b.force > fh.force)
+                        if(hit.force > fh.force)
                         {
                             forceHit = fh;
                         }
@@ -147,8 +148,8 @@ public sealed class BallInstance : PhysicalObjectBase
                     // The larger of the two speed formulas wins. Example: contactSpeed2d 10 and
                     // damageToSpeedFactor 0.5 give 5; force 20 × 10 × forceToSpeedFactor 0.01
                     // gives 2; hitSpeed is 5.
-                    var hitSpeed = Fix.Max(b.contactSpeed2d * Data.damageToSpeedFactor, b.force * b.contactSpeed2d * Data.forceToSpeedFactor);
-                    if((b.attackFlags & AttackFlagEnum.is_thrown_weapon) != 0)
+                    var hitSpeed = Fix.Max(hit.contactSpeed2d * Data.damageToSpeedFactor, hit.force * hit.contactSpeed2d * Data.forceToSpeedFactor);
+                    if((hit.attackFlags & AttackFlagEnum.is_thrown_weapon) != 0)
                     {
                         hitSpeed = hitSpeed * Data.thrownWeaponMultiplier;
                     }
@@ -158,9 +159,9 @@ public sealed class BallInstance : PhysicalObjectBase
                     var maxSpeed = Fix.Max(Data.maxVelocity, Fix.Abs(velocity) + Data.maxVelocityPerHit);
                     // The push is away from the projectile. When the x positions are equal, it
                     // goes to negative x.
-                    velocity += Fix.Min(hitSpeed, maxSpeed) * (Position.x > a.Position.x ? Fix._1 : -Fix._1);
+                    velocity += Fix.Min(hitSpeed, maxSpeed) * (Position.x > attacker.Position.x ? Fix._1 : -Fix._1);
 
-                    var args = forceHit.hit.MakeAttackArgs(this, Position + new FixVec3(0, 0, Data.fixtureHeight), 0, a.UID.Value);
+                    var args = forceHit.hit.MakeAttackArgs(this, Position + new FixVec3(0, 0, Data.fixtureHeight), 0, attacker.UID.Value);
                     args.addBloodStage = BloodStageEnum.none;
                     args.instantDeathAllow = false;
                     args.sendAffiliation = true;

@@ -72,10 +72,10 @@ public sealed partial class Camera
         }
     }
 
-    public void set_position(FixVec2 a)
+    public void set_position(FixVec2 point)
     {
         // Stores one unit below the given point on each axis and keeps z.
-        position = new FixVec3(a.x - 1, a.y - 1, position.z);
+        position = new FixVec3(point.x - 1, point.y - 1, position.z);
     }
 
     public Vec2 FloatSize
@@ -100,25 +100,26 @@ public sealed partial class Camera
     {
         get
         {
-            var tmp = Size / 2;
+            var halfSize = Size / 2;
             var p = position.xy;
-            return new BoundingBox2d_s(p.x - tmp.x, p.y - tmp.y, p.x + tmp.x, p.y + tmp.y);
+            return new BoundingBox2d_s(p.x - halfSize.x, p.y - halfSize.y, p.x + halfSize.x, p.y + halfSize.y);
         }
     }
 
     /// <summary>
-    /// a and b shift the vertical and horizontal projection bounds by one unit.
+    /// shiftVertical and shiftHorizontal move the vertical and horizontal projection bounds by one
+    /// unit.
     /// </summary>
-    public void update_ortho(bool a = true, bool b = true)
+    public void update_ortho(bool shiftVertical = true, bool shiftHorizontal = true)
     {
         var _size = Size;
         LevelInstance.level._viewport.Position = LevelSpacePosition.ToVec2();
         LevelInstance.level._viewport.Size = _size.ToVec2();
         LevelInstance.level._proj_mat = Mat4.CreateOrthographicOffCenter(
-            -_size.x / 2 + (b ? 1 : 0),
-            _size.x / 2 + (b ? 1 : 0),
-            -_size.y / 2 + (a ? 1 : 0),
-            _size.y / 2 + (a ? 1 : 0),
+            -_size.x / 2 + (shiftHorizontal ? 1 : 0),
+            _size.x / 2 + (shiftHorizontal ? 1 : 0),
+            -_size.y / 2 + (shiftVertical ? 1 : 0),
+            _size.y / 2 + (shiftVertical ? 1 : 0),
             1,
             100
         );
@@ -152,23 +153,23 @@ public sealed partial class Camera
                 if(target.trackAnyEnemy && (LevelInstance.level.Gameplay.PlayerCount == 1))
                 {
                     var player = LevelInstance.level.gameplay_state.get_player(0);
-                    Fix posCharacter = player.body_team_keeper.Count;
-                    foreach(var teammate in player.body_team_keeper)
+                    Fix nearestEnemyDistance = player.body_team_keeper.Count;
+                    foreach(var other in player.body_team_keeper)
                     {
                         if(target.trackAnyEnemy)
                         {
-                            if(!player.body_team_keeper.IsAlly(teammate) || !teammate.AllowChangingTeamDuringMatch)
+                            if(!player.body_team_keeper.IsAlly(other) || !other.AllowChangingTeamDuringMatch)
                             {
-                                var posEnnemy = (teammate.Position.xy - player.Position.xy).Length;
-                                if((posCharacter > posEnnemy) && teammate.enabled)
+                                var enemyDistance = (other.Position.xy - player.Position.xy).Length;
+                                if((nearestEnemyDistance > enemyDistance) && other.enabled)
                                 {
-                                    posCharacter = posEnnemy;
-                                    if((teammate.Position.x - player.Position.x) > 0)
+                                    nearestEnemyDistance = enemyDistance;
+                                    if((other.Position.x - player.Position.x) > 0)
                                     {
                                         // Enemy to the right: offset = -30 + 30 × (40 / distance).
                                         // Example: distance 40 gives 0, 20 gives 30, 80 gives -15.
                                         // The result is capped at 40.
-                                        tmpOffset = new FixVec2(-totalAbsoluteOffsetAmount + (totalAbsoluteOffsetAmount * (offsetLimit / posCharacter)), tmpOffset.y);
+                                        tmpOffset = new FixVec2(-totalAbsoluteOffsetAmount + (totalAbsoluteOffsetAmount * (offsetLimit / nearestEnemyDistance)), tmpOffset.y);
                                         if(tmpOffset.x > offsetLimit)
                                         {
                                             tmpOffset = new FixVec2(offsetLimit, tmpOffset.y);
@@ -181,7 +182,7 @@ public sealed partial class Camera
                                     }
                                     else
                                     {
-                                        tmpOffset = new FixVec2(totalAbsoluteOffsetAmount - (totalAbsoluteOffsetAmount * (offsetLimit / posCharacter)), tmpOffset.y);
+                                        tmpOffset = new FixVec2(totalAbsoluteOffsetAmount - (totalAbsoluteOffsetAmount * (offsetLimit / nearestEnemyDistance)), tmpOffset.y);
                                         if(tmpOffset.x < -offsetLimit)
                                         {
                                             tmpOffset = new FixVec2(-offsetLimit, tmpOffset.y);

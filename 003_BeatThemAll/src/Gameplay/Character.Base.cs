@@ -10,9 +10,9 @@ namespace BeatThemAll.Gameplay
     public unsafe sealed partial class Character : PhysicalObjectBase
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public sealed override void draw(RenderStyleEnum a, bool b = false)
+        public sealed override void draw(RenderStyleEnum style, bool noTinting = false)
         {
-            base.draw(a, b);
+            base.draw(style, noTinting);
         }
 
         /// <summary>

@@ -20,16 +20,16 @@ namespace BeatThemAll.Gameplay
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Character(ref AssetRef_s<CharacterData> a, int b, FixVec3 c, int e = -1, byte g = 0, int i = -1, MetaGameConfigData.AlternateSkin j = null)
+        public Character(ref AssetRef_s<CharacterData> characterRef, int team, FixVec3 startPosition, int player = Constants.noPlayerId, byte stance = 0, int i = -1, MetaGameConfigData.AlternateSkin j = null)
         {
             // Data, team, position, player (noPlayerId for an AI) and stance; full life.
-            dataRef = a;
-            teamId = b;
-            playerId = e;
-            stanceId = g;
+            dataRef = characterRef;
+            teamId = team;
+            playerId = player;
+            stanceId = stance;
             sprite.dataRef = Data.spriteDataRef;
-            init_position(c);
-            controller = e == Constants.noPlayerId ? new AiCharacterController { Character = this } : new PlayerCharacterController { Character = this };
+            init_position(startPosition);
+            controller = player == Constants.noPlayerId ? new AiCharacterController { Character = this } : new PlayerCharacterController { Character = this };
             state = new StandWalk { Character = this };
             life_init(MaxLife);
         }
@@ -313,12 +313,10 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        int num;
                 CharacterData.Hit[] hitList = Data.move_table.move_punch1_table.move.hitArray;
                 // If punch1 has no hits, the move's end frame is used instead. Example: a first
                 // hit starting at frame 6 gives 6; an empty list with end_f 20 gives 20.
-                num = ((hitList.Length <= 0) ? Data.move_table.move_punch1_table.end_f : hitList[0].start_f);
-                return num;
+                return ((hitList.Length <= 0) ? Data.move_table.move_punch1_table.end_f : hitList[0].start_f);
             }
         }
 
@@ -327,9 +325,7 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
-                flag = (superArmorTimer > 0 || IsSuperArmorDoNotAffectStaminaAndTakeDamage);
-                return flag;
+                return (superArmorTimer > 0 || IsSuperArmorDoNotAffectStaminaAndTakeDamage);
             }
         }
 
@@ -338,13 +334,11 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
                 // These four moves give armor with no timer running, and SuperArmor includes them.
-                flag = currentMoveId == Data.move_table.move_super_mario_id
+                return currentMoveId == Data.move_table.move_super_mario_id
                 || currentMoveId == Data.move_table.move_no_guard_grab_id
                 || currentMoveId == Data.move_table.move_council_control_id
                 || currentMoveId == Data.move_table.move_estela_dash_heavy_id;
-                return flag;
             }
         }
 
@@ -353,11 +347,9 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
                 // respawnInvincibleTimer only feeds UltraInvincible. A respawn timer alone leaves
                 // this false and the character targettable.
-                flag = doubleInvincibleTimer > 0 || invincibleTimer > 0 || specialContinualInvincibleTimer > 0 || spawnStaticInvincibleTimer > 0;
-                return flag;
+                return doubleInvincibleTimer > 0 || invincibleTimer > 0 || specialContinualInvincibleTimer > 0 || spawnStaticInvincibleTimer > 0;
             }
         }
 
@@ -366,9 +358,7 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
-                flag = respawnInvincibleTimer > 0 || ultraInvincibleTimer > 0;
-                return flag;
+                return respawnInvincibleTimer > 0 || ultraInvincibleTimer > 0;
             }
         }
 
@@ -377,9 +367,7 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
-                flag = (undergroundMode != Character.UndergroundModeEnum.none && undergroundMode != Character.UndergroundModeEnum.scriptedFalling);
-                return flag;
+                return (undergroundMode != Character.UndergroundModeEnum.none && undergroundMode != Character.UndergroundModeEnum.scriptedFalling);
             }
         }
 
@@ -388,9 +376,7 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
-                flag = (undergroundMode == Character.UndergroundModeEnum.spawning);
-                return flag;
+                return (undergroundMode == Character.UndergroundModeEnum.spawning);
             }
         }
 
@@ -462,7 +448,7 @@ namespace BeatThemAll.Gameplay
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public sealed override void receive_hit(PhysicalObjectBase a, CharacterData.Hit b, Vec3 c)
+        public sealed override void receive_hit(PhysicalObjectBase attacker, CharacterData.Hit hit, Vec3 hitDirection)
         {
             // A dead or invincible character takes nothing; otherwise the damage, the stun and
             // the reaction of its state.
@@ -470,11 +456,11 @@ namespace BeatThemAll.Gameplay
             {
                 return;
             }
-            lastHitReceivedSourceUid = a.uid;
-            playerIdThatHitMeLast = a.playerId;
-            base.receive_hit(a, b, c);
-            hitStunTimer = b.hitStun;
-            state?.receive_hit(a, b, c);
+            lastHitReceivedSourceUid = attacker.uid;
+            playerIdThatHitMeLast = attacker.playerId;
+            base.receive_hit(attacker, hit, hitDirection);
+            hitStunTimer = hit.hitStun;
+            state?.receive_hit(attacker, hit, hitDirection);
         }
 
         public LevelObject.CharacterSpawner SpawnerData
@@ -482,11 +468,9 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
                 get
             {
-        LevelObject.CharacterSpawner result;
                 // The as cast yields null when the id is unknown to the level or names another
                 // kind of object.
-                result = LevelInstance.level.get_level_object_from_uid(spawnerId) as LevelObject.CharacterSpawner;
-                return result;
+                return LevelInstance.level.get_level_object_from_uid(spawnerId) as LevelObject.CharacterSpawner;
             }
         }
 
@@ -495,10 +479,8 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
-                flag = IsTrainingDummyWithoutAi || IsShowroomSpawnerDummy;
                 // Either dummy kind has infinite life, and both checks depend on spawnerId.
-                return flag;
+                return IsTrainingDummyWithoutAi || IsShowroomSpawnerDummy;
             }
         }
 
@@ -507,12 +489,10 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
                 // SpawnerData is read only for an AiManualController. For such a controller,
                 // spawnerId must resolve to a CharacterSpawner, because trainingDummy is read
                 // straight off the result.
-                flag = (controller is AiManualController && SpawnerData.trainingDummy);
-                return flag;
+                return (controller is AiManualController && SpawnerData.trainingDummy);
             }
         }
 
@@ -521,11 +501,9 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
                 // A negative spawnerId returns false without a lookup. An object that is not a
                 // CharacterSpawner also returns false.
-                flag = (spawnerId >= 0 && LevelInstance.level.get_level_object_from_uid(spawnerId) is LevelObject.CharacterSpawner characterSpawner && characterSpawner.spawner_type == CharacterData.SpawnerTypeEnum.showroom_dummy);
-                return flag;
+                return (spawnerId >= 0 && LevelInstance.level.get_level_object_from_uid(spawnerId) is LevelObject.CharacterSpawner characterSpawner && characterSpawner.spawner_type == CharacterData.SpawnerTypeEnum.showroom_dummy);
             }
         }
 
@@ -534,10 +512,8 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
                 // Exact equality: a counter one above or below the threshold does not count.
-                flag = (bodyHitCounter == Data.init.physic_init.wall_bounce_damage_counter);
-                return flag;
+                return (bodyHitCounter == Data.init.physic_init.wall_bounce_damage_counter);
             }
         }
 
@@ -546,9 +522,7 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
-                flag = (wallBounceCounter == Data.init.physic_init.wall_bounce_damage_counter);
-                return flag;
+                return (wallBounceCounter == Data.init.physic_init.wall_bounce_damage_counter);
             }
         }
 
@@ -630,7 +604,7 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
                 get
             {
-                return (int)LevelPack.CurrentLevelPhase.id;
+                return LevelPack.CurrentLevelPhase.id;
             }
         }
 
@@ -669,10 +643,10 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        CommonLib.AssetRef_s<FeedbackData> g_empty;
+        CommonLib.AssetRef_s<FeedbackData> feedback;
                 if (stanceId == -1)
                 {
-                    g_empty = AssetRef_s<FeedbackData>.g_empty;
+                    feedback = AssetRef_s<FeedbackData>.g_empty;
                 }
                 else
                 {
@@ -681,9 +655,9 @@ namespace BeatThemAll.Gameplay
                     // feedback_walk_02 is fix.ONE_TWENTY_EIGHTH minus
                     // feedback_walk_01_probability. When that difference is zero or less,
                     // check_probability is not called and feedback_walk_01 plays.
-                    g_empty = (StanceData.feedback_walk_01.isUndefined ? Data.stanceArray[0].feedback_walk_02 : ((fix.ONE_TWENTY_EIGHTH - StanceData.feedback_walk_01_probability <= 0L ? false : CharacterController.check_probability(fix.ONE_TWENTY_EIGHTH - StanceData.feedback_walk_01_probability)) ? StanceData.feedback_walk_02 : StanceData.feedback_walk_01));
+                    feedback = (StanceData.feedback_walk_01.isUndefined ? Data.stanceArray[0].feedback_walk_02 : ((fix.ONE_TWENTY_EIGHTH - StanceData.feedback_walk_01_probability <= 0L ? false : CharacterController.check_probability(fix.ONE_TWENTY_EIGHTH - StanceData.feedback_walk_01_probability)) ? StanceData.feedback_walk_02 : StanceData.feedback_walk_01));
                 }
-                return g_empty;
+                return feedback;
             }
         }
 
@@ -713,11 +687,9 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool flag;
                 // Spawning and scriptedFalling pass through background geometry; falling still
                 // collides.
-                flag = (undergroundMode != UndergroundModeEnum.spawning && undergroundMode != UndergroundModeEnum.scriptedFalling);
-                return flag;
+                return (undergroundMode != UndergroundModeEnum.spawning && undergroundMode != UndergroundModeEnum.scriptedFalling);
             }
         }
 
@@ -778,13 +750,11 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool f;
                 // A null challengeSaveData means normal death. Players follow the toggle for the
                 // second perk group; everyone else follows extraLiveToggle.
-                f = LevelPack.CurrentLevelSaveData.challengeSaveData != null &&
+                return LevelPack.CurrentLevelSaveData.challengeSaveData != null &&
                 ((LevelPack.CurrentLevelSaveData.challengeSaveData.extraLiveTogglePerGroup[(int)PerkGlobalDataGroupEnum.second] && IsPlayer) ||
                 (LevelPack.CurrentLevelSaveData.challengeSaveData.extraLiveToggle && !IsPlayer));
-                return f;
             }
         }
 
@@ -793,12 +763,9 @@ namespace BeatThemAll.Gameplay
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-        bool f;
-
                 // The zero vector means "no target", so (0, 0) itself cannot serve as an auto-goto
                 // position.
-                f = _autoGotoPosition != FixVec2.zero;
-                return f;
+                return _autoGotoPosition != FixVec2.zero;
             }
         }
 
@@ -860,7 +827,7 @@ namespace BeatThemAll.Gameplay
                 // character whose list contains typeId. Example: a multiplier of 0.5 returns half
                 // of fix.ONE.
                 if (typeId > 1 && LevelPackGameMode.InitialCharacterForAiVsAi(LevelPackGameMode.LevelPackGameModeType).Any(s => s.AvailableTypeIdList.Contains(typeId)))
-                    multiplier *= LevelPackGameMode.AiVsAiDurabilityMultiplayer;
+                    multiplier *= LevelPackGameMode.AiVsAiDurabilityMultiplier;
                 return multiplier;
             }
         }

@@ -65,11 +65,11 @@ public sealed partial class DamageAreaInstance : PhysicalObjectBase, ISortedDraw
     {
     }
 
-    public void add_children_to_list(ref List<ISortedDrawable> a)
+    public void add_children_to_list(ref List<ISortedDrawable> list)
     {
         foreach(var sprite in spriteList)
         {
-            a.Add(sprite);
+            list.Add(sprite);
         }
     }
 
@@ -84,12 +84,12 @@ public sealed partial class DamageAreaInstance : PhysicalObjectBase, ISortedDraw
             if(timer == 0)
             {
                 radius = data.ellipseRadiusMin;
-                do_on_all_sprites((a) =>
+                do_on_all_sprites((sprite) =>
                 {
                     // Scale is the radius over the sprite's bounding radius on each axis. Example:
                     // radius (40, 20) with a bounding radius of 20 gives (2, 1).
-                    a.explicit_scale = new FixVec3(data.ellipseRadiusMin / a.Data.Asset.boundingCircleRadius, Fix._1);
-                    a.dataId = a.Data.Asset.animationIds[0][0];
+                    sprite.explicit_scale = new FixVec3(data.ellipseRadiusMin / sprite.Data.Asset.boundingCircleRadius, Fix._1);
+                    sprite.dataId = sprite.Data.Asset.animationIds[0][0];
                 });
             }
             if(timer > 0)
@@ -154,18 +154,18 @@ public sealed partial class DamageAreaInstance : PhysicalObjectBase, ISortedDraw
                 // elapsed = grow + idle - timer. Example: grow 60, idle 120 and timer 150 give
                 // elapsed 30, so the radius is halfway from min to max.
                 radius = ((data.ellipseRadiusMax - data.ellipseRadiusMin) * ((Fix)data.growDuration + data.idleDuration - timer) / data.growDuration) + data.ellipseRadiusMin;
-                do_on_all_sprites((a) =>
+                do_on_all_sprites((sprite) =>
                 {
-                    a.explicit_scale = new FixVec3(data.ellipseRadiusMin / a.Data.Asset.boundingCircleRadius * (a.Data.Asset.boundingCircleRadiusX / a.Data.Asset.boundingCircleRadius) * ((Fix)data.growDuration + data.idleDuration - timer) / (data.growDuration - growAlphaOffset) + data.ellipseRadiusMin / a.Data.Asset.boundingCircleRadius, Fix._1);
+                    sprite.explicit_scale = new FixVec3(data.ellipseRadiusMin / sprite.Data.Asset.boundingCircleRadius * (sprite.Data.Asset.boundingCircleRadiusX / sprite.Data.Asset.boundingCircleRadius) * ((Fix)data.growDuration + data.idleDuration - timer) / (data.growDuration - growAlphaOffset) + data.ellipseRadiusMin / sprite.Data.Asset.boundingCircleRadius, Fix._1);
                     if(toxicMode)
                     {
                         // randomEndShiftDuration is a divisor here, so toxic areas need it to be
                         // nonzero.
-                        a.explicit_alpha = (byte)Math.Max((256 - ((a.dataId / 2f) - level.FrameNumber)) / Fix.Max(48 - ((timer - data.idleDuration) / data.randomEndShiftDuration), 20), 0);
+                        sprite.explicit_alpha = (byte)Math.Max((256 - ((sprite.dataId / 2f) - level.FrameNumber)) / Fix.Max(48 - ((timer - data.idleDuration) / data.randomEndShiftDuration), 20), 0);
                     }
                     else
                     {
-                        a.explicit_alpha = (byte)Math.Max((256 - ((a.dataId / 2f) - level.FrameNumber)) / (data.growDuration - growAlphaOffset + data.idleDuration - timer), 0);
+                        sprite.explicit_alpha = (byte)Math.Max((256 - ((sprite.dataId / 2f) - level.FrameNumber)) / (data.growDuration - growAlphaOffset + data.idleDuration - timer), 0);
                     }
                 });
             }
@@ -175,18 +175,18 @@ public sealed partial class DamageAreaInstance : PhysicalObjectBase, ISortedDraw
                 radius = data.ellipseRadiusMax;
                 if(toxicMode)
                 {
-                    do_on_all_sprites((a) =>
+                    do_on_all_sprites((sprite) =>
                     {
-                        a.explicit_scale = new FixVec3(data.ellipseRadiusMax / a.Data.Asset.boundingCircleRadius, Fix._1);
-                        a.explicit_alpha = (byte)Math.Max((256 - ((a.dataId / 2f) - level.FrameNumber)) / Fix.Max(48 - ((timer - data.idleDuration) / data.randomEndShiftDuration), 20), 0);
+                        sprite.explicit_scale = new FixVec3(data.ellipseRadiusMax / sprite.Data.Asset.boundingCircleRadius, Fix._1);
+                        sprite.explicit_alpha = (byte)Math.Max((256 - ((sprite.dataId / 2f) - level.FrameNumber)) / Fix.Max(48 - ((timer - data.idleDuration) / data.randomEndShiftDuration), 20), 0);
                     });
                 }
                 else
                 {
-                    do_on_all_sprites((a) =>
+                    do_on_all_sprites((sprite) =>
                     {
-                        a.explicit_scale = new FixVec3(data.ellipseRadiusMax / a.Data.Asset.boundingCircleRadius, Fix._1);
-                        a.dataId = a.Data.Asset.animationIds[2][0];
+                        sprite.explicit_scale = new FixVec3(data.ellipseRadiusMax / sprite.Data.Asset.boundingCircleRadius, Fix._1);
+                        sprite.dataId = sprite.Data.Asset.animationIds[2][0];
                     });
                 }
             }
@@ -196,18 +196,18 @@ public sealed partial class DamageAreaInstance : PhysicalObjectBase, ISortedDraw
                 // When timer is at or above grow + idle, the radius rises from min by the excess
                 // over growDuration.
                 radius = ((data.ellipseRadiusMax - data.ellipseRadiusMin) * Fix.Max(timer - (data.growDuration + data.idleDuration), 0) / data.growDuration) + data.ellipseRadiusMin;
-                do_on_all_sprites((a) =>
+                do_on_all_sprites((sprite) =>
                 {
-                    a.explicit_scale = new FixVec3(data.ellipseRadiusMin / a.Data.Asset.boundingCircleRadius * (a.Data.Asset.boundingCircleRadiusX / a.Data.Asset.boundingCircleRadius) * Fix.Max(timer - (data.growDuration + data.idleDuration), 0) / data.growDuration + data.ellipseRadiusMin / a.Data.Asset.boundingCircleRadius, Fix._1);
+                    sprite.explicit_scale = new FixVec3(data.ellipseRadiusMin / sprite.Data.Asset.boundingCircleRadius * (sprite.Data.Asset.boundingCircleRadiusX / sprite.Data.Asset.boundingCircleRadius) * Fix.Max(timer - (data.growDuration + data.idleDuration), 0) / data.growDuration + data.ellipseRadiusMin / sprite.Data.Asset.boundingCircleRadius, Fix._1);
                     if(toxicMode)
                     {
-                        a.explicit_alpha = (byte)Math.Max((256 / Fix.Max(48 - ((timer - data.idleDuration) / data.randomEndShiftDuration), 20)) - ((a.dataId / 2f) - level.FrameNumber), 0);
+                        sprite.explicit_alpha = (byte)Math.Max((256 / Fix.Max(48 - ((timer - data.idleDuration) / data.randomEndShiftDuration), 20)) - ((sprite.dataId / 2f) - level.FrameNumber), 0);
                     }
                     else
                     {
-                        a.explicit_alpha = (byte)Math.Max((growAlphaOffset + (256 * Fix.Max(timer - (data.growDuration + data.idleDuration), 0) / data.growDuration)) -
+                        sprite.explicit_alpha = (byte)Math.Max((growAlphaOffset + (256 * Fix.Max(timer - (data.growDuration + data.idleDuration), 0) / data.growDuration)) -
                             (letterSpacing > offsetReductionTime ? Fix.Min(letterSpacing, (256 / (growAlphaOffset / 2)) - 1) * Fix.Max(letterSpacing - offsetReductionTime, 0) :
-                            (a.dataId / 2f) * Fix.Max(letterSpacing, 0) / offsetReductionTime), 0);
+                            (sprite.dataId / 2f) * Fix.Max(letterSpacing, 0) / offsetReductionTime), 0);
                     }
                 });
             }
@@ -215,16 +215,16 @@ public sealed partial class DamageAreaInstance : PhysicalObjectBase, ISortedDraw
         else
         {
             // With no grow phase, scale follows the current radius only.
-            do_on_all_sprites((a) =>
+            do_on_all_sprites((sprite) =>
             {
-                a.explicit_scale = new FixVec3(radius / a.Data.Asset.boundingCircleRadius, Fix._1);
+                sprite.explicit_scale = new FixVec3(radius / sprite.Data.Asset.boundingCircleRadius, Fix._1);
                 if(toxicMode)
                 {
-                    a.explicit_alpha = (byte)Math.Max((256 - ((a.dataId / 2f) - level.FrameNumber)) / Fix.Max(48 - ((timer - data.idleDuration) / data.randomEndShiftDuration), 20), 0);
+                    sprite.explicit_alpha = (byte)Math.Max((256 - ((sprite.dataId / 2f) - level.FrameNumber)) / Fix.Max(48 - ((timer - data.idleDuration) / data.randomEndShiftDuration), 20), 0);
                 }
                 else
                 {
-                    a.explicit_alpha = (byte)Math.Max((256 - ((a.dataId / 2f) - level.FrameNumber)) / letterSpacing, 0);
+                    sprite.explicit_alpha = (byte)Math.Max((256 - ((sprite.dataId / 2f) - level.FrameNumber)) / letterSpacing, 0);
                 }
             });
         }

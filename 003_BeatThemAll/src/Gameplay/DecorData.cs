@@ -212,8 +212,8 @@ public sealed class DecorData : IRootAssetEvents
         // drawActive is required in both cases, so drawLight alone never draws a zone with
         // drawActive off.
         if (_zoneArray is not null)
-            foreach (var zin in _zoneArray)
-                if ((drawZone && zin.drawActive) || (drawLight && zin.drawActive && zin.drawLight))
-                    game.View.add_shadowMask(zin);
+            foreach (var zone in _zoneArray)
+                if ((drawZone && zone.drawActive) || (drawLight && zone.drawActive && zone.drawLight))
+                    game.View.add_shadowMask(zone);
     }
 }

@@ -29,12 +29,12 @@ public sealed class DecorInstance
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public DecorInstance(DecorData a)
+    public DecorInstance(DecorData data)
     {
-        _data = a;
+        _data = data;
         // Passed by ref so each group may grow or replace the array. Groups run in _groupArray
         // order.
-        foreach (var group in a._groupArray)
+        foreach (var group in data._groupArray)
             group.clone(ref objectArray);
     }
 

@@ -10,7 +10,7 @@ public abstract partial class DecorObject
 {
     public static readonly DecorModifier[] emptyModifierArray = new DecorModifier[0];
 
-    public string name => ua;
+    public string name => _name;
 
     /// <summary>True when the rectangle is inside the camera's visible rectangle, at least in part.</summary>
     protected static bool on_screen(BoundingBox2d_s rect) => Stage.Camera.visibleRect.bounds.intersects(rect);

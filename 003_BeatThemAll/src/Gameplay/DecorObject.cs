@@ -12,7 +12,7 @@ namespace BeatThemAll.Gameplay;
 public abstract partial class DecorObject : INamed
 {
     [Tag( 1 )]
-    public string Name { get => ua; [MethodImpl( MethodImplOptions.NoInlining )] set { ua=value; } }
+    public string Name { get => _name; [MethodImpl( MethodImplOptions.NoInlining )] set { _name=value; } }
 
     [Tag( 2 )]
     public bool visible;
@@ -56,7 +56,7 @@ public abstract partial class DecorObject : INamed
     /// </summary>
     public BoolOverrideEnum VisibleOverride { [MethodImpl( MethodImplOptions.NoInlining )] set => _dynamicInstance.is_visible_override=value; }
 
-    string ua;
+    string _name;
 
     [MethodImpl( MethodImplOptions.NoInlining )]
     internal virtual void update_parenting()
@@ -88,10 +88,10 @@ public abstract partial class DecorObject : INamed
     }
     #endregion
     [MethodImpl( MethodImplOptions.NoInlining )]
-    public virtual void play_animation(string a, bool b)
+    public virtual void play_animation(string animationName, bool reportMissing)
     {
         // Types without animations report every request as an error.
-        Diag.error2( this, Diag.cs( a ).da( "Does not have animations" ) );
+        Diag.error2( this, Diag.cs( animationName ).da( "Does not have animations" ) );
     }
 
     [MethodImpl( MethodImplOptions.NoInlining )]
@@ -262,14 +262,14 @@ public abstract partial class DecorObject : INamed
         /// their previous state.
         /// </summary>
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public override void play_animation(string a, bool b)
+        public override void play_animation(string animationName, bool reportMissing)
         {
             _animationEnabled=true;
 
             // Without animations the method returns early, leaving every entry's state unchanged.
             if (animationArray==null)
             {
-                Diag.error( Diag.cs( a ).da( "Does not have animation" ) );
+                Diag.error( Diag.cs( animationName ).da( "Does not have animation" ) );
                 return;
             }
 
@@ -277,7 +277,7 @@ public abstract partial class DecorObject : INamed
 
             foreach (var i in animationArray )
             {
-                if (i._nameArray.Contains( a ) )
+                if (i._nameArray.Contains( animationName ) )
                 {
                     i._enabled=true;
                     hit=true;
@@ -289,7 +289,7 @@ public abstract partial class DecorObject : INamed
                 }
             }
 
-            if (hit==false) Diag.error( Diag.cs( a ).da( "Does not have animation" ) );
+            if (hit==false) Diag.error( Diag.cs( animationName ).da( "Does not have animation" ) );
         }
 
         public sealed override float ZPlane { [MethodImpl( MethodImplOptions.NoInlining )]
@@ -469,31 +469,32 @@ public abstract partial class DecorObject : INamed
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public sealed override void play_animation(string a, bool b)
+        public sealed override void play_animation(string animationName, bool reportMissing)
         {
-            // The requested name a is not used here; the first listed name found in the current
-            // animation set is played. b only decides whether a complete miss is reported.
+            // The requested animationName is not used here; the first listed name found in the
+            // current animation set is played. reportMissing only decides whether a complete miss
+            // is reported.
             if (animationNameArray.Any( x=>Bacon.current.animations.Contains( x ) ) )
             {
                 internal_play_animation( animationNameArray.First( x=>Bacon.current.animations.Contains( x ) ) );
             }
             else
             {
-                if (b) Diag.error( animationNameArray.il().ja(" ", ".{0}")+" not found in "+animatedSpriteDataRef.Get().id );
+                if (reportMissing) Diag.error( animationNameArray.il().ja(" ", ".{0}")+" not found in "+animatedSpriteDataRef.Get().id );
                 // With no usable name the current animation is replayed, passing 0 rather than the
                 // default -1.
                 internal_play_animation( null, 0 );
             }
         }
         [MethodImpl( MethodImplOptions.NoInlining )]
-        void internal_play_animation(string a = null, int b = -1, bool c = false)
+        void internal_play_animation(string animationName = null, int startFrame = -1, bool c = false)
         {
             // A null name keeps whatever animation the instance is already on.
-            a??=_instance.animation_name();
+            animationName??=_instance.animation_name();
 
             _animationEnabled=true;
 
-            _instance.play( a, loop, synchronize, b );
+            _instance.play( animationName, loop, synchronize, startFrame );
 
             _animationEnabled=true;
         }
@@ -507,9 +508,9 @@ public abstract partial class DecorObject : INamed
         /// here.
         /// </summary>
         [MethodImpl( MethodImplOptions.NoInlining )]
-        internal void play(string a)
+        internal void play(string animationName)
         {
-            play_animation( a, false );
+            play_animation( animationName, false );
         }
         #endregion
     }
@@ -636,62 +637,62 @@ public abstract partial class DecorObject : INamed
 
             for (int i=0; i<instanceList.Count; i++)
             {
-                var q=(Sprite)instanceList[i];
+                var sprite=(Sprite)instanceList[i];
 
-                q.make_dynamic();
-                q._dynamicInstance.parentInstance=_dynamicInstance;
+                sprite.make_dynamic();
+                sprite._dynamicInstance.parentInstance=_dynamicInstance;
 
                 Zone zone = new();
                 zone.isFloating=true;
                 zone.orientation=default;
                 // The zone is centred on the sprite: extend (10, 5) gives a 20×10 box whose corner
                 // sits at (-10, -5).
-                zone.offset=-q.extend;
-                zone.border=(Vec2.get_box( q.extend*2f ) as QuadDraw).array;
+                zone.offset=-sprite.extend;
+                zone.border=(Vec2.get_box( sprite.extend*2f ) as QuadDraw).array;
 
                 // make_dynamic replaces _dynamicInstance, so it has to come before parentInstance
-                // is assigned; the same holds for q above.
+                // is assigned; the same holds for sprite above.
                 zone.make_dynamic();
 
-                zone._dynamicInstance.parentInstance=q._dynamicInstance;
+                zone._dynamicInstance.parentInstance=sprite._dynamicInstance;
                 zone.finalize();
 
                 // The zone instance is stored under the "zone" key of the sprite's facts.
-                q._dynamicInstance.Facts["zone"]=zone._dynamicInstance;
+                sprite._dynamicInstance.Facts["zone"]=zone._dynamicInstance;
             }
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public void update(float a, bool b = false)
+        public void update(float dt, bool b = false)
         {
             if (instanceList.IsNullOrEmpty()) return;
 
-            foreach (var a2 in instanceList)
+            foreach (var child in instanceList)
             {
-                if (a2._dynamicInstance.Zones.TryGetValue( "scroller_zone_picker", out var a3 ) )
+                if (child._dynamicInstance.Zones.TryGetValue( "scroller_zone_picker", out var pickerZone ) )
                 {
-                    a3.IsActive=0>currentTime;
+                    pickerZone.IsActive=0>currentTime;
                 }
             }
 
             // The countdown is clamped at zero, never below.
-            currentTime=Math.Max( 0f, currentTime-a );
+            currentTime=Math.Max( 0f, currentTime-dt );
 
             // Nothing is picked until the countdown has run out.
             if (currentTime>0f) return;
 
-            var j=instanceList.SelectManyFor(x=>x._dynamicInstance.Zones.Keys.FirstOrDefault(x2=>x2.contains("scroller_zone_")) )
+            var zoneNames=instanceList.SelectManyFor(x=>x._dynamicInstance.Zones.Keys.FirstOrDefault(key=>key.contains("scroller_zone_")) )
                 .Distinct()
                 .Except(instanceList.Select(x=>x._dynamicInstance.Zones.TryGetValue( "scroller_zone_picker", out var f ) ? f : null) )
                 .ToArray();
 
             // With no candidate zone names there is nothing to activate.
-            if (j.Any()==false) return;
+            if (zoneNames.Any()==false) return;
 
-            var q=instanceList.SelectManyFor(x=>x._dynamicInstance.Zones.TryGetValue(j.SelectRandom(),out var f)  ? f : null )
+            var pickedZone=instanceList.SelectManyFor(x=>x._dynamicInstance.Zones.TryGetValue(zoneNames.SelectRandom(),out var f)  ? f : null )
                 .SelectRandom();
 
-            q.IsAncestorActive=true;
+            pickedZone.IsAncestorActive=true;
 
         }
         #region Optimization junk
@@ -726,10 +727,10 @@ public abstract partial class DecorObject : INamed
             ParticleEmitterInstance_s _emitterInstance;
 
         [MethodImpl( MethodImplOptions.NoInlining )]
-        public void update(float a)
+        public void update(float dt)
         {
-            _timer=Maths.ClampMin( _timer-a, 0 );
-            _elapsed+=a;
+            _timer=Maths.ClampMin( _timer-dt, 0 );
+            _elapsed+=dt;
 
             // Nothing happens while the throttle timer runs, while IsCulled is true, or while the
             // emitter instance has no native pointer (zero).

@@ -1,7 +1,5 @@
 using System;
 using CommonLib;
-using Fix = System.Single;
-using Transform3 = System.Numerics.Matrix3x2;
 using static CommonLib.Misc;
 using System.Runtime.CompilerServices;
 namespace BeatThemAll.Gameplay;

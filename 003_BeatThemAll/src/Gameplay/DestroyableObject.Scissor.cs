@@ -5,5 +5,5 @@ namespace BeatThemAll.Gameplay;
 public sealed partial class DestroyableObjectInstance
 {
     /// <summary>Accumulated shifts of the drawing rectangle's left, right, up and down edges.</summary>
-    Fix lo, ro, uo, do_o;
+    Fix leftOffset, rightOffset, upOffset, downOffset;
 }

@@ -113,7 +113,7 @@ public sealed partial class DestroyableObjectInstance : PhysicalObjectBase
     {
         get
         {
-            return dataRef.Asset.drawSortingOffset + (float)base.GameplayPlaneDrawOrder;
+            return dataRef.Asset.drawSortingOffset + base.GameplayPlaneDrawOrder;
         }
     }
 
@@ -181,13 +181,13 @@ public sealed partial class DestroyableObjectInstance : PhysicalObjectBase
                 {
                     if(willBlowTimer % 2 == 1)
                     {
-                        var tmp = sprite.Data.Asset.frames[sprite.dataId].spriteRef.Asset.width / 6;
-                        sprite.explicit_scale = new FixVec3(Fix._1 + (tmp * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1 + (tmp * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1);
+                        var pulseAmplitude = sprite.Data.Asset.frames[sprite.dataId].spriteRef.Asset.width / 6;
+                        sprite.explicit_scale = new FixVec3(Fix._1 + (pulseAmplitude * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1 + (pulseAmplitude * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1);
                     }
                     else
                     {
-                        var tmp = sprite.Data.Asset.frames[sprite.dataId].spriteRef.Asset.width / 6;
-                        sprite.explicit_scale = new FixVec3(Fix._1 + (tmp * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1 - (tmp * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1);
+                        var pulseAmplitude = sprite.Data.Asset.frames[sprite.dataId].spriteRef.Asset.width / 6;
+                        sprite.explicit_scale = new FixVec3(Fix._1 + (pulseAmplitude * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1 - (pulseAmplitude * (Fix)willBlowTimer / dataRef.Asset.willBlowStateTime), Fix._1);
                     }
                 }
                 if(--willBlowTimer <= 0)
@@ -234,34 +234,34 @@ public sealed partial class DestroyableObjectInstance : PhysicalObjectBase
             }
 
             var drawUpDown = RenderScissor.instance.world_desired_drawing_rect.SetOffset(level._proj_display_mat.TransformDownOrigFactorInca(new Vec2(0, -30), true).ToFix().TransformRTInca());
-            lo += drawUpDown.x;
-            ro += drawUpDown.y;
-            uo += drawUpDown.width;
-            do_o += drawUpDown.height;
+            leftOffset += drawUpDown.x;
+            rightOffset += drawUpDown.y;
+            upOffset += drawUpDown.width;
+            downOffset += drawUpDown.height;
 
             // When all four offsets sit at the ±32768 limits (the positive ones allowed one
             // lower), they reset to zero.
-            if(lo == new Fix(-Fix.f__32_768) && (ro == new Fix(Fix.f__32_768) || ro == new Fix(Fix.f__32_768) - 1) && uo == new Fix(Fix.f__32_768) && (do_o == new Fix(Fix.f__32_768) || do_o == new Fix(Fix.f__32_768) - 1))
+            if(leftOffset == new Fix(-Fix.f__32_768) && (rightOffset == new Fix(Fix.f__32_768) || rightOffset == new Fix(Fix.f__32_768) - 1) && upOffset == new Fix(Fix.f__32_768) && (downOffset == new Fix(Fix.f__32_768) || downOffset == new Fix(Fix.f__32_768) - 1))
             {
-                lo = 0;
-                ro = 0;
-                uo = 0;
-                do_o = 0;
+                leftOffset = 0;
+                rightOffset = 0;
+                upOffset = 0;
+                downOffset = 0;
             }
         }
     }
 
-    public sealed override void play_quake(Fix a)
+    public sealed override void play_quake(Fix amplitude)
     {
         // Non-destroyable objects scale the quake by maxLife. Example: 50 with maxLife 200 gives
         // 0.25.
-        base.play_quake(Destroyable ? a : a / dataRef.Asset.maxLife);
+        base.play_quake(Destroyable ? amplitude : amplitude / dataRef.Asset.maxLife);
     }
 
     /// <summary>
     /// The script runs before the projectile spawns. The interacting body is recorded last.
     /// </summary>
-    void do_destroy(PhysicalObjectBase a)
+    void do_destroy(PhysicalObjectBase destroyer)
     {
         effectTarget.explicit_alpha = 255;
         if(dataRef.Asset.functionToExecuteWhenDestroyed != null)
@@ -287,7 +287,7 @@ public sealed partial class DestroyableObjectInstance : PhysicalObjectBase
         feedback_data.play_on_physical_object(ref dataRef.Asset.destroyedFeedbackRef, this);
         // The destroyed object leaves play: it is no longer updated, drawn or hit.
         enabled = false;
-        interactingBody = a;
+        interactingBody = destroyer;
     }
 
     public void set_will_blow()
@@ -295,24 +295,24 @@ public sealed partial class DestroyableObjectInstance : PhysicalObjectBase
         willBlowTimer = dataRef.Asset.willBlowStateTime;
     }
 
-    public sealed override void receive_hit(PhysicalObjectBase a, CharacterData.Hit b, Vec3 c)
+    public sealed override void receive_hit(PhysicalObjectBase source, CharacterData.Hit hit, Vec3 hitDirection)
     {
         if(enabled && alive)
         {
             // A non-character attacker must be a ProjectileInstance, and its Source becomes the
             // attacker.
-            var attacker = a as Character;
+            var attacker = source as Character;
             if(attacker == null)
             {
-                attacker = ((ProjectileInstance)a).Source;
+                attacker = ((ProjectileInstance)source).Source;
             }
             interactingBody = attacker;
             level_forces_applier = throw_forces_applier;
 
             // Projectiles are ignored until the object has been on screen. Characters always hit.
-            if(!(a is ProjectileInstance && !hasEnteredTheScreenOnce))
+            if(!(source is ProjectileInstance && !hasEnteredTheScreenOnce))
             {
-                base.receive_hit(a, b, c);
+                base.receive_hit(source, hit, hitDirection);
 
                 // Read after base damage, so this is true only on the hit that destroyed it.
                 var destroyedNow = !Destroyable;

@@ -21,41 +21,41 @@ public struct FunctionContext_s
         }
     }
 
-    public FunctionContext_s(LevelObject a)
+    public FunctionContext_s(LevelObject levelObject)
     {
         sprite = null;
-        levelObject = a;
+        this.levelObject = levelObject;
         body = null;
         character = null;
         result = default;
     }
 
-    public FunctionContext_s(AnimatedSprite a)
+    public FunctionContext_s(AnimatedSprite sprite)
     {
-        sprite = a;
+        this.sprite = sprite;
         levelObject = null;
         body = null;
         character = null;
         result = default;
     }
 
-    public FunctionContext_s(PhysicalObjectBase a, AnimatedSprite b, LevelObject c)
+    public FunctionContext_s(PhysicalObjectBase body, AnimatedSprite sprite, LevelObject levelObject)
     {
         character = null;
         // body is assigned in the condition. character is set only when that body is a Character.
-        if((body = a) is Character d)
+        if((this.body = body) is Character chr)
         {
-            character = d;
+            character = chr;
         }
-        sprite = b;
-        levelObject = c;
+        this.sprite = sprite;
+        this.levelObject = levelObject;
         result = default;
     }
 
-    public void set_result(bool a)
+    public void set_result(bool succeeded)
     {
         // true maps to completed, false to failed.
-        result = new[] { FunctionResultEnum.completed, FunctionResultEnum.failed }[a ? 0 : 1];
+        result = new[] { FunctionResultEnum.completed, FunctionResultEnum.failed }[succeeded ? 0 : 1];
     }
 }
 
@@ -66,16 +66,16 @@ public abstract class FunctionInstance
 
 public static class function_data_extensions
 {
-    public static void try_execute(this FunctionData a, PhysicalObjectBase b = null, AnimatedSprite c = null, LevelObject e = null)
+    public static void try_execute(this FunctionData function, PhysicalObjectBase body = null, AnimatedSprite sprite = null, LevelObject levelObject = null)
     {
-        var context = new FunctionContext_s(b, c, e);
+        var context = new FunctionContext_s(body, sprite, levelObject);
 
         // The entry is marked only for the duration of the call and cleared afterwards.
-        LevelInstance.level.gameplay_state.current_script_function_entry = a.kind;
-        a.execute(ref context);
+        LevelInstance.level.gameplay_state.current_script_function_entry = function.kind;
+        function.execute(ref context);
 
         // A begin function that completes ends the current level event.
-        if(a.kind == FunctionEnum.begin && context.result == FunctionResultEnum.completed)
+        if(function.kind == FunctionEnum.begin && context.result == FunctionResultEnum.completed)
         {
             LevelInstance.level.level_event_end();
         }

@@ -100,12 +100,12 @@ public bool _didGotoNextSceneThisFrame;
 /// </summary>
 public int FramesElapsed{[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]get => framesElapsed;}
 [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void setup_quiet_mode(bool enabled) { game.isQuietMode = enabled; }
-[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void advance_one_frame(com_to_meta_game.PlayerFrameInputs_s[] inputs, bool flag)
+[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void advance_one_frame(com_to_meta_game.PlayerFrameInputs_s[] inputs, bool isRollbackFrame)
 {
- // flag: the frame is simulated again (rollback), so it plays no sound.
+ // isRollbackFrame: the frame is simulated again (rollback), so it plays no sound.
  game.state = this;
  game.inputsByPlayerId = inputs;
- setup_quiet_mode(flag);
+ setup_quiet_mode(isRollbackFrame);
  update();
  framesElapsed++;
 }
@@ -247,11 +247,11 @@ List<LevelState.GrabRecord_s>  _grabRecordList;
 List<CommonLib.FixVec2> _tempPosList;
 
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_ally(int allyId, bool is_continue_spawn) {}
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_player_characters_and_allies_for_level_start(bool flag = false)
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void spawn_player_characters_and_allies_for_level_start(bool allowStoryModeSpawn = false)
  {
   for (var i = 0; i < game.state.playerStateArray.Length; i++)
    if (game.state.playerStateArray[i].IsPlaying)
-    spawn_player_character(i, flag);
+    spawn_player_character(i, allowStoryModeSpawn);
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]public void initialize()
  {
@@ -296,38 +296,38 @@ List<CommonLib.FixVec2> _tempPosList;
   foreach (var group in levelDataRef.Get().groupArray ?? Array.Empty<LevelObject.Group>())
    update_level_object(group, ref spawned);
  }
- [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_object(LevelObject lO, ref bool flag)
+ [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_object(LevelObject levelObject, ref bool spawned)
  {
-  // A group hands on to its children; flag tells that an object was spawned.
-  if (lO is LevelObject.Group group)
+  // A group hands on to its children; spawned is set once an object has been spawned.
+  if (levelObject is LevelObject.Group group)
    foreach (var child in group.childArray ?? Array.Empty<LevelObject>())
-    update_level_object(child, ref flag);
-  else if (lO is LevelObject.PickupSpawner pickupSpawner && pickupSpawner.spawnAtMapStart)
+    update_level_object(child, ref spawned);
+  else if (levelObject is LevelObject.PickupSpawner pickupSpawner && pickupSpawner.spawnAtMapStart)
   {
    var pickup = new PickupInstance { pickupDataRef = pickupSpawner.pickupDataRef, game_event_type = GameEventTypeEnum.spawner, position = new FixVec3(pickupSpawner.position.x, pickupSpawner.position.y, 0) };
    pickup.dataRef = pickup.pickupDataRef.Asset.spriteRef;
    pickupList.Add(pickup);
-   flag = true;
+   spawned = true;
   }
-  else if (lO is LevelObject.PhysicalObjectSpawner objectSpawner && objectSpawner.spawnAtMapStart)
+  else if (levelObject is LevelObject.PhysicalObjectSpawner objectSpawner && objectSpawner.spawnAtMapStart)
   {
    var destroyable = new DestroyableObjectInstance { dataRef = objectSpawner.objectDataRef, spawnerId = objectSpawner.id, pickupDataRef = objectSpawner.pickupDataRef };
    destroyable.sprite.dataRef = destroyable.dataRef.Asset.spriteRef;
    destroyable.init_position(new FixVec3(objectSpawner.position.x, objectSpawner.position.y, 0));
    destroyable.life_init(destroyable.MaxLife);
    LevelInstance.level.add_object(destroyable);
-   flag = true;
+   spawned = true;
   }
-  else if (lO is LevelObject.BallSpawner ballSpawner)
+  else if (levelObject is LevelObject.BallSpawner ballSpawner)
   {
    // The ball rolls from the spawner at its start velocity.
    var ball = new BallInstance { dataRef = ballSpawner.ballDataRef, velocity = ballSpawner.velocityAtStart, hitObjectList = new List<ProjectileInstance.UidTimer_s>() };
    ball.sprite.dataRef = ball.Data.sprite;
    ball.init_position(new FixVec3(ballSpawner.position.x, ballSpawner.position.y, 0));
    LevelInstance.level.add_object(ball);
-   flag = true;
+   spawned = true;
   }
-  else if (lO is LevelObject.CharacterSpawner characterSpawner && characterSpawner.type == LevelObject.SpawnerTypeEnum.sceneStart)
+  else if (levelObject is LevelObject.CharacterSpawner characterSpawner && characterSpawner.type == LevelObject.SpawnerTypeEnum.sceneStart)
   {
    // An enemy (team 1, no player) at the spawner, with the spawner's life when it sets one.
    var dataRef = characterSpawner.characterDataRef;
@@ -337,7 +337,7 @@ List<CommonLib.FixVec2> _tempPosList;
    if (characterSpawner.overrideMaxLife > 0)
     character.life_init(characterSpawner.overrideMaxLife);
    characterList.Add(character);
-   flag = true;
+   spawned = true;
   }
  }
  [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]private void update_level_scripting()

@@ -117,7 +117,7 @@ namespace BeatThemAll.Gameplay
 	public static class LevelPackGameMode
 	{
 		public static int LevelPackGameModeType;
-		public static Fix AiVsAiDurabilityMultiplayer = Fix.One;
+		public static Fix AiVsAiDurabilityMultiplier = Fix.One;
 		public static Dictionary<int, List<InitialCharacter>> initialCharactersByType = new Dictionary<int, List<InitialCharacter>>();
 
 		public sealed class InitialCharacter
