@@ -105,8 +105,8 @@ namespace BeatThemAll.Gameplay
 			speed += args.force;
 		}
 
-		/// <summary>Calls a on the object's sprite and on every sprite it draws through.</summary>
-		public void do_on_all_sprites(Action<AnimatedSprite> a)
+		/// <summary>Calls action on the object's sprite and on every sprite it draws through.</summary>
+		public void do_on_all_sprites(Action<AnimatedSprite> action)
 		{
 			if (this is ISortedDrawableGroup group)
 			{
@@ -116,13 +116,13 @@ namespace BeatThemAll.Gameplay
 				{
 					if (drawable is AnimatedSprite s)
 					{
-						a(s);
+						action(s);
 					}
 				}
 			}
 			else if (sprite != null)
 			{
-				a(sprite);
+				action(sprite);
 			}
 		}
 

@@ -152,7 +152,7 @@ namespace BeatThemAll.Gameplay
         /// Called before life is reduced, so overrides read the life the object had before the hit.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected virtual void on_life_substract(Fix a)
+        protected virtual void on_life_substract(Fix damage)
         {
         }
 
@@ -161,13 +161,13 @@ namespace BeatThemAll.Gameplay
         /// end_line_process or replays the hit sound when hit again.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void life_substract(Fix fix, UiEventTypeEnum ui_event_type, PhysicalObjectBase attacker)
+        public void life_substract(Fix damage, UiEventTypeEnum ui_event_type, PhysicalObjectBase attacker)
         {
             if(this.life.IsStriclyPositive) //si on faisait des dégats mais que la vie est deja <= 0 : 
             {
-                this.on_life_substract(fix);
+                this.on_life_substract(damage);
                 // Overkill is not clamped: 10 life taking 12 damage leaves -2.
-                this.life -= fix;
+                this.life -= damage;
                 this.hitFreezeTimer = BeatThemAll.Gameplay.Constants.hitFreezeDuration;
                 // Only the hit that takes life from positive to zero or below reaches here, so
                 // end_line_process runs once per death.
@@ -184,9 +184,9 @@ namespace BeatThemAll.Gameplay
         /// Healing restarts hitFreezeTimer exactly as damage does.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void life_add(Fix fix, UiEventTypeEnum ui_event_type)
+        public void life_add(Fix amount, UiEventTypeEnum ui_event_type)
         {
-            this.life.Add(fix, false);
+            this.life.Add(amount, false);
             this.hitFreezeTimer = BeatThemAll.Gameplay.Constants.hitFreezeDuration;
         }
 
@@ -551,19 +551,19 @@ namespace BeatThemAll.Gameplay
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void translate(Fix a, Fix b, Fix c)
+        public void translate(Fix dx, Fix dy, Fix dz)
         {
-            this.sprite.Position.X += a;
-            this.sprite.Position.Y += b;
-            this.sprite.Position.Z += c;
+            this.sprite.Position.X += dx;
+            this.sprite.Position.Y += dy;
+            this.sprite.Position.Z += dz;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public void translate(FixVec3 a)
+        public void translate(FixVec3 offset)
         {
-            this.sprite.Position.X += a.X;
-            this.sprite.Position.Y += a.Y;
-            this.sprite.Position.Z += a.Z;
+            this.sprite.Position.X += offset.X;
+            this.sprite.Position.Y += offset.Y;
+            this.sprite.Position.Z += offset.Z;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -694,7 +694,7 @@ namespace BeatThemAll.Gameplay
         /// add_current_bonuses_to_target_dynamic_bonuses has nothing to pass on.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        protected virtual void internal_add_more_buffs_to_dictionary(Dictionary<int, int> theList, SurvivalBuffEnum survivalBuffOrigin, bool isSurvival = false, int packagedSurvivalCount = 1, PickupInstance specificPickup = null)
+        protected virtual void internal_add_more_buffs_to_dictionary(Dictionary<int, int> bonusCountById, SurvivalBuffEnum survivalBuffOrigin, bool isSurvival = false, int packagedSurvivalCount = 1, PickupInstance specificPickup = null)
         {
             //used by Projectiles, PickupInstance and so on
         }

@@ -427,7 +427,7 @@ namespace BeatThemAll.Gameplay
                 }
                 else
                 {
-                    spawnPreview.draw_intern(render_style, new Vec3(a_pos.X, a_pos.Y, a_pos.Z), fix_orientation);
+                    spawnPreview.draw_intern(render_style, a_pos, fix_orientation);
                     if (spawnPreview.end_of_sequence)
                     {
                         spawnPreview.alive = false;

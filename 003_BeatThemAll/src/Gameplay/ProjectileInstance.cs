@@ -73,9 +73,7 @@ namespace BeatThemAll.Gameplay
         {
             get
             {
-                var box = dataRef.Data.hitBox;
-
-                return box;
+                return dataRef.Data.hitBox;
             }
         }
 
@@ -105,7 +103,7 @@ namespace BeatThemAll.Gameplay
         }
 
         //-------------------------------------------------------
-        public sealed override void draw( RenderStyleEnum a = RenderStyleEnum.normal, bool b = false )
+        public sealed override void draw( RenderStyleEnum renderStyle = RenderStyleEnum.normal, bool b = false )
         {
             // Only the first frame is drawn, so the projectile sprite never animates.
             var animFrame = MainAnimation.array[0];
@@ -118,13 +116,13 @@ namespace BeatThemAll.Gameplay
             var drawOrder = Screen.calculate_draw_order(position.y - (animFrame.spriteSizeY * 0.5f) + pos_z) + DepthEpsilon;
 
             var slope = (float)level.Ground.get_jump_slope(position.x, position.y);
-            dataRef.Data.MainAnimationDirRef.Data.draw(animFrame.spriteIndex, pos, b ? RenderStyleEnum.hit : RenderStyleEnum.normal, dir, drawOrder, a == RenderStyleEnum.gameplay, 1, slope);
+            dataRef.Data.MainAnimationDirRef.Data.draw(animFrame.spriteIndex, pos, b ? RenderStyleEnum.hit : RenderStyleEnum.normal, dir, drawOrder, renderStyle == RenderStyleEnum.gameplay, 1, slope);
 
             get_surface_fx_at_ground_level(out var fxPos, out var fxIndex, out var fxDirRef, out _, out _);
             if (fxDirRef != null )
             {
                 var fxDrawOrder = Screen.calculate_draw_order(fxPos.y) + DepthEpsilon;
-                fxDirRef.Data.draw(fxIndex, fxPos, b ? RenderStyleEnum.hit : RenderStyleEnum.normal, dir, fxDrawOrder, a == RenderStyleEnum.gameplay, 1, slope);
+                fxDirRef.Data.draw(fxIndex, fxPos, b ? RenderStyleEnum.hit : RenderStyleEnum.normal, dir, fxDrawOrder, renderStyle == RenderStyleEnum.gameplay, 1, slope);
             }
         }
 

@@ -96,7 +96,7 @@ namespace BeatThemAll.Gameplay
 			}
 			var hit = ParentRobot.Data.hitArray[key.hitId];
 			var box = HurtBox;
-			var p = Position;
+			var partPos = Position;
 			for (var i = 0; i < level.body_count; ++i)
 			{
 				var body = level.body_at(i);
@@ -104,10 +104,10 @@ namespace BeatThemAll.Gameplay
 				{
 					continue;
 				}
-				var b = body.HurtBox;
-				var q = body.Position;
-				var overlaps = p.x + box.min.x - key.addLeft <= q.x + b.max.x && q.x + b.min.x <= p.x + box.max.x + key.addRight
-					&& p.y + box.min.y - key.addDepthBack <= q.y + b.max.y && q.y + b.min.y <= p.y + box.max.y + key.addDepthFront;
+				var bodyBox = body.HurtBox;
+				var bodyPos = body.Position;
+				var overlaps = partPos.x + box.min.x - key.addLeft <= bodyPos.x + bodyBox.max.x && bodyPos.x + bodyBox.min.x <= partPos.x + box.max.x + key.addRight
+					&& partPos.y + box.min.y - key.addDepthBack <= bodyPos.y + bodyBox.max.y && bodyPos.y + bodyBox.min.y <= partPos.y + box.max.y + key.addDepthFront;
 				if (overlaps)
 				{
 					body.receive_hit(this, hit, FacingDirection == FacingDirectionEnum.Left ? new Vec3(-1, 0, 0) : new Vec3(1, 0, 0));

@@ -120,9 +120,9 @@ namespace BeatThemAll.Gameplay
             {
 
                 // True as soon as any part is gone from the object map. With no parts it is false.
-                foreach ( var jointId in partUidArray )
+                foreach ( var partUid in partUidArray )
                 {
-                    var partObject = level.objectMap.try_get_object( jointId );
+                    var partObject = level.objectMap.try_get_object( partUid );
                     if ( partObject == null )
                     {
                         return true;
@@ -217,8 +217,8 @@ namespace BeatThemAll.Gameplay
 		{
             for ( int animAssetId = 0; animAssetId < Data.animationArray.Length; ++animAssetId )
             {
-                var animaAsset = Data.animationArray[ animAssetId ];
-                if ( animaAsset.Name == animationName )
+                var animAsset = Data.animationArray[ animAssetId ];
+                if ( animAsset.Name == animationName )
 				{
 					play_animation( animAssetId, p_loop );
 					return;
@@ -247,9 +247,7 @@ namespace BeatThemAll.Gameplay
 					var keyframeArray = animationAssetArray[ keyframeArrayId ].keyframeArray;
 
 					// The key index is taken for the current frame, before it advances.
-					var index = MathInt.GetClampedIndexBeforeOrEqualTo( keyframeArray, frame, true );
-
-					indexArray[ keyframeArrayId ] = index;
+					indexArray[ keyframeArrayId ] = MathInt.GetClampedIndexBeforeOrEqualTo( keyframeArray, frame, true );
 				}
 			}
 			
@@ -267,7 +265,7 @@ namespace BeatThemAll.Gameplay
 			// Beyond y 2000000 the robot skips the whole update, parts and joints included.
 			if ( position.y > 2000000 )
 			{
-				var test = level.GetTeamAssetArray( playerId );
+				level.GetTeamAssetArray( playerId );
 				return;
 			}
 
@@ -277,9 +275,9 @@ namespace BeatThemAll.Gameplay
             {
                 uint maxDistance = 40 * 40;
                 var bodyPos = get_object<RobotPartInstance>( partUidArray[ 0 ] ).position;
-                foreach ( var partId in partUidArray )
+                foreach ( var partUid in partUidArray )
                 {
-                    var partObject = level.objectMap.try_get_object( partId );
+                    var partObject = level.objectMap.try_get_object( partUid );
                     if ( partObject == null )
                     {
                         continue;
@@ -320,15 +318,15 @@ namespace BeatThemAll.Gameplay
 
             for ( int partId = 0; partId < partUidArray.Length; ++partId  )
             {
-                var body = get_object< RobotPartInstance>( partUidArray[ partId ] );
+                var part = get_object< RobotPartInstance>( partUidArray[ partId ] );
                 // Keeps each part's xy and gives it the body's z. For example, body (10,5,3) and
                 // leg (12,4,0) make the leg (12,4,3).
-                body.position = position + new FixVec3( body.position.xy - position2d, (Fix) 0 );
+                part.position = position + new FixVec3( part.position.xy - position2d, (Fix) 0 );
 
                 // Frozen parts skip their own update but still get the z sync above.
-                if ( body.is_freeze() == false )
+                if ( part.is_freeze() == false )
                 {
-                    body.update();
+                    part.update();
                 }
 
             }
@@ -343,9 +341,9 @@ namespace BeatThemAll.Gameplay
 				
 				var facingDirection = body.FacingDirection;
 
-                var animation = Animation.partAnimArray[ 0 ].keyframeArray;
-                var keyIndex = body.get_animation_keyframe( animation, false );
-                var key = animation[ keyIndex ];
+                var keyframes = Animation.partAnimArray[ 0 ].keyframeArray;
+                var keyIndex = body.get_animation_keyframe( keyframes, false );
+                var key = keyframes[ keyIndex ];
 
                 // Only a body position key shifts the joint ends, and only by its x.
                 var hitPositionOffsetKey = key is RobotAnimation.Keyframe.PosKey posKey ? posKey.position.x : (Fix)0;
@@ -387,14 +385,14 @@ namespace BeatThemAll.Gameplay
 
         public void add_children_to_list(ref List<ISortedDrawable> list )
         {
-            foreach ( var jointId in jointArray )
+            foreach ( var joint in jointArray )
             {
-                list.Add( jointId );
+                list.Add( joint );
             }
         }
 
         //-----------------------------------------------------------------
-        public void add_joint_fx(string jointName, JointFx child)
+        public void add_joint_fx(string jointName, JointFx fx)
 		{
             // An unknown name gives -1. Debug.Assert runs only in DEBUG builds, so elsewhere -1 is
             // stored as the joint id.
@@ -411,8 +409,8 @@ namespace BeatThemAll.Gameplay
 				}
 			}
 			
-			child.jointId = jointId;
-			jointFxList.Add( child );
+			fx.jointId = jointId;
+			jointFxList.Add( fx );
 		}
 		
 		//-----------------------------------------------------------------

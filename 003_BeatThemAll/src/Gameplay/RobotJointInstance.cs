@@ -112,14 +112,14 @@ namespace BeatThemAll.Gameplay
             hitFreezeTimer -= 1;
         }
         //-----------------------------------------------------------------
-        public void draw( RenderStyleEnum a, bool b )
+        public void draw( RenderStyleEnum renderStyle, bool b )
 		{
             var spriteFrame = sprite.frameArray[ sprite.FrameCurrent ];
             // Shifted by half the frame width plus drawXOffset toward the facing side.
             var spritePos = sprite.position + new FixVec3( ( spriteFrame.sizeX * 0.5f + dataRef.Data.drawXOffset ) * sprite.FacingDirection, 0, 0 );
             var drawSortedPosition = sprite.position.xy + ( sprite.origin.Value - spriteFrame.origin ).FlipX(sprite.FacingDirection);
 
-            dataRef.Data.draw( sprite.FrameCurrent, spritePos, spritePos, a, sprite.FacingDirectionEnum, -90 + sprite.FrameCurrent, SGroup.visibility, svBool.Global[ "ui_draw_bbox" ].rws_value );
+            dataRef.Data.draw( sprite.FrameCurrent, spritePos, spritePos, renderStyle, sprite.FacingDirectionEnum, -90 + sprite.FrameCurrent, SGroup.visibility, svBool.Global[ "ui_draw_bbox" ].rws_value );
 
             if (SGroup.showJoint.Check())
             {

@@ -105,7 +105,7 @@ namespace BeatThemAll.Gameplay
 		}
         
         //-----------------------------------------------------------------
-        public sealed override void draw( RenderStyleEnum a = RenderStyleEnum.normal, bool b = false )
+        public sealed override void draw( RenderStyleEnum renderStyle = RenderStyleEnum.normal, bool b = false )
         {
             var animInfo = get_animinfo();
 
@@ -120,7 +120,7 @@ namespace BeatThemAll.Gameplay
 
             // The gameplay view draws twice. The first pass is set 1 unit farther in z and drawn
             // dark at alpha 200. The second is set 1 unit nearer and tinted by screen visibility.
-            if ( a == RenderStyleEnum.gameplay )
+            if ( renderStyle == RenderStyleEnum.gameplay )
             {
                 {
                     var posFar = position + new Vec3( 0, 0, pos_z + pos_zPreciseHit - Fix.One );
@@ -138,8 +138,8 @@ namespace BeatThemAll.Gameplay
 
                     // Visibility scaled to 0..256. For example, 0.5 gives 128. Exactly 256 is
                     // replaced by uint.MaxValue.
-                    var uid = ( uint )( Screen.visibility * 256 );
-                    var color = new ColorRGBA( uid == 256 ? uint.MaxValue : uid, 15 );
+                    var grey = ( uint )( Screen.visibility * 256 );
+                    var color = new ColorRGBA( grey == 256 ? uint.MaxValue : grey, 15 );
                     Data.spriteData.Data.draw( animInfo.spriteIndex, drawPosition,
                         b ? RenderStyleEnum.hit : RenderStyleEnum.normal, inLevelDirection(), 0, true, 0, color );
                 }
@@ -158,12 +158,12 @@ namespace BeatThemAll.Gameplay
         }
 
         //-----------------------------------------------------------------
-        public sealed override void receive_hit( PhysicalObjectBase a, CharacterData.Hit b, Vec3 c )
+        public sealed override void receive_hit( PhysicalObjectBase attacker, CharacterData.Hit hit, Vec3 hitDirection )
 		{
 			// pass the hit to the container
-			ParentRobot.receive_hit(a, b, c );
+			ParentRobot.receive_hit(attacker, hit, hitDirection );
 
-            if ( b.sideEffect == CharacterData.Hit.SideEffectType.nextCombo )
+            if ( hit.sideEffect == CharacterData.Hit.SideEffectType.nextCombo )
             {
                 play_wwise_marker_timeout( "combo" );
             }
@@ -178,12 +178,12 @@ namespace BeatThemAll.Gameplay
 			get
 			{
 				// Indexed by partId, so partAnimArray must have an entry per part.
-				var animation = ParentRobot.Animation.partAnimArray[ partId ].keyframeArray;
+				var keyframes = ParentRobot.Animation.partAnimArray[ partId ].keyframeArray;
 
-                var index = get_animation_keyframe( animation, false );
+                var index = get_animation_keyframe( keyframes, false );
 
                 // Null when no key is current or the current key is not a hit key.
-                if ( index >= 0 && animation[ index ] is RobotAnimation.Keyframe.HitKey hitKey )
+                if ( index >= 0 && keyframes[ index ] is RobotAnimation.Keyframe.HitKey hitKey )
                 {
                     return hitKey;
                 }
@@ -194,8 +194,7 @@ namespace BeatThemAll.Gameplay
         //-----------------------------------------------------------------
         public sealed override void update_hits()
 		{
-            var key = HitKey;
-            update_hits( key, hitObjectList );
+            update_hits( HitKey, hitObjectList );
 		}
 
         //-----------------------------------------------------------------
@@ -209,9 +208,9 @@ namespace BeatThemAll.Gameplay
             {
                 // Squared distance, 40 units, compared without a square root.
                 uint maxDistance = 40 * 40;
-                foreach( var thisUid in hitObjectList )
+                foreach( var hitUid in hitObjectList )
                 {
-                    var otherObject = level.objectMap.try_get_object( thisUid );
+                    var otherObject = level.objectMap.try_get_object( hitUid );
                     if ( otherObject != null )
                     {
                         var distance = (otherObject.position.xy - position.xy ).SqrMagnitude();
