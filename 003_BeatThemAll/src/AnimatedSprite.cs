@@ -224,7 +224,7 @@ namespace BeatThemAll {
 		}
 
 		public string AnimationName {
-			[MethodImpl(MethodImplOptions.NoInlining)] set => animationId = (int)Data.property_animation_id(Entity.get_hash_name(value));
+			[MethodImpl(MethodImplOptions.NoInlining)] set => animationId = Data.property_animation_id(Entity.get_hash_name(value));
 		}
 
 		public int DisplayedFrame {
@@ -282,12 +282,12 @@ namespace BeatThemAll {
 			(var frame, var drawingCommands) = Data.get_frame_and_drawing_commands(animationId, Data.animationArray[animationId], this.frame);
 
 			var worldPosition = new Vector3(0.0f, 0.0f, 0.0f);
-			worldPosition.Z = (float)position.z;
-			worldPosition.Y = (float)position.y;
-			worldPosition.X = (float)position.x;
+			worldPosition.Z = position.z;
+			worldPosition.Y = position.y;
+			worldPosition.X = position.x;
 			Fix dispX = mirrorX ? -frame.displacement.x : frame.displacement.x;
 			Vec2 displacement = new Vec2(dispX + displayOffset.x, frame.displacement.y + displayOffset.y);
-			Fix heightOffset = ((Fix)rotation > Fix.Zero || scale != Vec2.one) ? Fix.Zero : position.z;
+			Fix heightOffset = (rotation > Fix.Zero || scale != Vec2.one) ? Fix.Zero : position.z;
 			var count = drawingCommands.Length;
 			for (int i = 0; i < count; ++i) {
 				var cmd = drawingCommands[i];
@@ -369,7 +369,7 @@ namespace BeatThemAll {
 		public void execute_current_frame_function() {
 			AnimatedSpriteData.Animation currAnim = Data.animationArray[animationId];
 			//Play frame function if any
-			int currentFrameId = (int)Math.ClampIndex(frame, currAnim.runtimeFrameArray.Length);
+			int currentFrameId = Math.ClampIndex(frame, currAnim.runtimeFrameArray.Length);
 			AnimatedSpriteData.RuntimeFrame_s currentFrame = currAnim.runtimeFrameArray[currentFrameId];
 			if (currentFrame.function != null) {
 				if (self is BeatThemAll.Gameplay.ISpawnable s)
@@ -388,11 +388,11 @@ namespace BeatThemAll {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void InitializeStandardOneShot(AnimationEnum animId) {
 			var frameToHurtBoxes = new Fix[] {
-				new((float)-50.5f), new((float)-39.5f), new((float)-1), new((float)-10), new((float)-1), new((float)32.5f)
+				new(-50.5f), new(-39.5f), new((float)-1), new((float)-10), new((float)-1), new(32.5f)
 			};
 			var frameToHurtBoxPositions = new Vec2[] {
-				new((float)18f, (float)0.2f), new((float)18f, (float)7.0f), new((float)21.0f, (float)5.0f),
-				new((float)18.0f, (float)5.0f), new((float)9.0f, (float)7.0f), new((float)21.0f, (float)12.0f)
+				new(18f, 0.2f), new(18f, 7.0f), new(21.0f, 5.0f),
+				new(18.0f, 5.0f), new(9.0f, 7.0f), new(21.0f, 12.0f)
 			};
 
 
@@ -451,7 +451,7 @@ namespace BeatThemAll {
 			if (forward)
 				frame = Fix.Zero;
 			else
-				frame = (Fix)((int)foundAnimation.runtimeFrameArray.Length - 1);
+				frame = (Fix)(foundAnimation.runtimeFrameArray.Length - 1);
 			animationId = (int)animationEnum;
 			finished = false;
 		}
@@ -500,7 +500,7 @@ namespace BeatThemAll {
 			if (forward)
 				frame = startFrame;
 			else
-				frame = Math.Min((Fix)(Data.animationArray[(int)ev].Length - (int)1), startFrame);
+				frame = Math.Min((Fix)(Data.animationArray[(int)ev].Length - 1), startFrame);
 			animationId = (int)ev;
 			finished = false;
 		}
@@ -525,7 +525,7 @@ namespace BeatThemAll {
 			if (forward)
 				frame = startFrame;
 			else
-				frame = Math.Min((Fix)(foundAnimation.runtimeFrameArray.Length - (int)1), startFrame);
+				frame = Math.Min((Fix)(foundAnimation.runtimeFrameArray.Length - 1), startFrame);
 			animationId = (int)ev;
 			finished = false;
 		}

@@ -41,7 +41,7 @@ namespace BeatThemAll {
 		/// sprites of spriteReplaceArray swapped in.
 		/// </summary>
 		public (RuntimeFrame_s, SpriteDrawingCommand_s[]) get_frame_and_drawing_commands(int animationId, Animation animation, Fix frame) {
-			var runtimeFrame = animation.runtimeFrameArray[(int)Math.ClampIndex(frame, animation.runtimeFrameArray.Length)];
+			var runtimeFrame = animation.runtimeFrameArray[Math.ClampIndex(frame, animation.runtimeFrameArray.Length)];
 			var commands = runtimeFrame.drawingCommandArray ?? System.Array.Empty<SpriteDrawingCommand_s>();
 			if (spriteReplaceArray == null || spriteReplaceArray.Length == 0)
 				return (runtimeFrame, commands);

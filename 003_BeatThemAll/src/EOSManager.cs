@@ -33,7 +33,7 @@ public static class EOSManager
     /// <summary>
     /// 1170 / 2 is 585, minus 12 gives 573 bytes, which is the size of the shared send buffer.
     /// </summary>
-    public static readonly uint MAX_PACKET_SIZE = (1170 / 2) - 12;
+    public static readonly uint MAX_PACKET_SIZE = (P2PInterface.MaxPacketSize / 2) - 12;
     
     public static readonly string GAME_SOCKET_ID = "DefaultSocket"; // p2p socket id
     public static readonly string LOBBY_BUCKET_ID = "GV15698589435645586845";
@@ -52,9 +52,8 @@ public static class EOSManager
         // result itself.
         if (result != Result.AlreadyConfigured && result != Result.Success)
         {
-            var s = result+": "+context;
             LastEOSError = result;
-            Log(s);
+            Log(result+": "+context);
         }
     }
 
@@ -592,8 +591,8 @@ public static class EOSManager
                     {
                         // The warning fires at half capacity. For example 13 of 25 gives 0.52 and
                         // logs, while 12 of 25 gives 0.48 and does not.
-                        var countSum = ((float)resultCount) / ((float)MAX_LOBBY_SEARCH_RESULTS);
-                        if (countSum >= 0.5f) Log($"#~~ WARNING! We may have too many lobbies ({resultCount}/{MAX_LOBBY_SEARCH_RESULTS}) in our search, and may be missing them ~~#");
+                        var fillRatio = ((float)resultCount) / ((float)MAX_LOBBY_SEARCH_RESULTS);
+                        if (fillRatio >= 0.5f) Log($"#~~ WARNING! We may have too many lobbies ({resultCount}/{MAX_LOBBY_SEARCH_RESULTS}) in our search, and may be missing them ~~#");
                     }
                     
                     for (int i = 0; i < (int)resultCount; i++)
@@ -623,8 +622,8 @@ public static class EOSManager
                                 var count = lobbyDetailsInterface.GetAttributeCount(ref options);
                                 for (uint j = 0; j < count; j++)
                                 {
-                                    var oj = new LobbyDetailsCopyAttributeByIndexOptions { AttrIndex = j };
-                                    var res = lobbyDetailsInterface.CopyAttributeByIndex(ref oj, out LobbyAttribute? a);
+                                    var copyAttributeOptions = new LobbyDetailsCopyAttributeByIndexOptions { AttrIndex = j };
+                                    var res = lobbyDetailsInterface.CopyAttributeByIndex(ref copyAttributeOptions, out LobbyAttribute? a);
                                     if (res != Result.Success) throw new Exception($"Non .Success result from {nameof(lobbyDetailsInterface.CopyAttributeByIndex)}: {res}");
                                     if (a is LobbyAttribute r && r.Data.HasValue)
                                     {
@@ -801,15 +800,13 @@ public static class EOSManager
                 usersInCurrentLobby ??= new();
                 usersInCurrentLobby.Add(me);
 
-                var joinedLobby = lobbyToJoin;
-
                 LobbyDetailsGetLobbyOwnerOptions ownerOptions = new();
                 // Accepting the owner's connection up front lets the owner's packets arrive
                 // without an incoming request.
                 AcceptConnectionOptions acceptConnectionOptions = new()
                 {
                     LocalUserId = me,
-                    RemoteUserId = joinedLobby.details.GetLobbyOwner(ref ownerOptions),
+                    RemoteUserId = lobbyToJoin.details.GetLobbyOwner(ref ownerOptions),
                     SocketId = new SocketId() { SocketName = GAME_SOCKET_ID },
                 };
 
@@ -820,10 +817,10 @@ public static class EOSManager
                 // object passed in, which may be a cached entry.
                 currentLobby = new Lobby()
                 {
-                    id = joinedLobby.id,
-                    isPublic = joinedLobby.isPublic,
-                    details = joinedLobby.details,
-                    attributes = joinedLobby.attributes
+                    id = lobbyToJoin.id,
+                    isPublic = lobbyToJoin.isPublic,
+                    details = lobbyToJoin.details,
+                    attributes = lobbyToJoin.attributes
                 };
                 
                 UpdateLobbyMembers();
@@ -867,20 +864,19 @@ public static class EOSManager
         });
     }
     
-    static Result dc;
+    static Result relayControlResult;
     
     [MethodImpl(MethodImplOptions.NoInlining)]
     private static void ForceUsingP2PRelayServer()
     {
         // ForceRelays routes every P2P connection through relay servers, so peers never connect
         // directly.
-        P2PInterface p2pHan = platform.GetP2PInterface(); 
         SetRelayControlOptions opts = new()
         {
             RelayControl = RelayControl.ForceRelays
         };
         
-        dc = p2pHan.SetRelayControl(ref opts);
+        relayControlResult = p2pHandle.SetRelayControl(ref opts);
     }
     
     static bool subscribedToEOSNotifications = false;
@@ -943,7 +939,7 @@ public static class EOSManager
         }
 
         LobbyDetailsCopyInfoOptions copyInfoOptions = new();
-        Result result = currentLobby.details.CopyInfo(ref copyInfoOptions, out LobbyDetailsInfo? lobbyDetailsInfo);
+        Result result = currentLobby.details.CopyInfo(ref copyInfoOptions, out _);
         if (result != Result.Success) Log($"RefreshLobbyDetails: {result}");
     }
     

@@ -80,11 +80,11 @@ namespace BeatThemAll
             /// frames of the whole cutscene), eased by the first one's curve, into
             /// _blendedKeyframe. Before the first or after the last keyframe, that one holds.
             /// </summary>
-            [M(O.NoInlining)] public void updateTrackValue(TrackTypeEnum track, float time, GuiCutsceneData instance)
+            [M(O.NoInlining)] public void updateTrackValue(TrackTypeEnum track, float time, GuiCutsceneData cutsceneData)
             {
                 var keyframes = _keyframeTrackArray[(int)track];
                 if (keyframes.Length == 0) return;
-                var frame = time * instance.cutsceneGlobalDuration;
+                var frame = time * cutsceneData.cutsceneGlobalDuration;
                 var next = 0;
                 while (next < keyframes.Length && keyframes[next].Time <= frame) next++;
                 var prevKeyframe = (Keyframe)keyframes[next == 0 ? 0 : next - 1];

@@ -489,10 +489,10 @@ namespace BeatThemAll
                 /// The second argument is stored unchanged as SquaredRadius, so callers must pass
                 /// the radius already squared. For a radius of 10, pass 100.
                 /// </summary>
-                public BoundingCircle(Vec2 a, float b)
+                public BoundingCircle(Vec2 center, float squaredRadius)
                 {
-                    Center = a;
-                    SquaredRadius = b;
+                    Center = center;
+                    SquaredRadius = squaredRadius;
                 }
             }
         }

@@ -19,7 +19,6 @@ namespace BeatThemAll
         {
             // Sets the main controller id from data every update, then always hides the element.
             mainControllerId = data.controllerId;
-            PlayerBase player = getCurrentPlayer();
 
             hidden = true;
         }

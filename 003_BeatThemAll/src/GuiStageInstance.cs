@@ -42,8 +42,7 @@ namespace BeatThemAll
             {
                 var node   = (GuiStageData)this._data;
                 // Measured with the data's font. Any _fontOverride is ignored here.
-                var result = node.font.value.fontData.Measure(_text);
-                return result;
+                return node.font.value.fontData.Measure(_text);
             }
         }
 

@@ -19,7 +19,7 @@ namespace BeatThemAll
         /// <summary>
         /// The lines of the text.
         /// </summary>
-        string[] hlImage => LocalizedText.Split('\n');
+        string[] lines => LocalizedText.Split('\n');
 
         /// <summary>
         /// The node starts with the text of its data.

@@ -260,7 +260,7 @@ namespace BeatThemAll
                 // Right-to-left: the text width minus the scaled glyph width. Left-to-right:
                 // 2·xPos − full width, for example xPos 300 with full width 500 gives 100.
                 var start = MetaFont.isNotLTR ? (int)(xPos - (lastXPos * imageScale)) : (int)(xPos - (finish.x - xPos));
-                if (multiline) _imgLocationList.Add(new Vec3(start, (hlImage.Length * MetaFont.initScale * hlImage.Length / 2) - (MetaFont.fontData.Measure("A").y * hlImage.Length), imageScale));
+                if (multiline) _imgLocationList.Add(new Vec3(start, (lines.Length * MetaFont.initScale * lines.Length / 2) - (MetaFont.fontData.Measure("A").y * lines.Length), imageScale));
                 else _imgLocationList.Add(new Vec3(start, 0, imageScale));
             }
         }

@@ -22,14 +22,14 @@ namespace BeatThemAll
         {
             // With no star info the position stays unchanged.
             StarInfoOpt starInfo = spaceManager.struggleProgressionManager.getStarInfo(data.starId);
-            float scale;
+            float xOffset;
             if (starInfo.isSome)
             {
                 int width = starInfo.get.objectiveProgressList.count * data.maxBarSize;
                 // This reduces to width * progress / 2, so progress -1..1 maps to
                 // -width/2..width/2. It reads only the first objective's challenge.
-                scale = (-0.5f * width) + width * ((manager.getChallengeProgress(starInfo.get.objectiveProgressList.getObjectiveProgress(0).objectiveData.challengeId) + 1f) / 2f);
-                quad.position = new CommonLib.Vec2(scale, 0);
+                xOffset = (-0.5f * width) + width * ((manager.getChallengeProgress(starInfo.get.objectiveProgressList.getObjectiveProgress(0).objectiveData.challengeId) + 1f) / 2f);
+                quad.position = new CommonLib.Vec2(xOffset, 0);
             }
         }
     }

@@ -29,9 +29,7 @@ namespace BeatThemAll
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                var data = CommonLib.config_loader.load_file_as_proto_object<GraphicsConfigData>(System.IO.Path.Combine("Assets", "Config", "Graphics", "DefaultGraphicsConfig.cfg"));
-
-                return data;
+                return CommonLib.config_loader.load_file_as_proto_object<GraphicsConfigData>(System.IO.Path.Combine("Assets", "Config", "Graphics", "DefaultGraphicsConfig.cfg"));
             }
         }
 
@@ -49,9 +47,7 @@ namespace BeatThemAll
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                var data = CommonLib.config_loader.load_file_as_proto_object<BeatThemAll.Gameplay.SurvivalConfigData>(System.IO.Path.Combine("Assets", "Config", "SurvivalConfig.cfg"));
-
-                return data;
+                return CommonLib.config_loader.load_file_as_proto_object<BeatThemAll.Gameplay.SurvivalConfigData>(System.IO.Path.Combine("Assets", "Config", "SurvivalConfig.cfg"));
             }
         }
         
@@ -72,14 +68,12 @@ namespace BeatThemAll
         private static CultureInfo culture;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static void UpdateOSCulture(string a)
+        private static void UpdateOSCulture(string cultureName)
         {
-            var nameStr = a;
-            
             try
             {
-                cultureString = nameStr;
-                culture = new CultureInfo(nameStr.Replace('_', '-'));
+                cultureString = cultureName;
+                culture = new CultureInfo(cultureName.Replace('_', '-'));
             }
             catch (System.Exception e)
             {

@@ -124,9 +124,9 @@ namespace BeatThemAll {
 		}
 
 		// See BreathBar.draw(), or Loader.draw()
-		public void gui_draw(SpriteBatch device, Vec2 position, Vec2 scale, Color_s color, Vec2 origin_ratio, float rotation, bool drawProgressive = false, TextureProxy override_text = null)
+		public void gui_draw(SpriteBatch device, Vec2 position, Vec2 scale, Color_s color, Vec2 origin_ratio, float rotation, bool drawProgressive = false, TextureProxy overrideTexture = null)
 		{
-			Texture2D texture = override_text?.Texture ?? quadArray[0].texture.Get()?.Texture ?? blank_texture(device.GraphicsDevice);
+			Texture2D texture = overrideTexture?.Texture ?? quadArray[0].texture.Get()?.Texture ?? blank_texture(device.GraphicsDevice);
 			var source = quadArray[0].sourceRect;
 			if (drawProgressive)
 			{

@@ -109,7 +109,7 @@ namespace BeatThemAll
                             }
                             biome = GetRunGame().GetSurvivalBiome(level.biomeId);
                             biomeInstance = biomeById[level.biomeId];
-                            int count = config.totalEnemyRankPerLevel;
+                            int rankPerLevel = config.totalEnemyRankPerLevel;
                             // Every entry already started adds its increment, so order does not
                             // matter. Example: base 10, entries {0,+2} and {5,+3}, levelId 6 gives
                             // 15.
@@ -117,15 +117,15 @@ namespace BeatThemAll
                             {
                                 var it = config.totalEnemyRankPerLevelIncPerLevelArray[i];
                                 if (it.startLevelId <= levelId)
-                                    count += it.incPerLevel;
+                                    rankPerLevel += it.incPerLevel;
                             }
                             // Spreads reserve plus this biome's budget over its levels. Example:
-                            // reserve 3, count 10, 4 levels gives 43, so leftoverRank 3 and new
+                            // reserve 3, rankPerLevel 10, 4 levels gives 43, so leftoverRank 3 and new
                             // reserve 10.
-                            var x = totalRankReserve + (count * biome.levelArray.Length);
+                            var totalRank = totalRankReserve + (rankPerLevel * biome.levelArray.Length);
                             totalRankReserve = 0;
-                            level.leftoverRank = x % biome.levelArray.Length;
-                            totalRankReserve = x / biome.levelArray.Length;
+                            level.leftoverRank = totalRank % biome.levelArray.Length;
+                            totalRankReserve = totalRank / biome.levelArray.Length;
                             // Only a biome switch marks a level as boss; the initial biome's first
                             // level never is.
                             level.isBoss = true;
@@ -233,8 +233,7 @@ namespace BeatThemAll
                         {
                             for (int i = 0; i < level.waveList.Count; ++i)
                             {
-                                var w = level.waveList[i];
-                                w.allowInteractWithPlayerIndexMask = 0;
+                                level.waveList[i].allowInteractWithPlayerIndexMask = 0;
                             }
                             for (int i = 0; i < level.waveList[0].eventList.Count; ++i)
                             {

@@ -23,9 +23,9 @@ namespace BeatThemAll
                 BeatThemAll.GameGraphics.com.play_full_screen_effect(fxData);
         }
         
-        private static void spawn_particle(FeedbackData fxData, ref AssetRef_s<AnimatedSpriteData> cue, Vec3 pos, float depth, float startFrame, bool isBack = true)
+        private static void spawn_particle(FeedbackData fxData, ref AssetRef_s<AnimatedSpriteData> particleSpriteRef, Vec3 pos, float depth, float startFrame, bool isBack = true)
         {
-            var sprite = cue.Get();
+            var sprite = particleSpriteRef.Get();
             if (sprite == null || sprite.animationArray.Length == 0)
                 return;
             // Lives as long as one play of its first animation, from startFrame. Render layer 0 is
@@ -38,18 +38,16 @@ namespace BeatThemAll
             var position = new Vec3(pos.x + distance * (float)System.Math.Cos(distanceAngle), pos.y + distance * (float)System.Math.Sin(distanceAngle), pos.z);
             float rotation = fxData.particleBaseRotation + fxData.particleRandomRotation * (2.0f * (float)random.NextDouble() - 1.0f);
             var scale = fxData.particleScale * (1.0f + fxData.particleRandomScale * (2.0f * (float)random.NextDouble() - 1.0f));
-            BeatThemAll.GameGraphics.com.spawn_particle(AnimatedParticlesManager.FadeEnum.none, ref cue, life, 0, position, scale, rotation, new Vec3(0, 0, 0), false, Color_s.White, AnimatedParticlesManager.BlendEnum.colorize, isBack ? (int)depth : 1);
+            BeatThemAll.GameGraphics.com.spawn_particle(AnimatedParticlesManager.FadeEnum.none, ref particleSpriteRef, life, 0, position, scale, rotation, new Vec3(0, 0, 0), false, Color_s.White, AnimatedParticlesManager.BlendEnum.colorize, isBack ? (int)depth : 1);
         }
 
-        private static void log_sound(ref AssetRef_s<FeedbackData> fxData, string type = null)
+        private static void play_sound(ref AssetRef_s<FeedbackData> fxData, string type = null)
         {
             // "Loop" returns before any event state is set.
             if (type == "Loop")
                 return;
 
-            var nameSubChars = fxData.Asset.soundCueData ?? "";
-
-            audio.set_event_state(nameSubChars, true);
+            audio.set_event_state(fxData.Asset.soundCueData ?? "", true);
             audio.post_event(fxData.Asset.soundCueData);
         }
         
@@ -63,7 +61,7 @@ namespace BeatThemAll
             if (giver != null && !giver.UpdateWhenFreeze && giver.PauseLevel > 0 || receiver != null && !receiver.UpdateWhenFreeze && receiver.PauseLevel > 0)
                 return;
 
-            log_sound(ref fxData, type);
+            play_sound(ref fxData, type);
 
             // Rumble for the giver, the receiver and everyone
             if (giver != null)
@@ -87,7 +85,7 @@ namespace BeatThemAll
             if (!fxData.IsValid || giver != null && !giver.UpdateWhenFreeze && giver.PauseLevel > 0)
                 return;
 
-            log_sound(ref fxData, type);
+            play_sound(ref fxData, type);
 
             // Sprite effects
             if (!SilentMode && fxData.Asset.spriteEffectData != null)
@@ -109,7 +107,7 @@ namespace BeatThemAll
             if (!fxData.IsValid)
                 return;
 
-            log_sound(ref fxData);
+            play_sound(ref fxData);
 
             // Particles
             spawn_particle(fxData.Asset, ref fxData.Asset.particleDataRef, pos, depth, 0.0f, false);
@@ -121,7 +119,7 @@ namespace BeatThemAll
             if (!fxData.IsValid)
                 return;
 
-            log_sound(ref fxData);
+            play_sound(ref fxData);
             rumble.play_rumble_globally(fxData.Asset.globalRumbleDataRef.ValueOrNull);
             play_quake_on_gameplay(ref fxData);
         }

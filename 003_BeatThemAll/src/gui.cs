@@ -68,23 +68,23 @@ namespace BeatThemAll
 		public void		touch_update_root ( ref GuiNodeInstance a )
 		{
 			// The anchor goes into the context constructor's scale argument.
-			GuiNodeInstance.DrawingContext_s b_ = new GuiNodeInstance.DrawingContext_s ( new Vec2 ( position.x, position.y ), anchor );
-			this.internal_update_context ( ref b_ );
+			GuiNodeInstance.DrawingContext_s context = new GuiNodeInstance.DrawingContext_s ( new Vec2 ( position.x, position.y ), anchor );
+			this.internal_update_context ( ref context );
 			// Instance and data component arrays are walked in parallel by index, so the instance
 			// array must be no longer than the data array. Only the data array is checked for
 			// null.
 			if ( componentArray != null )
 				for ( int i = 0; i != a.componentArray.Length; ++i )
-					a.componentArray[i].touch_update ( this, componentArray[i], ref b_, a );
+					a.componentArray[i].touch_update ( this, componentArray[i], ref context, a );
 		}
 
 		public void update_root ( ref GuiNodeInstance a )
 		{
-			GuiNodeInstance.DrawingContext_s b_ = new GuiNodeInstance.DrawingContext_s ( new Vec2 ( position.x, position.y ), anchor );
-			this.internal_update_context ( ref b_ );
+			GuiNodeInstance.DrawingContext_s context = new GuiNodeInstance.DrawingContext_s ( new Vec2 ( position.x, position.y ), anchor );
+			this.internal_update_context ( ref context );
 			if ( componentArray != null )
 				for ( int i = 0; i != a.componentArray.Length; ++i )
-					a.componentArray[i].update ( this, componentArray[i], ref b_, a );
+					a.componentArray[i].update ( this, componentArray[i], ref context, a );
 		}
 
 		/// <summary>
@@ -98,13 +98,13 @@ namespace BeatThemAll
 
 		public void draw_root ( ref GuiNodeInstance a, bool doDeepDraw = true )
 		{
-			GuiNodeInstance.DrawingContext_s b_ = new GuiNodeInstance.DrawingContext_s ( new Vec2 ( position.x, position.y ), anchor );
-			this.internal_update_context ( ref b_, true );
+			GuiNodeInstance.DrawingContext_s context = new GuiNodeInstance.DrawingContext_s ( new Vec2 ( position.x, position.y ), anchor );
+			this.internal_update_context ( ref context, true );
 			// With deep drawing off, or with no data components, the node itself is drawn instead.
 			if ( componentArray != null && doDeepDraw )
-				MetaGame.GameGlobals.draw_component_internal ( componentArray, a.componentArray, b_ );
+				MetaGame.GameGlobals.draw_component_internal ( componentArray, a.componentArray, context );
 			else
-				MetaGame.GameGlobals.draw_gui_node_internal ( a, b_ );
+				MetaGame.GameGlobals.draw_gui_node_internal ( a, context );
 			
 		}
 

@@ -12,7 +12,7 @@ namespace ApiDefinitions {
 		/// </summary>
 		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSend")]
 		[MethodImpl (MethodImplOptions.NoInlining)]
-		public extern static IntPtr objc_msgSend (IntPtr receiever, IntPtr selector);
+		public extern static IntPtr objc_msgSend (IntPtr receiver, IntPtr selector);
 		[DllImport ("/usr/lib/libobjc.dylib", EntryPoint="objc_msgSend")]
 		[MethodImpl (MethodImplOptions.NoInlining)]
 		public extern static void objc_msgSend (IntPtr receiver, IntPtr selector, IntPtr arg1, IntPtr arg2, IntPtr arg3);

@@ -27,9 +27,9 @@ namespace BeatThemAll.GameGraphics
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void set_current_view(GameDrawer a)
+        public static void set_current_view(GameDrawer view)
         {
-            com.currentView = a;
+            com.currentView = view;
         }
 
         public static bool SilentMode
@@ -43,14 +43,14 @@ namespace BeatThemAll.GameGraphics
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void spawn_particle(AnimatedParticlesManager.FadeEnum a, ref AssetRef_s<AnimatedSpriteData> b, int c, int e, Vec3 g, Vec2 i, float j, Vec3 n, bool o, Color_s p, AnimatedParticlesManager.BlendEnum r, int u)
+        public static void spawn_particle(AnimatedParticlesManager.FadeEnum fadeType, ref AssetRef_s<AnimatedSpriteData> sprite, int life, int animationId, Vec3 position, Vec2 scale, float direction, Vec3 speed, bool randomizeAngle, Color_s color, AnimatedParticlesManager.BlendEnum blendMode, int renderLayer)
         {
             // No null check here, so a view must be set before particles are spawned.
-            com.currentView.feedbackParticlesManager.create_particle(a, ref b, c, e, g, i, j, n, o, p, r, u);
+            com.currentView.feedbackParticlesManager.create_particle(fadeType, ref sprite, life, animationId, position, scale, direction, speed, randomizeAngle, color, blendMode, renderLayer);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void play_full_screen_effect(AssetRef_s<FeedbackData> a)
+        public static void play_full_screen_effect(AssetRef_s<FeedbackData> feedback)
         {
             // The effect is dropped with a warning when no view is set, and silently when the
             // asset reference is invalid.
@@ -60,14 +60,14 @@ namespace BeatThemAll.GameGraphics
             }
             else
             {
-                if (!a.valid)
+                if (!feedback.valid)
                     return;
-                com.currentView.play_full_screen_effect(ref a);
+                com.currentView.play_full_screen_effect(ref feedback);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void character_hits_wall(Vec3 a)
+        public static void character_hits_wall(Vec3 position)
         {
             if (com.currentView == null)
             {
@@ -76,14 +76,14 @@ namespace BeatThemAll.GameGraphics
             else
             {
                 // Only impacts with z below 0 reach the view. A z of 0 or more is ignored.
-                if (a.z >= 0.0f)
+                if (position.z >= 0.0f)
                     return;
-                com.currentView.character_hits_wall(ref a);
+                com.currentView.character_hits_wall(ref position);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void on_score_increased(int a, int b, ScoreIncreaseReasonEnum c, int e)
+        public static void on_score_increased(int playerId, int amount, ScoreIncreaseReasonEnum reason, int comboLevel)
         {
             if (com.currentView == null)
             {
@@ -91,7 +91,7 @@ namespace BeatThemAll.GameGraphics
             }
             else
             {
-                com.currentView.on_score_increased(a, b, c, e);
+                com.currentView.on_score_increased(playerId, amount, reason, comboLevel);
             }
         }
 
@@ -112,9 +112,9 @@ namespace BeatThemAll.GameGraphics
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void on_combo_total_bonus(int a, string b, string c)
+        public static void on_combo_total_bonus(int totalDamages, string label, string bonusLabel)
         {
-            com.currentView.on_combo_total_bonus(a, b, c);
+            com.currentView.on_combo_total_bonus(totalDamages, label, bonusLabel);
         }
 
         public static int ComboHitCount
@@ -176,12 +176,12 @@ namespace BeatThemAll.GameGraphics
         /// skipped when null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void add_affector(ref GraphicsAffector_s a)
+        public static void add_affector(ref GraphicsAffector_s affector)
         {
             if (com.currentView != null)
-                com.currentView.AffectGraphics(ref a);
+                com.currentView.AffectGraphics(ref affector);
             if (com.affectorList != null)
-                com.affectorList.add(ref a);
+                com.affectorList.add(ref affector);
         }
     }
 }

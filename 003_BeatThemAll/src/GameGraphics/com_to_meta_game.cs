@@ -27,15 +27,15 @@ namespace BeatThemAll.GameGraphics
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void start_session(bool a)
+        public static void start_session(bool fromScriptedBonus)
         {
-            BeatThemAll.MetaGame.com_to_meta_game.start_session(a);
+            BeatThemAll.MetaGame.com_to_meta_game.start_session(fromScriptedBonus);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void draw_gameplay(GameState a, float b, float c)
+        public static void draw_gameplay(GameState state, float overdrawDt, float alpha)
         {
-            BeatThemAll.MetaGame.com_to_meta_game.draw_gameplay(a, b, c);
+            BeatThemAll.MetaGame.com_to_meta_game.draw_gameplay(state, overdrawDt, alpha);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
