@@ -35,19 +35,37 @@ namespace BeatThemAll.Tests
         public void CameraFollowsItsTargetWithDampingAndRebuildsTheProjection()
         {
             var level = NewLevel();
-            var camera = new Camera { position = new FixVec3(0, 0, 300), sizeY = 300, gotoTarget = new Camera.Target { position = new FixVec2(100, 50), sizeY = 300, dampingFactor = (Fix)0.5, characterTrackingOffset = new FixVec2(10, 0) } };
+            var camera = new Camera { position = new FixVec3(0, 0, 0), sizeY = 300, gotoTarget = new Camera.Target { position = new FixVec2(100, 50), sizeY = 300, dampingFactor = (Fix)0.5, characterTrackingOffset = new FixVec2(10, 0) } };
             level.cameraList.Add(camera);
 
             camera.update();
 
-            // Half way to the target (damping 0.5); y stays, the zoom is position.z.
+            // Half way to the target (damping 0.5); y stays, the zoom eases toward the target's.
             Assert.InRange(camera.position.x.FloatValue, 49f, 51f);
             Assert.Equal(0f, camera.position.y.FloatValue);
-            Assert.Equal(300f, camera.sizeY.FloatValue);
+            Assert.Equal(300f, camera.sizeY.FloatValue, 2);
             var viewport = LevelInstance.level._viewport;
             Assert.InRange(viewport.Position.x, 0.73f, 0.77f);
             Assert.Equal(300f, viewport.Size.y, 3);
             Assert.Equal(2f / viewport.Size.x, LevelInstance.level._proj_mat.m.M11, 4);
+
+            // While gotoNoneSmoothingTimer runs, the camera lands on the target at once.
+            camera.gotoNoneSmoothingTimer = 1;
+            camera.update();
+            Assert.Equal(100f, camera.position.x.FloatValue, 2);
+            Assert.Equal(50f, camera.position.y.FloatValue, 2);
+
+            // A single player tracking enemies leans toward the nearest one, 20 units to the right.
+            game.state.playerStateArray = new PlayerState_s[1];
+            var player = new Character { playerId = 0 };
+            var enemy = new Character { playerId = Constants.noPlayerId };
+            player.init_position(new FixVec3(100, 50, 0));
+            enemy.init_position(new FixVec3(120, 50, 0));
+            level.characterList.AddRange(new[] { player, enemy });
+            camera.gotoTarget.trackAnyEnemy = true;
+            camera.offsetFactor = 1;
+            camera.update();
+            Assert.InRange(camera.position.x.FloatValue, 110f, 120f);
         }
 
         [Fact]

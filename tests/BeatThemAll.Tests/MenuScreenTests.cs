@@ -163,6 +163,12 @@ namespace BeatThemAll.Tests
             Assert.False(Field<bool>(viewer, "zoom"));
             Frame(game, Keys.Left);
             Assert.Equal(2, Field<int>(viewer, "artworkId"));
+            // Right steps to the next artwork, wrapping around, without zooming.
+            Frame(game, Keys.X);
+            Frame(game, Keys.Right);
+            Assert.False(Field<bool>(viewer, "zoom"));
+            Assert.Equal(0, Field<int>(viewer, "artworkId"));
+            Frame(game, Keys.Left);
 
             Frame(game, Keys.X);
             int sent = Collection.static_instance.artworkDisplayEvent.sentList.Count;

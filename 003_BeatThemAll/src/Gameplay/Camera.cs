@@ -153,7 +153,7 @@ public sealed partial class Camera
                 if(target.trackAnyEnemy && (LevelInstance.level.Gameplay.PlayerCount == 1))
                 {
                     var player = LevelInstance.level.gameplay_state.get_player(0);
-                    Fix nearestEnemyDistance = player.body_team_keeper.Count;
+                    Fix nearestEnemyDistance = int.MaxValue;
                     foreach(var other in player.body_team_keeper)
                     {
                         if(target.trackAnyEnemy)
@@ -256,6 +256,7 @@ public sealed partial class Camera
                 if(gotoNoneSmoothingTimer > 0)
                 {
                     position = new FixVec3(target.position.x, target.position.y, position.z);
+                    intermediatePosition = position;
                     --gotoNoneSmoothingTimer;
                 }
                 else if((previousPosition == position) && (accelerationFactor != 0))
@@ -270,6 +271,7 @@ public sealed partial class Camera
                     {
                         position = new FixVec3(position.x, target.position.y - 25, position.z);
                     }
+                    intermediatePosition = position;
                     accelerationFactor = 0;
                 }
 
@@ -353,10 +355,6 @@ public sealed partial class Camera
                         }
                     }
                 }
-
-                // sizeY is replaced by position.z here, so the eased zoom above only affects the
-                // vertical clamp this frame.
-                sizeY = position.z;
             }
 
             // This runs even with no target. It matches update_ortho with both shifts, but writes

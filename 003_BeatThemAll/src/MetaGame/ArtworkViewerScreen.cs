@@ -196,9 +196,8 @@ namespace BeatThemAll.MetaGame
       else if (inputMgr.OnActionPressed(InputAction.Right) ||
                inputMgr.OnActionPressed(InputAction.Down))
       {
-        // Right or Down enters zoom from browsing.
+        // Right or Down hides the controls; the browsing below then steps to the next artwork.
         Sound.Manager.current().request_sound(sound_id: Sound.Id.MENU_SELECT);
-        zoom = true;
         showControls = false;
       }
 

@@ -92,32 +92,35 @@ namespace BeatThemAll.MetaGame
                 currentGamePadStateArray[playerIndex].analogLeftTrigger = (Fix)gamePadState.Triggers.Left;
                 currentGamePadStateArray[playerIndex].analogRightTrigger = (Fix)gamePadState.Triggers.Right;
             }
-            // The keyboard overwrites every field read from pad 0, and the analog values are
-            // zeroed. The mapping is P Start, O Back, Z A, X B, S X, A Y, arrows d-pad, Q L and D
-            // R.
-            var keyboardState = Microsoft.Xna.Framework.Input.Keyboard.GetState();
-            currentGamePadStateArray[0].buttonStart = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.P) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
-            currentGamePadStateArray[0].buttonBack = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.O) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
-            currentGamePadStateArray[0].buttonA = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.Z) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
-            currentGamePadStateArray[0].buttonB = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.X) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
-            currentGamePadStateArray[0].buttonX = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.S) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
-            currentGamePadStateArray[0].buttonY = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.A) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
-            currentGamePadStateArray[0].a = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Z);
-            currentGamePadStateArray[0].b = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.X);
-            currentGamePadStateArray[0].x = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.S);
-            currentGamePadStateArray[0].y = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.A);
-            currentGamePadStateArray[0].left = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Left);
-            currentGamePadStateArray[0].right = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Right);
-            currentGamePadStateArray[0].up = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Up);
-            currentGamePadStateArray[0].down = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Down);
-            currentGamePadStateArray[0].l = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Q);
-            currentGamePadStateArray[0].r = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.D);
-            currentGamePadStateArray[0].analogLeftX = Fix.FP0;
-            currentGamePadStateArray[0].analogLeftY = Fix.FP0;
-            currentGamePadStateArray[0].analogRightY = Fix.FP0;
-            currentGamePadStateArray[0].analogRightX = Fix.FP0;
-            currentGamePadStateArray[0].analogLeftTrigger = Fix.FP0;
-            currentGamePadStateArray[0].analogRightTrigger = Fix.FP0;
+            // Without a connected first pad, the keyboard stands in for it: it overwrites every
+            // field of pad 0, and the analog values are zeroed. The mapping is P Start, O Back, Z A,
+            // X B, S X, A Y, arrows d-pad, Q L and D R.
+            if (!Microsoft.Xna.Framework.Input.GamePad.GetState(Microsoft.Xna.Framework.PlayerIndex.One).IsConnected)
+            {
+                var keyboardState = Microsoft.Xna.Framework.Input.Keyboard.GetState();
+                currentGamePadStateArray[0].buttonStart = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.P) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
+                currentGamePadStateArray[0].buttonBack = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.O) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
+                currentGamePadStateArray[0].buttonA = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.Z) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
+                currentGamePadStateArray[0].buttonB = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.X) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
+                currentGamePadStateArray[0].buttonX = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.S) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
+                currentGamePadStateArray[0].buttonY = keyboardState.IsKeyUp(Microsoft.Xna.Framework.Input.Keys.A) ? Microsoft.Xna.Framework.Input.ButtonState.Released : Microsoft.Xna.Framework.Input.ButtonState.Pressed;
+                currentGamePadStateArray[0].a = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Z);
+                currentGamePadStateArray[0].b = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.X);
+                currentGamePadStateArray[0].x = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.S);
+                currentGamePadStateArray[0].y = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.A);
+                currentGamePadStateArray[0].left = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Left);
+                currentGamePadStateArray[0].right = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Right);
+                currentGamePadStateArray[0].up = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Up);
+                currentGamePadStateArray[0].down = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Down);
+                currentGamePadStateArray[0].l = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.Q);
+                currentGamePadStateArray[0].r = keyboardState.IsKeyDown(Microsoft.Xna.Framework.Input.Keys.D);
+                currentGamePadStateArray[0].analogLeftX = Fix.FP0;
+                currentGamePadStateArray[0].analogLeftY = Fix.FP0;
+                currentGamePadStateArray[0].analogRightY = Fix.FP0;
+                currentGamePadStateArray[0].analogRightX = Fix.FP0;
+                currentGamePadStateArray[0].analogLeftTrigger = Fix.FP0;
+                currentGamePadStateArray[0].analogRightTrigger = Fix.FP0;
+            }
 
             // When touch is skipped, gestures have still been drained and stored above.
             if (!updateTouchInput)
