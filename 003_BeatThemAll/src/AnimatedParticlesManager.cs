@@ -214,7 +214,8 @@ namespace BeatThemAll
 						sprite.velocity.z = -System.Math.Abs ( sprite.velocity.z );
 					break;
 				case BehaviorEnum.fireFly:
-					// Moves by raw velocity without dt, and simSpeed follows horizontal velocity.
+					// Moves by raw velocity without dt, and simSpeed follows the horizontal speed, at least
+					// 1 so that life runs out.
 					sprite.z += sprite.velocity.z;
 					if ( sprite.velocity.z > 0 )
 					{
@@ -232,7 +233,7 @@ namespace BeatThemAll
 						sprite.velocity.x = -sprite.velocity.x;
 					if ( sprite.position.y < 0 || sprite.position.y > Camera.DefaultRenderHeight )
 						sprite.velocity.y = -sprite.velocity.y;
-					sprite.simSpeed = sprite.velocity.x;
+					sprite.simSpeed = System.Math.Max ( 1f, System.Math.Abs ( sprite.velocity.x ) );
 					break;
 				default:
 					sprite.z += sprite.velocity.z * dt * 50;

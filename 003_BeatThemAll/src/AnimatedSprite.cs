@@ -193,8 +193,11 @@ namespace BeatThemAll {
 			bool found = false;
 			while (!found && ++i < effectList.Count)
 				found = effectList[i].dataRef.path == feedbackRef.path;
-			if (found)
+			if (found) {
+				if (effectList[i].particleEmitterInstance.isValid)
+					ParticleEmittersManager.destroy_particle_emitter(effectList[i].particleEmitterInstance.id);
 				effectList.RemoveAt(i);
+			}
 		}
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void remove_all_feedbacks()
@@ -260,17 +263,17 @@ namespace BeatThemAll {
 			Color_s c;
 			if ( color.r > 1f ) {
 				c = new(
-					(byte)((weight * (Fix)255.0) + (((Fix)color.r/(Fix)255.0) * alpha_f)),
-					(byte)((weight * (Fix)255.0) + (((Fix)color.g/(Fix)255.0) * alpha_f)),
-					(byte)((weight * (Fix)255.0) + (((Fix)color.b/(Fix)255.0) * alpha_f)),
-					(byte)color.a
-				);
-			} else {
-				c = new(
 					(byte)((weight * (Fix)255.0) + ((Fix)color.r * alpha_f)),
 					(byte)((weight * (Fix)255.0) + ((Fix)color.g * alpha_f)),
 					(byte)((weight * (Fix)255.0) + ((Fix)color.b * alpha_f)),
 					(byte)color.a
+				);
+			} else {
+				c = new(
+					(byte)((weight * (Fix)255.0) + ((Fix)color.r * (Fix)255.0 * alpha_f)),
+					(byte)((weight * (Fix)255.0) + ((Fix)color.g * (Fix)255.0 * alpha_f)),
+					(byte)((weight * (Fix)255.0) + ((Fix)color.b * (Fix)255.0 * alpha_f)),
+					(byte)(color.a * 255.0f)
 				);
 			}
 			draw_inner(position, renderStyle, displayOffset, mirrorX, scale, null, c, alpha);
@@ -324,8 +327,7 @@ namespace BeatThemAll {
 				if (flipX == mirrorX) {
 					destination += positionFromCenter;
 				} else {
-					destination.min.x = -destination.min.x + positionFromCenter.x;
-					destination.max.x = -destination.max.x + positionFromCenter.x;
+					destination = new FixBoundingBox2d_s(-destination.max.x, destination.min.y, -destination.min.x, destination.max.y) + positionFromCenter;
 				}
 
 				Vec2 pixel_size = new((float)global.device.referenceWidth, (float)global.device.referenceHeight);
@@ -348,12 +350,12 @@ namespace BeatThemAll {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void draw_ex(Vec3 position, Vec2 displayOffset, Color_s color, float alpha = -1f) {
+		public void draw_ex(Vec3 position, Vec2 displayOffset, Color_s color, float alpha = 1.0f) {
 			draw_ex(position.to_vec3(), RenderStyleEnum.OPAQUE, displayOffset, false, _scale.to_selectable_float(), color, alpha);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public void draw_ex(SpriteBatch SpriteBatch, Vec2 position, Vec2 displayOffset, Color_s color, float alpha = -1f) {
+		public void draw_ex(SpriteBatch SpriteBatch, Vec2 position, Vec2 displayOffset, Color_s color, float alpha = 1.0f) {
 			Fix alpha_f = (Fix)alpha;
 			Fix weight = Fix.One - alpha_f;
 			Color_s c = new(
@@ -402,6 +404,7 @@ namespace BeatThemAll {
 
 			if (animation.boxArray.Length < 2*numFrames) {
 				Common.diagnostics.log($"InitializeStandardOneShot failed because {animId} has incorrect number of boxes. Number of frames is {numFrames} but boxes are {animation.boxArray.Length}");
+				return;
 			}
 			for (int i = 0; i < numFrames; ++i) {
 				ref var hurtBox = ref animation.boxArray[2*i];
@@ -421,7 +424,7 @@ namespace BeatThemAll {
 
 				//Find boxes coordinates by comparing animation frame on reference's hand drawn sprites.
 				for (int d = 0; d < frameToHurtBoxes.Length; ++d) {
-					if ((float)frame >= (float)frameToHurtBoxes[d]) {
+					if ((float)i >= (float)frameToHurtBoxes[d]) {
 						var newPosition = frameToHurtBoxPositions[d] * (Fix)4;
 						// fix x coordinate
 						hurtBox.box = new(
@@ -432,8 +435,8 @@ namespace BeatThemAll {
 						invertedHurtBox.box = hurtBox.box;
 						// middle of hurtbox for each frame. sprite doesn't go any futher behind
 						var dx = -invertedHurtBox.box.min.x + -invertedHurtBox.box.max.x;
-						invertedHurtBox.box.min.x = dx - invertedHurtBox.box.min.x;
-						invertedHurtBox.box.max.x = dx - invertedHurtBox.box.max.x;
+						invertedHurtBox.box.min.x = invertedHurtBox.box.min.x + dx;
+						invertedHurtBox.box.max.x = invertedHurtBox.box.max.x + dx;
 
 						break;
 					}
@@ -511,7 +514,7 @@ namespace BeatThemAll {
 			var data = Data;
 			AnimationEnum ev;
 			var hashName = Entity.get_hash_name(properName);
-			if (self is Entity entity && (entity.animation_indices.get_info_by_hash_name(hashName) != null || entity.animation_indices_loop.get_info_by_hash_name(hashName) != null))
+			if (self is Entity entity && (loop ? entity.animation_indices_loop : entity.animation_indices).get_info_by_hash_name(hashName) != null)
 				ev = (loop ? entity.animation_indices_loop : entity.animation_indices).get_info_by_hash_name(hashName).animationEnum;
 			else
 				ev = data.get_animation_by_name(properName);

@@ -86,6 +86,32 @@ namespace BeatThemAll.Tests
 
             sprite.play_animation_ex("neutral", loop: true, resetIfSame: false);
             Assert.Equal(1, sprite.DisplayedFrame);
+
+            // A name that only the owner's one-shot table holds is looked up in the data when looped.
+            var owner = new Entity();
+            owner.animation_indices.infoByHashName[Entity.get_hash_name("hit")] = new Entity.AnimationInfo { animationEnum = (AnimationEnum)1 };
+            sprite.self = owner;
+            sprite.play_animation_if_exists("hit", loop: true);
+            Assert.Equal(1, sprite.animationId);
+        }
+
+        [Fact]
+        public void StandardOneShotGivesEachFrameAHurtBoxAndItsMirror()
+        {
+            var anim = Anim("neutral", 2);
+            anim.boxArray = new AnimatedSpriteData.Box_s[4];
+            var sprite = new AnimatedSprite { dataRef = Ref(new AnimatedSpriteData { animationArray = new[] { anim } }, "Assets/test/oneshot.spr") };
+
+            sprite.InitializeStandardOneShot((AnimationEnum)0);
+            Assert.Equal(1, anim.boxArray[2].time);
+            Assert.Equal(CollisionBoxEnum.invertedHurt, anim.boxArray[3].type);
+            Assert.Equal(-anim.boxArray[2].box.max.x, anim.boxArray[3].box.min.x);
+            Assert.Equal(-anim.boxArray[2].box.min.x, anim.boxArray[3].box.max.x);
+
+            // Too few boxes for its frames: the animation is left as it is.
+            anim.boxArray = new AnimatedSpriteData.Box_s[3];
+            sprite.InitializeStandardOneShot((AnimationEnum)0);
+            Assert.Equal(CollisionBoxEnum.hurt, anim.boxArray[1].type);
         }
 
         [Fact]
@@ -102,6 +128,25 @@ namespace BeatThemAll.Tests
             sprite.isVisible = false;
             pixels = Render(() => sprite.draw(RenderStyleEnum.normal));
             Assert.DoesNotContain(pixels, p => p != Color.Black);
+        }
+
+        [Fact]
+        public void SpriteDrawnWithAColourKeepsItAndMirrorsInPlace()
+        {
+            global.device.width = global.device.referenceWidth = 64;
+            global.device.height = global.device.referenceHeight = 64;
+            var sprite = Sprite("Assets/test/tinted.spr", Ref(Quad(8), "Assets/test/tinted_quad.spr"));
+            var at = new Vec3(16, 16, 0);
+
+            // Without an alpha, a 0..1 colour and a 0..255 one are drawn as they are.
+            var pixels = Render(() => sprite.draw_ex(at, Vec2.zero, Color_s.White));
+            Assert.Contains(pixels, p => p == Color.White);
+            pixels = Render(() => sprite.draw_ex(at, Vec2.zero, new Color_s(255f, 0f, 0f, 255f)));
+            Assert.Contains(pixels, p => p == Color.Red);
+
+            // Facing the other way, the frame is drawn over the same place.
+            sprite.flipX = true;
+            Assert.Equal(pixels, Render(() => sprite.draw_ex(at, Vec2.zero, new Color_s(255f, 0f, 0f, 255f))));
         }
 
         [Fact]
@@ -139,6 +184,13 @@ namespace BeatThemAll.Tests
             sprite.update_animation(3.0f);
             Assert.Single(sprite.effectList);
             sprite.update_animation(4.0f); // 7 frames = 0.23 s, past 0.1 s plus 3 frames of particle life
+            Assert.Empty(sprite.effectList);
+            Assert.False(emitter.isValid);
+
+            // Removing a feedback destroys its emitter too.
+            sprite.add_feedback_unique(ref fx);
+            emitter = sprite.effectList[0].particleEmitterInstance;
+            sprite.remove_feedback(ref fx);
             Assert.Empty(sprite.effectList);
             Assert.False(emitter.isValid);
         }
@@ -218,6 +270,14 @@ namespace BeatThemAll.Tests
             pool.update(1 / 30f);
             pool.create_particle(AnimatedParticlesManager.FadeEnum.none, ref sprite, 4, 0, still, Vec2.one, 0, still, false, Color_s.White, AnimatedParticlesManager.BlendEnum.colorize, 0);
             Assert.Equal(4, pool.animatedSprites[1].life);
+
+            // A firefly moving left or slower than 1 still loses its life.
+            pool.animatedSprites[0].behavior = pool.animatedSprites[1].behavior = AnimatedParticlesManager.BehaviorEnum.fireFly;
+            pool.animatedSprites[0].position = pool.animatedSprites[1].position = new FixVec3(100, 100, 0);
+            pool.animatedSprites[0].velocity = new Vec3(-2, 0, 0);
+            pool.animatedSprites[1].velocity = new Vec3(0.5f, 0, 0);
+            pool.update(1 / 30f);
+            Assert.Equal(new[] { 5, 3 }, new[] { pool.animatedSprites[0].life, pool.animatedSprites[1].life });
         }
 
         [Fact]
